@@ -24,6 +24,14 @@ namespace Dorvanex.ApplicationUpdater
             Exception = new Exception("Ошибка при проверке обновления: " + Description + ".", exception);
         }
 
+        internal CheckResult(CheckStatus status)
+        {
+            Status = status;
+            // ActualVersion is not a failure, so only the other statuses get the exception.
+            if( status != CheckStatus.ActualVersion )
+                Exception = new Exception("Ошибка при проверке обновления: " + Description + ".");
+        }
+
         internal CheckResult(UpdateXml localXml, UpdateXml remoteXml, DiffResult diffResult)
         {
             // This constructor always reports UpdateExists, whether or not the diff holds any

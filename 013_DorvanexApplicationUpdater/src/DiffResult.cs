@@ -138,6 +138,28 @@ namespace Dorvanex.ApplicationUpdater
                 commonFiles.Where(e => !e.HasChanged).Select(e => e.File));
         }
 
+        /// <summary>
+        /// Fix-up compares the remote records with the files actually on disk, so a missing or
+        /// damaged file is downloaded again whatever the local list says.
+        /// </summary>
+        internal static DiffResult ForFixup(UpdateXml oldXml, UpdateXml newXml, Directories directories)
+        {
+            var files = newXml.UpdateFiles
+                .Select(e => new { NewFile = e, Path = directories.GetLocalPath(e.FileName) })
+                .Select(e => new
+                {
+                    e.NewFile,
+                    OldFile = File.Exists(e.Path) ? FileRecord.FromFile(e.Path, e.NewFile.FileName, null) : null
+                })
+                .ToArray();
+            var commonFiles = files.Where(e => e.OldFile != null).Select(e => new CommonFile(e.OldFile, e.NewFile)).ToArray();
+            return new DiffResult(
+                files.Where(e => e.OldFile == null).Select(e => e.NewFile),
+                commonFiles.Where(e => e.OldFile.Md5 != e.NewFile.Md5),
+                GetDeletedFiles(oldXml, newXml),
+                commonFiles.Where(e => e.OldFile.Md5 == e.NewFile.Md5));
+        }
+
         private sealed class FileNameComparer : IEqualityComparer<FileRecord>
         {
             public bool Equals(FileRecord x, FileRecord y)
