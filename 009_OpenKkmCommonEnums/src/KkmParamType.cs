@@ -218,6 +218,11 @@ namespace Open.Kkm.Common.Enums
     [Description("ИНН кассира")] InnKassir = 1203,
 
     /// <summary>
+    /// Фискальный признак документа
+    /// </summary>
+    [Description("Фискальный признак документа")] FiscalSignDocument = 1077,
+
+    /// <summary>
     /// Предмет расчета
     /// </summary>
     [Description("Предмет расчета")] PredmetRascheta = 1212,

@@ -26,5 +26,10 @@ namespace Open.Kkm.Common.Enums
     /// Печатный чек или виртуальный чек
     /// </summary>
     [Description("Печатный чек или виртуальный чек")] Print = 4,
+
+    /// <summary>
+    /// Печатный чек и его изображение (например, BMP)
+    /// </summary>
+    [Description("Печатный чек и его изображение (например, BMP)")] Image = 8,
   }
 }

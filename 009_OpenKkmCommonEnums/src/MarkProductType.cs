@@ -80,6 +80,41 @@ namespace Open.Kkm.Common.Enums
     /// <summary>
     /// Упакованная вода
     /// </summary>
-    [Description("Упакованная вода")] PackagedWater = 15
+    [Description("Упакованная вода")] PackagedWater = 15,
+
+    /// <summary>
+    /// Сумки
+    /// </summary>
+    [Description("Сумки")] Bag = 16,
+
+    /// <summary>
+    /// Посылка (набор товаров)
+    /// </summary>
+    [Description("Посылка (набор товаров)")] Parcel = 17,
+
+    /// <summary>
+    /// Упаковка товаров
+    /// </summary>
+    [Description("Упаковка товаров")] GoodsPack = 18,
+
+    /// <summary>
+    /// Пара (комплект)
+    /// </summary>
+    [Description("Пара (комплект)")] Pair = 19,
+
+    /// <summary>
+    /// Групповая упаковка товаров
+    /// </summary>
+    [Description("Групповая упаковка товаров")] GoodsGroup = 20,
+
+    /// <summary>
+    /// Пиво
+    /// </summary>
+    [Description("Пиво")] Beer = 21,
+
+    /// <summary>
+    /// Напитки без алкоголя
+    /// </summary>
+    [Description("Напитки без алкоголя")] SoftDrinks = 22,
   }
 }
