@@ -116,7 +116,7 @@ namespace Garvanix.Addins
 
             // Every matching type needs a public parameterless constructor, or CreateInstance
             // throws during enumeration; instances are new on each enumeration.
-            return types.Select(t => ObjectExtensions.To<T>(Activator.CreateInstance(t)));
+            return types.Select(t => Activator.CreateInstance(t).To<T>());
         }
     }
 }

@@ -95,7 +95,7 @@ namespace Garvanix.Idioms.PatternMatching
 
         private Option<ICachedEnumerable<TElem>> MatchMany()
         {
-            return _cachedSource.Take(2).Count() == 2 ? _cachedSource : default(Option<ICachedEnumerable<TElem>>);
+            return _cachedSource.Take(2).Count() == 2 ? _cachedSource.ToSome() : default(Option<ICachedEnumerable<TElem>>);
         }
 
         public ICountMatchResult<TElem, TOutput, IStoredEnumerable<TElem>> Const(int count)
