@@ -201,7 +201,7 @@ namespace Open.Kkm.Base {
 		/// <param name="iKkmId">Id кассы</param>
 		/// <param name="iForceShowTapeForm">Принудительное установление модального режима ленты</param>
 		/// <param name="iConnectionString">Строка соединения с кассой</param>
-		public void Connect( string iKkmId, string iConnectionString, ForceYesNo iForceShowTapeForm = ForceYesNo.No ) {
+		public void Connect( string iKkmId, string iConnectionString, ForceYesNo iForceShowTapeForm = ForceYesNo.Default ) {
 			if ( iKkmId.IsNullOrEmpty() )
 				throw new ArgumentNullException( "iKkmId", "Не указан идентификатор ККМ" );
 
@@ -224,7 +224,7 @@ namespace Open.Kkm.Base {
 			ConnectInternal( iConnectionString );
 
 			// Если отдельно не был демонстрирован ShowTapeForm, то ставить его равным default
-			if ( iForceShowTapeForm != ForceYesNo.No )
+			if ( iForceShowTapeForm != ForceYesNo.Default )
 				Options.ShowTapeForm = iForceShowTapeForm == ForceYesNo.Yes;
 
 			AddTextToTape( "УСТАНОВЛЕНО СОЕДИНЕНИЕ С ККМ", true );
@@ -232,7 +232,7 @@ namespace Open.Kkm.Base {
 
 			// Unknown loads every status block so later operations start from the register's real
 			// state.
-			RefreshStatus( StatusRefreshType.Unknown );
+			RefreshStatus( StatusRefreshType.Full );
 			Log.Debug( String.Format( "Статус: {0}", Status ) );
 			if ( AfterConnect != null ) {
 				AfterConnect();
@@ -321,18 +321,18 @@ namespace Open.Kkm.Base {
 		}
 
 		public KkmDialogResult ShowDialog( KkmDialogKind iDialogKind ) {
-			var kkmParamsList = ParamsRegistry.GetParams<KkmParamsList>( KkmParamTarget.Other );
+			var kkmParamsList = ParamsRegistry.GetParams<KkmParamsList>( KkmParamTarget.Common );
 
 			switch ( iDialogKind ) {
 				// Диалог со свойствами драйвера
 				case KkmDialogKind.DriverProperties:
 					var result = ShowDriverPropertiesDialog();
 					// если в диалоге был нажат OK или параметры не могли быть установлены т.к. ККМ не подключена
-					if ( result.IsIn( KkmDialogResult.OK, KkmDialogResult.VariablesNotSet ) ) {
+					if ( result.IsIn( KkmDialogResult.Ok, KkmDialogResult.VariablesNotSet ) ) {
 						// обновляем статус ккм
 						if ( IsConnected() )
-							RefreshStatus( StatusRefreshType.Unknown );
-						return KkmDialogResult.OK;
+							RefreshStatus( StatusRefreshType.Full );
+						return KkmDialogResult.Ok;
 					}
 					return KkmDialogResult.Error;
 
@@ -349,7 +349,7 @@ namespace Open.Kkm.Base {
 					}
 
 					TapeForm.Show();
-					return KkmDialogResult.OK;
+					return KkmDialogResult.Ok;
 
 				// Запрос на таймаут диалога - заглушка
 				case KkmDialogKind.DriverCommandTimeoutTest:
@@ -416,7 +416,7 @@ namespace Open.Kkm.Base {
 		public void MakeReport( ReportType iReportType ) {
 			// A closing-session report goes through CloseSmena and skips the report parameter
 			// reset below.
-			if ( iReportType == ReportType.CloseSession ) {
+			if ( iReportType == ReportType.ReportZ ) {
 				// делегирование операции закрытия смены
 				CloseSmena();
 				return;
@@ -426,10 +426,10 @@ namespace Open.Kkm.Base {
 				if ( !IsConnected() )
 					throw new NotConnectedException();
 
-				RefreshStatus( StatusRefreshType.SmenaState, StatusRefreshType.CheckState );
+				RefreshStatus( StatusRefreshType.Smena, StatusRefreshType.Check );
 
 				// если это тест
-				if ( iReportType >= ReportType.TestCommunication ) {
+				if ( iReportType >= ReportType.DebugTest ) {
 					var kkmTestManager = new KkmTestManager( this );
 					kkmTestManager.RunTest( iReportType );
 				}
@@ -444,13 +444,13 @@ namespace Open.Kkm.Base {
 					AddTextToTape( "ПЕЧАТЬ ОТЧЕТА/ТЕСТА '" + iReportType.DescriptionAttr() + "'" );
 
 					switch ( iReportType ) {
-						case ReportType.KkmStatus:
+						case ReportType.InformationReport:
 							AddTextToTape( String.Format( "СТАТУС: {0}", Status ), true );
 							break;
-						case ReportType.OfdExchangeStatus:
+						case ReportType.OfdExchangeInfo:
 							AddTextToTape( String.Format( "Количество неотправленных документов в ОФД: {0}", Status.OfdUnsentDocCount ), true );
 							break;
-						case ReportType.LastDocument:
+						case ReportType.LastDocumentPrint:
 							// An empty string is written when no closed check content is known, so
 							// null never reaches the tape.
 							AddTextToTape( Status.LastClosedCheckContent ?? "", true );
@@ -460,7 +460,7 @@ namespace Open.Kkm.Base {
 				}
 
 				// Обновить статус после выполнения операции
-				RefreshStatus( StatusRefreshType.Unknown );
+				RefreshStatus( StatusRefreshType.Full );
 				Log.Info( "Завершена печать отчета/теста!" );
 			}
 			finally {
@@ -515,7 +515,7 @@ namespace Open.Kkm.Base {
 					throw new NotConnectedException();
 
 				// обновить статус
-				RefreshStatus( StatusRefreshType.CheckState, StatusRefreshType.SmenaState );
+				RefreshStatus( StatusRefreshType.Check, StatusRefreshType.Smena );
 
 				// A closed shift is opened automatically only when AutoOpenSession is set; an
 				// expired shift always fails, since it must be closed first.
@@ -545,7 +545,7 @@ namespace Open.Kkm.Base {
 					DopOpenParamsList = ParamsRegistry.GetParams<KkmParamsList>( KkmParamTarget.OpenCheck ),
 					FfdVersion = Status.FfdVersion
 				};
-				var checkZeroDate = kkmCheck.DopOpenParamsList.GetParamValue<DateTime?>( KkmParamType.CheckZeroDate );
+				var checkZeroDate = kkmCheck.DopOpenParamsList.GetParamValue<DateTime?>( KkmParamType.TargetDocDate );
 				if ( checkZeroDate != null ) {
 					// A CheckZeroDate parameter marks the check as using the pre-2019 VAT rules
 					// when its year is before 2019; without that parameter IsOldNds keeps its
@@ -565,7 +565,7 @@ namespace Open.Kkm.Base {
 				CheckSession.Add( kkmCheck );
 
 				// обновить статус
-				RefreshStatus( StatusRefreshType.CheckState );
+				RefreshStatus( StatusRefreshType.Check );
 
 				// Shift and check numbers are read after the CheckState refresh so they reflect
 				// the check the register has just opened.
@@ -682,7 +682,7 @@ namespace Open.Kkm.Base {
 					throw new NotConnectedException();
 
 				// обновить статус
-				RefreshStatus( StatusRefreshType.CheckState, StatusRefreshType.SmenaState );
+				RefreshStatus( StatusRefreshType.Check, StatusRefreshType.Smena );
 
 				if ( Status.SmenaState == SmenaState.Closed ) {
 					throw new ClosedSmenaException();
@@ -723,15 +723,15 @@ namespace Open.Kkm.Base {
 				CntCheck.Status = CheckStatus.Closed;
 
 				// обновить статус
-				RefreshStatus( StatusRefreshType.CheckState, StatusRefreshType.MoneyState, StatusRefreshType.LastFiscalDocument,
-				               StatusRefreshType.OfdExchangeState );
+				RefreshStatus( StatusRefreshType.Check, StatusRefreshType.Money, StatusRefreshType.LastFnDoc,
+				               StatusRefreshType.OfdConnection );
 
 				// Извлечь информацию о чеке
 				CntCheck.FiscalDocumentNumber = Status.LastFiscalDocumentNumber;
 				CntCheck.FiscalDocumentDate = Status.LastFiscalDocumentDate;
 				CntCheck.FiscalDocumentSign = Status.LastFiscalDocumentSign;
 				// Обновить статус - извелечь последний
-				RefreshStatus( StatusRefreshType.LastClosedCheckCs );
+				RefreshStatus( StatusRefreshType.LastClosedCheckContent );
 
 				// Сериализовать документ
 				SerializeDocument( CntCheck );
@@ -782,7 +782,7 @@ namespace Open.Kkm.Base {
 
 			// Custom mode builds the text locally with a fixed width of 50 characters rather than
 			// Options.TapeWidth.
-			if ( Options.LastCheckContentPrintMode == LastCheckPrintMode.Custom )
+			if ( Options.LastCheckContentPrintMode == LastCheckPrintMode.Virtual )
 				return KkmTextPrintHelper.PrintCheck( this, CntCheck, 50 );
 
 			return GetLastCheckTextContentInternal();
@@ -799,7 +799,7 @@ namespace Open.Kkm.Base {
 				throw new NotConnectedException();
 
 			// обновить статус
-			RefreshStatus( StatusRefreshType.CheckState, StatusRefreshType.SmenaState );
+			RefreshStatus( StatusRefreshType.Check, StatusRefreshType.Smena );
 
 			if ( Status.SmenaState == SmenaState.Closed ) {
 				throw new ClosedSmenaException();
@@ -820,7 +820,7 @@ namespace Open.Kkm.Base {
 			}
 
 			// обновить статус
-			RefreshStatus( StatusRefreshType.CheckState, StatusRefreshType.LastFiscalDocument, StatusRefreshType.OfdExchangeState );
+			RefreshStatus( StatusRefreshType.Check, StatusRefreshType.LastFnDoc, StatusRefreshType.OfdConnection );
 
 			Log.Info( "Завершена отмена чека" );
 		}
@@ -857,7 +857,7 @@ namespace Open.Kkm.Base {
 			if ( !IsConnected() )
 				throw new NotConnectedException();
 
-			RefreshStatus( StatusRefreshType.LastFiscalDocument );
+			RefreshStatus( StatusRefreshType.LastFnDoc );
 
 			Log.Info( String.Format( "Последний фискальный документ: №{0} от {1:dd.MM.yyyy hh:mm:ss}", Status.LastFiscalDocumentNumber,
 				Status.LastFiscalDocumentDate ) );
@@ -902,7 +902,7 @@ namespace Open.Kkm.Base {
 				if ( !IsConnected() )
 					throw new NotConnectedException();
 
-				RefreshStatus( StatusRefreshType.CheckState );
+				RefreshStatus( StatusRefreshType.Check );
 
 				if ( !Status.HasOpenedCheck ) {
 					throw new NoOpenedCheckException( "Перед регистрацией позиции необходимо открыть чек!" );
@@ -912,7 +912,7 @@ namespace Open.Kkm.Base {
 				iPosition.DopParamsList.MergeWith( ParamsRegistry.GetParams<KkmParamsList>( KkmParamTarget.Position ) );
 
 				// Выставить признак расчетной ставки налога для позиции
-				var checkZeroDate = CntCheck.DopOpenParamsList.GetParamValue<DateTime?>( KkmParamType.CheckZeroDate );
+				var checkZeroDate = CntCheck.DopOpenParamsList.GetParamValue<DateTime?>( KkmParamType.TargetDocDate );
 				if ( checkZeroDate.HasValue ) {
 					iPosition.SetManualTaxCalculationMode(checkZeroDate.Value);
 				}
@@ -924,7 +924,7 @@ namespace Open.Kkm.Base {
 				if ( iPosition.HasMarkirovka1162() ) {
 					// The mark type is detected only when none was given or it is Undefined, so an
 					// explicit value from the caller is kept.
-					if ( iPosition.DopParamsList.GetParamValue<MarkType?>( KkmParamType.MarkType ) == null || iPosition.DopParamsList.GetParamValue<MarkType?>( KkmParamType.MarkType ) == MarkType.Undefined ) {
+					if ( iPosition.DopParamsList.GetParamValue<MarkType?>( KkmParamType.MarkType ) == null || iPosition.DopParamsList.GetParamValue<MarkType?>( KkmParamType.MarkType ) == MarkType.AutoDetect ) {
 						MarkType markType = MarkirovkaHelper.DetectMarkType( iPosition.DopParamsList );
 						iPosition.DopParamsList.SetParamValue( KkmParamType.MarkType, markType );
 					}
@@ -965,7 +965,7 @@ namespace Open.Kkm.Base {
 			if ( !IsConnected() )
 				throw new NotConnectedException();
 
-			RefreshStatus( StatusRefreshType.CheckState, StatusRefreshType.MoneyState );
+			RefreshStatus( StatusRefreshType.Check, StatusRefreshType.Money );
 
 			if ( !Status.HasOpenedCheck ) {
 				throw new NoOpenedCheckException( "Для внесения оплаты по чеку необходимо иметь открытый чек!" );
@@ -1009,7 +1009,7 @@ namespace Open.Kkm.Base {
 
 			var item = new KkmNonFiscalText {
 				Text = iString,
-				DopParamsList = ParamsRegistry.GetParams<KkmParamsList>( KkmParamTarget.NonFiscalString )
+				DopParamsList = ParamsRegistry.GetParams<KkmParamsList>( KkmParamTarget.NonFiscalText )
 			};
 
 			KkmHelper.ValidateOperation( this, item, "Ошибка при печати нефискальной строки." );
@@ -1123,7 +1123,7 @@ namespace Open.Kkm.Base {
 
 			// Unknown means a full refresh: every block except LastClosedCheckCs, which must be
 			// asked for explicitly because it needs a closed check.
-			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.Kkm, StatusRefreshType.Unknown } ) ) {
+			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.KkmInfo, StatusRefreshType.Full } ) ) {
 				KkmInfo kkmInfo = GetKkmInfo();
 				Status.DeviceName = kkmInfo.DeviceName;
 				Status.FirmwareVersion = kkmInfo.FirmwareVersion;
@@ -1159,7 +1159,7 @@ namespace Open.Kkm.Base {
 
 			#region KkmSmenaInfo
 
-			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.SmenaState, StatusRefreshType.Unknown } ) ) {
+			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.Smena, StatusRefreshType.Full } ) ) {
 				KkmSmenaInfo smenaInfo = GetSmenaInfo();
 				Status.SmenaState = smenaInfo.SmenaState;
 				Status.SmenaShiftNumber = smenaInfo.SmenaShiftNumber;
@@ -1170,7 +1170,7 @@ namespace Open.Kkm.Base {
 
 			#region KkmCurrentCheckInfo
 
-			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.CheckState, StatusRefreshType.Unknown } ) ) {
+			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.Check, StatusRefreshType.Full } ) ) {
 				KkmCurrentCheckInfo currentCheckInfo = GetCurrentCheckInfo();
 				Status.OpenedCheckType = currentCheckInfo.OpenedCheckType;
 				Status.HasOpenedCheckCorrection = currentCheckInfo.HasOpenedCorrection;
@@ -1181,7 +1181,7 @@ namespace Open.Kkm.Base {
 
 			#region KkmFnDocInfo
 
-			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.LastFiscalDocument, StatusRefreshType.Unknown } ) ) {
+			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.LastFnDoc, StatusRefreshType.Full } ) ) {
 				KkmFnDocInfo ffdInfo = GetLastFnDocInfo();
 				Status.LastFiscalDocumentNumber = ffdInfo.Id;
 				Status.LastFiscalDocumentDate = ffdInfo.Date;
@@ -1192,7 +1192,7 @@ namespace Open.Kkm.Base {
 
 			#region KkmOfdInfo
 
-			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.OfdExchangeState, StatusRefreshType.Unknown } ) ) {
+			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.OfdConnection, StatusRefreshType.Full } ) ) {
 				KkmOfdInfo ofdInfo = GetOfdExchangeInfo();
 				Status.OfdUnsentDocCount = ofdInfo.UnsentDocCount;
 			}
@@ -1201,12 +1201,12 @@ namespace Open.Kkm.Base {
 
 			#region BaseKkmInfo
 
-			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.MoneyState, StatusRefreshType.Unknown } ) ) {
+			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.Money, StatusRefreshType.Full } ) ) {
 				Status.MoneyBalance = GetMoneyBalance();
 			}
 
 			// Not included in Unknown, so a full refresh leaves LastClosedCheckContent as it was.
-			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.LastClosedCheckCs } ) ) {
+			if ( iRefreshTypes.ContainsAny( new[] { StatusRefreshType.LastClosedCheckContent } ) ) {
 				Status.LastClosedCheckContent = GetLastCheckTextContent();
 			}
 
@@ -1232,7 +1232,7 @@ namespace Open.Kkm.Base {
 					$"Запрещено вносить отрицательную сумму({iSum:0.00}) на кассу. Для подобной операции следует использовать выплату из кассы." );
 
 			// обновить статус
-			RefreshStatus( StatusRefreshType.CheckState );
+			RefreshStatus( StatusRefreshType.Check );
 
 			if ( Status.HasOpenedCheck )
 				throw new HasOpenedCheckException( "Внесение денег невозможно, тк имеется открытый чек" );
@@ -1242,7 +1242,7 @@ namespace Open.Kkm.Base {
 			AddTextToTape( $"ВНЕСЕНЕНИЕ {iSum:0.00} р. в кассу" );
 
 			// Обновить статус
-			RefreshStatus( StatusRefreshType.MoneyState );
+			RefreshStatus( StatusRefreshType.Money );
 
 			Log.Info( "Завершено внесение денег на кассу" );
 		}
@@ -1260,7 +1260,7 @@ namespace Open.Kkm.Base {
 				throw new ArgumentException(
 					$"Запрещено выплачивать отрицательную сумму({iSum:0.00}) из кассы. Для подобной операции следует использовать внесение в кассу." );
 
-			RefreshStatus( StatusRefreshType.MoneyState );
+			RefreshStatus( StatusRefreshType.Money );
 
 			// The balance check comes before the open-check test, so a shortfall is reported even
 			// when a check is open. Example: a balance of 100.00 and a sum of 150.00 report 50.00
@@ -1269,7 +1269,7 @@ namespace Open.Kkm.Base {
 				throw new Exception( String.Format( "На кассе не хватает средств для выплаты из кассы. Необходимо дополнительно не менее {0:0.00} р.", iSum - Status.MoneyBalance ) );
 			}
 
-			RefreshStatus( StatusRefreshType.CheckState );
+			RefreshStatus( StatusRefreshType.Check );
 
 			if ( Status.HasOpenedCheck )
 				throw new HasOpenedCheckException( "Выплата денег из кассы невозможна, тк имеется открытый чек" );
@@ -1279,7 +1279,7 @@ namespace Open.Kkm.Base {
 			AddTextToTape( $"ВЫПЛАТА {iSum:N2} р. из кассы" );
 
 			// Обновить статус
-			RefreshStatus( StatusRefreshType.MoneyState );
+			RefreshStatus( StatusRefreshType.Money );
 
 			Log.Info( "Завершена выплата денег из кассы" );
 		}

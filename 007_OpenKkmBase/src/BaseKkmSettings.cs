@@ -207,12 +207,12 @@ namespace Open.Kkm.Base
             if (iResetOtherParams)
             {
                 MaxPositionNameLength = null;
-                TaxTypeNumberNds0 = TaxTypeNumber.None;
-                TaxTypeNumberNds10 = TaxTypeNumber.None;
-                TaxTypeNumberNds20_18 = TaxTypeNumber.None;
-                TaxTypeNumberNoNalog = TaxTypeNumber.None;
-                TaxTypeNumberNds10110 = TaxTypeNumber.None;
-                TaxTypeNumberNds20_120_18118 = TaxTypeNumber.None;
+                TaxTypeNumberNds0 = TaxTypeNumber.Default;
+                TaxTypeNumberNds10 = TaxTypeNumber.Default;
+                TaxTypeNumberNds20_18 = TaxTypeNumber.Default;
+                TaxTypeNumberNoNalog = TaxTypeNumber.Default;
+                TaxTypeNumberNds10110 = TaxTypeNumber.Default;
+                TaxTypeNumberNds20_120_18118 = TaxTypeNumber.Default;
                 // Passwords are kept as strings, so these defaults are the text "30" and "1", not
                 // numbers.
                 AdminPassword = "30";

@@ -5,9 +5,9 @@ using System.Linq;
 using Open.Kkm.Base.Interfaces;
 using Open.Kkm.Base.Params;
 using Open.Kkm.Common.Enums;
-using Garvanix.Extensions.ObjectExtensions;
-using Garvanix.Extensions.StringExtensions;
-using Garvanix.Extensions.EnumerableExtensions;
+using static Garvanix.Extensions.ObjectExtensions;
+using static Garvanix.Extensions.StringExtensions;
+using static Garvanix.Extensions.EnumerableExtensions;
 using Garvanix;
 using Open.Kkm.Base.Helpers;
 using JalviRa.Helpers;
@@ -79,7 +79,7 @@ namespace Open.Kkm.Base
 		/// Признак электронного кассового чека
 		/// </summary>
 		[DisplayName("Признак электронного чека")]
-		public bool IsElectronicCheck { get { return this.DopOpenParamsList.GetParamValue<string>(KkmParamType.Tag1008_DopUserRequisite).IsNotNullOrEmpty(); } }
+		public bool IsElectronicCheck { get { return this.DopOpenParamsList.GetParamValue<string>(KkmParamType.AddressClient).IsNotNullOrEmpty(); } }
 
 		/// <summary>
 		/// Признак того, что у организации включена система налогообложения "Общая/Основная"(1055=bit0), при этом 1007 - УКАЗАН
@@ -138,20 +138,20 @@ namespace Open.Kkm.Base
 		/// </summary>
 		[DisplayName("Итоговая сумма к оплате (по позициям)")]
 		public double TotalByPositions
-		{ get { return Positions.Sum(x => x.CalculatedSum).Round(2); } }
+		{ get { return SMath.Round(Positions.Sum(x => x.CalculatedSum), 2); } }
 
 		/// <summary>
 		/// Итоговая сумма к оплате
 		/// </summary>
 		[DisplayName("Итоговая сумма к оплате")]
 		public double Total
-		{ get { return IsManualTotalMode ? InputTotal.Round(2) : TotalByPositions; } }
+		{ get { return IsManualTotalMode ? SMath.Round(InputTotal, 2) : TotalByPositions; } }
 
 		/// <summary>
 		/// Внесенная оплата, сумма
 		/// </summary>
 		[DisplayName("Внесенная сумма для оплаты")]
-		public double PaymentSum { get { return  Payments.Sum(x => x.Sum).Round(2); } }
+		public double PaymentSum { get { return  SMath.Round(Payments.Sum(x => x.Sum), 2); } }
 
 		/// <summary>
 		/// Сдача
@@ -170,7 +170,7 @@ namespace Open.Kkm.Base
 				// Sdacha is left unclamped, so it goes negative while money is still owed; here an
 				// overpayment is clamped to 0 instead. Example: Total 100.00, PaymentSum 120.00
 				// gives -20 here, reported as 0, and Sdacha is 20.00.
-				var rSum = (Total - PaymentSum).Round(2);
+				var rSum = SMath.Round(Total - PaymentSum, 2);
 				return rSum > 0 ? rSum : 0;
 			}
 		}
@@ -236,9 +236,9 @@ namespace Open.Kkm.Base
 			Nds0             = new KkmCheckNalog(this, TaxTypeGroup.Nds0);
 			NoNalog          = new KkmCheckNalog(this, TaxTypeGroup.NoNalog);
 			Nds10            = new KkmCheckNalog(this, TaxTypeGroup.Nds10);
-			Nds20_18         = new KkmCheckNalog(this, TaxTypeGroup.Nds20);
+			Nds20_18         = new KkmCheckNalog(this, TaxTypeGroup.Nds20_18);
 			Nds10110         = new KkmCheckNalog(this, TaxTypeGroup.Nds10110);
-			Nds20120_18118   = new KkmCheckNalog(this, TaxTypeGroup.Nds20120);
+			Nds20120_18118   = new KkmCheckNalog(this, TaxTypeGroup.Nds20120_18118);
 		}
 
 		/// <summary>
@@ -274,7 +274,7 @@ namespace Open.Kkm.Base
 			if (Status != CheckStatus.Opened)
 				throw new SpanishInquisitionException("Ошибка открытия чека - статус чека не соответствует необходимому");
 
-			var dopUserRequisite = DopOpenParamsList.GetParamValue<string>(KkmParamType.Tag1192_DopUserRequisite);
+			var dopUserRequisite = DopOpenParamsList.GetParamValue<string>(KkmParamType.DopCheckRequisiteBso);
 			// A null requisite 1192 is skipped; only a non-null value longer than 16 characters is
 			// reported.
 			if (dopUserRequisite != null && dopUserRequisite.Length > 16)
@@ -350,7 +350,7 @@ namespace Open.Kkm.Base
 		public bool IsCorrectionCheckType()
 		{
 			// A null CheckType counts as not being a correction check.
-			return CheckType.HasValue && CheckType.IsIn(Open.Kkm.Common.Enums.CheckType.SalesCorrection, Open.Kkm.Common.Enums.CheckType.SellReturnCorrection,
+			return CheckType.HasValue && CheckType.IsIn(Open.Kkm.Common.Enums.CheckType.SellCorrection, Open.Kkm.Common.Enums.CheckType.ReturnCorrection,
 				Open.Kkm.Common.Enums.CheckType.BuyCorrection, Open.Kkm.Common.Enums.CheckType.BuyReturnCorrection);
 		}
 

@@ -21,8 +21,8 @@ namespace Open.Kkm.Base {
             // DopParamsList must be set before reading or writing Align, or this throws
             // NullReferenceException.
             get =>
-                DopParamsList.GetParamValue<NonFiscalTextAlign?>(KkmParamType.Align);
-            set => DopParamsList.SetParamValue(KkmParamType.Align, value);
+                DopParamsList.GetParamValue<NonFiscalTextAlign?>(KkmParamType.NonFiscalTextAlign);
+            set => DopParamsList.SetParamValue(KkmParamType.NonFiscalTextAlign, value);
         }
 
         /// <summary>Тип переноса</summary>
@@ -31,8 +31,8 @@ namespace Open.Kkm.Base {
             // WrapKind is stored in the same parameter list as Align, so both need DopParamsList
             // assigned first.
             get =>
-                DopParamsList.GetParamValue<NonFiscalTextWrapKind?>(KkmParamType.WrapKind);
-            set => DopParamsList.SetParamValue(KkmParamType.WrapKind, value);
+                DopParamsList.GetParamValue<NonFiscalTextWrapKind?>(KkmParamType.NonFiscalTextWrapKind);
+            set => DopParamsList.SetParamValue(KkmParamType.NonFiscalTextWrapKind, value);
         }
 
         /// <summary>

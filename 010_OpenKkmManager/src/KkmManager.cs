@@ -51,9 +51,9 @@ namespace Open.Kkm.Manager
 
       switch (iProfile.KkmType)
       {
-        case KkmType.Atol: return new Atol.AtolKkm(customDriverDir);
-        case KkmType.Shtrih: return new Shtrih.ShtrihKkm(customDriverDir);
-        case KkmType.Text: return new TextKkm(customDriverDir);
+        case KkmType.Atol10: return new Atol.AtolKkm(customDriverDir);
+        case KkmType.ShtrihM: return new Shtrih.ShtrihKkm(customDriverDir);
+        case KkmType.TextKkm: return new TextKkm(customDriverDir);
         // A null KkmType lands here too, so untyped profiles cannot be built.
         default: throw new ArgumentOutOfRangeException("KkmType", iProfile.KkmType, null);
       }
@@ -103,12 +103,12 @@ namespace Open.Kkm.Manager
     {
       // SingleOrDefault throws if two fixed Text profiles exist, so at most one fixed emulator is
       // allowed in settings.
-      var testProfile = Profiles.SingleOrDefault(x => x.KkmType == Open.Kkm.Common.Enums.KkmType.Text && x.IsFixed);
+      var testProfile = Profiles.SingleOrDefault(x => x.KkmType == Open.Kkm.Common.Enums.KkmType.TextKkm && x.IsFixed);
       if (testProfile == null)
       {
         Profiles.Add(new ConnectionProfile
         {
-          KkmType = Open.Kkm.Common.Enums.KkmType.Text,
+          KkmType = Open.Kkm.Common.Enums.KkmType.TextKkm,
           IsFixed = true,
           Name = "Эмулятор ККМ",
           ConnectionString = GetDefaultTextKkmConnectionString()
@@ -118,7 +118,7 @@ namespace Open.Kkm.Manager
       {
         // Existing emulator fields are forced back to fixed values, but a non-blank connection
         // string is kept so user edits survive.
-        testProfile.KkmType = Open.Kkm.Common.Enums.KkmType.Text;
+        testProfile.KkmType = Open.Kkm.Common.Enums.KkmType.TextKkm;
         testProfile.IsFixed = true;
         testProfile.Name = "Эмулятор ККМ";
         if (testProfile.ConnectionString.IsNullOrWhitespace()) testProfile.ConnectionString = GetDefaultTextKkmConnectionString();
@@ -242,7 +242,7 @@ namespace Open.Kkm.Manager
     public string GetDefaultEmulatorKkmProfile()
     {
       // Materialised once so Count and the later lookups work on the same snapshot.
-      var textKkms = Profiles.Where(x => x.KkmType == KkmType.Text).EnsureStored();
+      var textKkms = Profiles.Where(x => x.KkmType == KkmType.TextKkm).EnsureStored();
       if (textKkms.Count == 0) throw new Exception("Отсутствуют профили с типом 'Текстовая ККМ'");
       if (textKkms.Count == 1) return textKkms.First().Name;
       // Только один из эмуляторов может стоять как фиксированный

@@ -43,15 +43,15 @@ namespace Open.Kkm.Base.Helpers
 			iKkm.PrintTilteString("Делаем возврат чека " + iSourceCheck.FiscalDocumentNumber + " ");
 			// Only a successfully printed source receipt can be refunded. Any other status throws
 			// before any receipt is opened.
-			if (iSourceCheck.Status != CheckStatus.SuccessPrn)
+			if (iSourceCheck.Status != CheckStatus.Closed)
 				throw new Exception("Возврат можно делать только для закрытого чека");
-			if (!iSourceCheck.CheckType.IsIn(CheckType.Prihod, CheckType.Rashod))
+			if (!iSourceCheck.CheckType.IsIn(CheckType.Sell, CheckType.Buy))
 				throw new Exception("Возврат может делаться только для чека прихода и чека расхода");
 			// Sale (Prihod) maps to sale refund and expense (Rashod) maps to expense refund. The
 			// check above guarantees no other type reaches here.
-			var iNewCheckType = iSourceCheck.CheckType == CheckType.Prihod
-				? CheckType.VozvratPrihoda
-				: CheckType.VozvratRashoda;
+			var iNewCheckType = iSourceCheck.CheckType == CheckType.Sell
+				? CheckType.Return
+				: CheckType.BuyReturn;
             // Open-stage parameters must be set before OpenCheck, or they would not apply to the
             // new receipt. The last argument replaces any value already set.
             foreach (var item in iSourceCheck.DopOpenParamsList)

@@ -55,12 +55,12 @@ namespace Open.Kkm.Base.Helpers
 
 		public static void SetNonFiscalTextParam<T>(this BaseKkm iKkm, KkmParamType iParamType, T iValue, bool iLongTerm = false, bool iReplaceExisting = true, string iGroupId = null)
 		{
-			iKkm.SetParam(KkmParamTarget.PrintNonFiscalText, iParamType, iValue, iLongTerm, iReplaceExisting, iGroupId);
+			iKkm.SetParam(KkmParamTarget.NonFiscalText, iParamType, iValue, iLongTerm, iReplaceExisting, iGroupId);
 		}
 
 		public static void SetBarCodeParam<T>(this BaseKkm iKkm, KkmParamType iParamType, T iValue, bool iLongTerm = false, bool iReplaceExisting = true, string iGroupId = null)
 		{
-			iKkm.SetParam(KkmParamTarget.PrintBarCode, iParamType, iValue, iLongTerm, iReplaceExisting, iGroupId);
+			iKkm.SetParam(KkmParamTarget.BarCode, iParamType, iValue, iLongTerm, iReplaceExisting, iGroupId);
 		}
 
 		/// <summary>

@@ -32,7 +32,7 @@ namespace Open.Kkm.Base.Helpers
 			{
 				// The [М] prefix appears only for positions with marking data whose product type
 				// is known and not "not marked".
-				var isNeedMarkRemark1162 = item.HasMarkirovka1162() && item.MarkProductType != null && item.MarkProductType != MarkProductType.NeMarkiruetsya;
+				var isNeedMarkRemark1162 = item.HasMarkirovka1162() && item.MarkProductType != null && item.MarkProductType != MarkProductType.NonMarkable;
 				sb.AppendLeftColText(isNeedMarkRemark1162 ? "[М]" + item.Name : item.Name, printWidth);
 				sb.AppendRightColText(string.Format("{0:N2} x {1:N2} = {2:N2}", item.CalculatedPrice, item.Count, item.CalculatedSum), printWidth);
 				sb.AppendLeftRightColText(" " + item.TaxTypeTitle, string.Format("{0:N2}", item.Nalog.GetValue(false)), printWidth);
@@ -45,13 +45,13 @@ namespace Open.Kkm.Base.Helpers
 				var itemDopParamList = item.DopParamsList.Where(x => !x.Type.IsIn(
 					KkmParamType.PredmetRascheta
 					, KkmParamType.SposobRascheta
-					, KkmParamType.NomerGruppiTovarov
+					, KkmParamType.DepartmentNumber
 					)).ToList();
 				foreach (var itemDopParam in itemDopParamList)
 				{
 					sb.AppendLeftRightColText(
 						string.Format(" {0} ({1}):", itemDopParam.Title, itemDopParam.Number)
-						, string.Format("{0}", itemDopParam.Value)
+						, string.Format("{0}", (object)itemDopParam.Value)
 						, printWidth);
 				}
 				sb.AppendSeparatorLine(printWidth);
@@ -96,11 +96,11 @@ namespace Open.Kkm.Base.Helpers
 				}
 				sb.AppendSeparatorLine(printWidth);
 			}
-			var enteredCashier = iCheck.DopOpenParamsList.GetParamValue<string>(KkmParamType.Cashier);
-			var enteredCashierInn = iCheck.DopOpenParamsList.GetParamValue<string>(KkmParamType.CashierInn);
+			var enteredCashier = iCheck.DopOpenParamsList.GetParamValue<string>(KkmParamType.KassirName);
+			var enteredCashierInn = iCheck.DopOpenParamsList.GetParamValue<string>(KkmParamType.InnKassir);
 			// The tax system set on the receipt takes priority. If none is set, the device
 			// registration value is used. If neither exists, an explanatory text is printed.
-			TaxTypeSystem? enteredTaxType = iCheck.DopOpenParamsList.GetParamValue<TaxTypeSystem?>(KkmParamType.TaxType);
+			TaxTypeSystem? enteredTaxType = iCheck.DopOpenParamsList.GetParamValue<TaxTypeSystem?>(KkmParamType.SnoType);
 			// A missing cashier is shown as the device default, not as a blank.
 			if (enteredCashier.IsNullOrEmpty())
 				enteredCashier = "Кассир из кассы по-умолчанию";
@@ -132,16 +132,16 @@ namespace Open.Kkm.Base.Helpers
 			// Open and close parameters are printed together, minus the cashier, cashier INN and
 			// tax system already shown above.
 			var otherTags = iCheck.DopOpenParamsList.Concat(iCheck.DopCloseParamsList).Where(x => !x.Type.IsIn(
-				KkmParamType.Cashier
-				, KkmParamType.CashierInn
-				, KkmParamType.TaxType
+				KkmParamType.KassirName
+				, KkmParamType.InnKassir
+				, KkmParamType.SnoType
 				)).ToList();
 			if (otherTags.Any())
 			{
 				sb.AppendSeparatorLine(printWidth);
 				foreach (var item in otherTags)
 				{
-					sb.AppendLeftRightColText(string.Format("{0} ({1}):", item.Title, item.Number), string.Format("{0}", item.Value), printWidth);
+					sb.AppendLeftRightColText(string.Format("{0} ({1}):", item.Title, item.Number), string.Format("{0}", (object)item.Value), printWidth);
 				}
 			}
 			sb.AppendSeparatorLine(printWidth);
@@ -205,7 +205,7 @@ namespace Open.Kkm.Base.Helpers
 			if (titleWidth + contentWidth > iTapeWidth)
 			{
 				iTape.AppendLine(iTitle.PadRight(titleWidth));
-				var wrappedLines = iContent.WrapByWordsToLines(iTapeWidth);
+				var wrappedLines = StringHelper.WrapByWordsToLines(iContent, iTapeWidth);
 				foreach (var line in wrappedLines)
 				{
 					iTape.AppendLine((line ?? "").PadLeft(iTapeWidth));
@@ -229,7 +229,7 @@ namespace Open.Kkm.Base.Helpers
 
 		private static void AppendCenteredText(this StringBuilder iTape, string iContent, int iTapeWidth)
 		{
-			var wrappedLines = iContent.WrapByWordsToLines(iTapeWidth);
+			var wrappedLines = StringHelper.WrapByWordsToLines(iContent, iTapeWidth);
 			foreach (var line in wrappedLines)
 			{
 				iTape.AppendLine(AlignCenter(line, iTapeWidth));

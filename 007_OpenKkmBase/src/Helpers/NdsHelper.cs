@@ -19,14 +19,14 @@ namespace Open.Kkm.Base.Helpers {
         public static double GetNdsValue(TaxTypeGroup iTaxTypeGroup, bool? iIsOldNds) {
             bool isOldNds = iIsOldNds ?? false;
             switch (iTaxTypeGroup) {
-                case TaxTypeGroup.None: return 0;
+                case TaxTypeGroup.Nds0: return 0;
                 case TaxTypeGroup.Nds10: return 10.0 / 100.0;
-                case TaxTypeGroup.Nds20: return isOldNds ? 18.0 / 100.0 : 20.0 / 100.0;
-                case TaxTypeGroup.NdsNo: return 0;
-                case TaxTypeGroup.Nds10_110: return 10.0 / 110.0;
+                case TaxTypeGroup.Nds20_18: return isOldNds ? 18.0 / 100.0 : 20.0 / 100.0;
+                case TaxTypeGroup.NoNalog: return 0;
+                case TaxTypeGroup.Nds10110: return 10.0 / 110.0;
                 // Calculated rates give the tax share of a gross sum. For example, 20/120 of 120
                 // is 20.
-                case TaxTypeGroup.Nds20_120: return isOldNds ? 18.0 / 118.0 : 20.0 / 120.0;
+                case TaxTypeGroup.Nds20120_18118: return isOldNds ? 18.0 / 118.0 : 20.0 / 120.0;
                 default: throw new ArgumentOutOfRangeException("iTaxTypeGroup");
             }
         }
@@ -38,12 +38,12 @@ namespace Open.Kkm.Base.Helpers {
         public static string GetNdsTitle(TaxTypeGroup? iTaxTypeGroup, bool iIsOldNds) {
             if (iTaxTypeGroup == null) return "";
             switch (iTaxTypeGroup) {
-                case TaxTypeGroup.None:
+                case TaxTypeGroup.Nds0:
                 case TaxTypeGroup.Nds10:
-                case TaxTypeGroup.NdsNo:
-                case TaxTypeGroup.Nds10_110: return iTaxTypeGroup.DescriptionAttr();
-                case TaxTypeGroup.Nds20: return iIsOldNds ? "НДС 18%" : "НДС 20%";
-                case TaxTypeGroup.Nds20_120: return iIsOldNds ? "НДС 18/118" : "НДС 20/120";
+                case TaxTypeGroup.NoNalog:
+                case TaxTypeGroup.Nds10110: return iTaxTypeGroup.DescriptionAttr();
+                case TaxTypeGroup.Nds20_18: return iIsOldNds ? "НДС 18%" : "НДС 20%";
+                case TaxTypeGroup.Nds20120_18118: return iIsOldNds ? "НДС 18/118" : "НДС 20/120";
             }
             throw new ArgumentOutOfRangeException("iTaxTypeGroup", iTaxTypeGroup, null);
         }
@@ -53,9 +53,9 @@ namespace Open.Kkm.Base.Helpers {
         /// the rate.
         /// </summary>
         public static double Calculate1102_1107(TaxTypeGroup iTaxType, double iTotalSum, bool iUseOldNds) {
-            if (iTaxType.IsIn(TaxTypeGroup.NdsNo, TaxTypeGroup.None)) return iTotalSum;
+            if (iTaxType.IsIn(TaxTypeGroup.NoNalog, TaxTypeGroup.Nds0)) return iTotalSum;
             var nds = NdsHelper.GetNdsValue(iTaxType, iUseOldNds);
-            if (iTaxType.IsIn(TaxTypeGroup.Nds10_110, TaxTypeGroup.Nds20_120)) {
+            if (iTaxType.IsIn(TaxTypeGroup.Nds10110, TaxTypeGroup.Nds20120_18118)) {
                 return SMath.Round(iTotalSum * nds, 2);
             }
             // For plain rates, the net sum is found and rounded first. For example, 120 at 20%

@@ -1,6 +1,7 @@
 using Garvanix;
 using Open.Kkm.Common.Enums;
 using JalviRa.Helpers;
+using Garvanix.Extensions;
 using System.ComponentModel;
 
 namespace Open.Kkm.Base.Params
@@ -43,7 +44,7 @@ namespace Open.Kkm.Base.Params
 
 		public override string ToString()
 		{
-			return "{0}({1})={2}".Fmt(Title, Number, Value);
+			return "{0}({1})={2}".Fmt(Title, Number, (object)Value);
 		}
 	}
 }

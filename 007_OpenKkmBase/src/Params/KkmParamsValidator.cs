@@ -27,10 +27,10 @@ namespace Open.Kkm.Base.Params
         {
             // An empty list is returned when neither name nor INN is given.
             List<string> aProblems = new List<string>();
-            String aKassirFN = iParamsList.GetParamValue<String>(KkmParamType.КассирФИО);
+            String aKassirFN = iParamsList.GetParamValue<String>(KkmParamType.KassirName);
             // Both values empty means the cashier details are not sent at all. A name without an
             // INN is allowed, an INN without a name is not.
-            String aKassirInn = iParamsList.GetParamValue<String>(KkmParamType.КассирИНН);
+            String aKassirInn = iParamsList.GetParamValue<String>(KkmParamType.InnKassir);
             //Если оба параметра пустые - это корректно и свидетельствует об отсутствии необходимости в предоставлении реквизитов кассира
             if (aKassirFN.IsNullOrEmpty() && aKassirInn.IsNullOrEmpty()) return aProblems;
             //Если пустое ФИО, но указан ИНН - это ошибка
@@ -52,10 +52,10 @@ namespace Open.Kkm.Base.Params
         public static List<string> ValidatePokupatelRequisites(this KkmParamsList iParamsList)
         {
             List<string> aProblems = new List<string>();
-            String aPokupatelNM = iParamsList.GetParamValue<String>(KkmParamType.НаименованиеПокупателя);
+            String aPokupatelNM = iParamsList.GetParamValue<String>(KkmParamType.Pokupatel);
             // The same rule as for the cashier applies: an INN alone is an error, a name alone is
             // allowed. The name limit here is 256.
-            String aPokupatelInn = iParamsList.GetParamValue<String>(KkmParamType.ИННПокупателя);
+            String aPokupatelInn = iParamsList.GetParamValue<String>(KkmParamType.InnPokupatela);
             //Если оба параметра пустые - это корректно и свидетельствует об отсутствии необходимости в предоставлении реквизитов покупателя
             if (aPokupatelNM.IsNullOrEmpty() && aPokupatelInn.IsNullOrEmpty()) return aProblems;
             //Если пустое Наименование, но указан ИНН - это ошибка
@@ -77,7 +77,7 @@ namespace Open.Kkm.Base.Params
         public static List<string> ValidateOperatorDs(this KkmParamsList iParamsList)
         {
             List<string> aProblems = new List<string>();
-            String aOperatorDs = iParamsList.GetParamValue<String>(KkmParamType.ИНН_Оператора_По_Переводу_Ден_Ср);
+            String aOperatorDs = iParamsList.GetParamValue<String>(KkmParamType.InnOperatoraDs);
             //Если пустое - это корректно и свидетельствует об отсутствии необходимости в предоставлении реквизитов
             if (aOperatorDs.IsNullOrEmpty()) return aProblems;
             //Далее - если указанное поле непустое, то выполняем стандартные проверки корректности):
@@ -94,10 +94,10 @@ namespace Open.Kkm.Base.Params
         public static List<string> ValidatePostavschikInPosition_1224_1226(this KkmParamsList iParamsList)
         {
             List<string> aProblems = new List<string>();
-            String aPostavschikNM = iParamsList.GetParamValue<String>(KkmParamType.Поставщик_в_Позиции_Название);
-            String aPostavschikInn = iParamsList.GetParamValue<String>(KkmParamType.Поставщик_в_Позиции_ИНН);
+            String aPostavschikNM = iParamsList.GetParamValue<String>(KkmParamType.NamePostavschika);
+            String aPostavschikInn = iParamsList.GetParamValue<String>(KkmParamType.InnPostavschika);
             // Stored because the phone sequence is walked twice, once by Any and once by the loop.
-            IStoredEnumerable<String> aPostavshikPhones=iParamsList.GetMultiParamValues<String>(KkmParamType.Поставщик_в_Позиции_ТелефониСписок).EnsureStored();
+            IStoredEnumerable<String> aPostavshikPhones=iParamsList.GetMultiParamValues<String>(KkmParamType.PhonePostavschika).EnsureStored();
             //Если ИНН поставщика пуст, но указаны наименование или телефоны поставщика - это ошибка
             if (aPostavschikInn.IsNullOrEmpty() && (aPostavschikNM.IsNotNullOrEmpty()||aPostavshikPhones.Any()))
                 aProblems.Add("Наименование или телефоны поставщика в позиции передаются только при наличии ИНН поставщика");
@@ -122,7 +122,7 @@ namespace Open.Kkm.Base.Params
         public static List<string> ValidateSenderCheck(this KkmParamsList iParamsList)
         {
             List<string> aProblems = new List<string>();
-            String aSenderAddress = iParamsList.GetParamValue<String>(KkmParamType.Адрес_Электронной_Почты_Отправителя_Чека);
+            String aSenderAddress = iParamsList.GetParamValue<String>(KkmParamType.EmailSenderCheck);
             //Если пустое - это корректно и свидетельствует об отсутствии необходимости в предоставлении реквизитов
             if (aSenderAddress.IsNullOrEmpty()) return aProblems;
             //Проверка длины
@@ -139,11 +139,11 @@ namespace Open.Kkm.Base.Params
         public static List<string> ValidateDopPositionParams(this KkmParamsList iParamsList)
         {
             List<string> aProblems = new List<string>();
-            String aDopPosReq = iParamsList.GetParamValue<String>(KkmParamType.ДопРеквизит_ПоззицииБСО);
-            String aEdinicaIzm = iParamsList.GetParamValue<String>(KkmParamType.ЕдИзмерПредмРасчета);
+            String aDopPosReq = iParamsList.GetParamValue<String>(KkmParamType.DopPositionBso);
+            String aEdinicaIzm = iParamsList.GetParamValue<String>(KkmParamType.EdIzmPredmetaRasch);
             // The section number reads as 0 when not given. Zero and positive numbers pass; only
             // negatives are reported.
-            int aDepartment = iParamsList.GetParamValue<int>(KkmParamType.НомерОтделаСекции,def:0);
+            int aDepartment = iParamsList.GetParamValue<int>(KkmParamType.DepartmentNumber,iDefaultValue:0);
             //Проверка длины
             if (aDopPosReq != null && aDopPosReq.Length > 256) aProblems.Add("Длина реквизита 'Дополнительный реквизит позиции (БСО)'='" + aDopPosReq + "' превышает допустимую (256 символов)");
             if (aEdinicaIzm != null && aEdinicaIzm.Length > 16) aProblems.Add("Длина реквизита 'Единица измерения предмета расчета'='" + aEdinicaIzm + "' превышает допустимую (16 символов)");
@@ -157,8 +157,8 @@ namespace Open.Kkm.Base.Params
         public static List<string> ValidateDopUserRequisite_1084(this KkmParamsList iParamsList)
         {
             List<string> aProblems = new List<string>();
-            String aPropName = iParamsList.GetParamValue<String>(KkmParamType.ДопРеквПользоват_Наименование);
-            String aPropValue = iParamsList.GetParamValue<String>(KkmParamType.ДопРеквПользоват_Значение);
+            String aPropName = iParamsList.GetParamValue<String>(KkmParamType.DopUserRequisiteName);
+            String aPropValue = iParamsList.GetParamValue<String>(KkmParamType.DopUserRequisiteValue);
             // The name and value must be given together or not at all. Lengths are still checked
             // when only one is present.
             if ((aPropName.IsNotNullOrEmpty() && aPropValue.IsNullOrEmpty())
@@ -176,112 +176,112 @@ namespace Open.Kkm.Base.Params
         {
             List<string> aProblems = new List<string>();
             //Получения общих параметров маркировки
-            MarkType? aMarkingType = iParamsList.GetParamValue<MarkType?>(KkmParamType.MarkingType);
-            MarkSendMethod? aSendMethod = iParamsList.GetParamValue<MarkSendMethod?>(KkmParamType.MarkSendMode);
+            MarkType? aMarkingType = iParamsList.GetParamValue<MarkType?>(KkmParamType.MarkType);
+            MarkSendMethod? aSendMethod = iParamsList.GetParamValue<MarkSendMethod?>(KkmParamType.MarkSendMethod);
             MarkProductType? aMarkingProductType = iParamsList.GetParamValue<MarkProductType?>(KkmParamType.MarkProductType);
 
             //GTIN или EAN\UPC штрихкод (или номер xml декларации ЕГАИС 2.0)
-            string aMarkGTIN = iParamsList.GetParamValue<String>(KkmParamType.MarkGTIN);
+            string aMarkGTIN = iParamsList.GetParamValue<String>(KkmParamType.MarkGtin);
 
             //Контрольный знак\Код проверки
-            string aMarkSignCode = iParamsList.GetParamValue<String>(KkmParamType.MarkSignCode);
+            string aMarkSignCode = iParamsList.GetParamValue<String>(KkmParamType.MarkSerialNumber);
 
             //ЕГАИС 3.0 - штрихкод (QR)
-            string aEGAIS3Barcode = iParamsList.GetParamValue<String>(KkmParamType.MarkEGAIS3Barcode);
+            string aEGAIS3Barcode = iParamsList.GetParamValue<String>(KkmParamType.MarkBarCodeRawData);
 
             //Полученный от сканер ШК
-            string aScannedBarcode = iParamsList.GetParamValue<String>(KkmParamType.MarkScannedBarcode);
+            string aScannedBarcode = iParamsList.GetParamValue<String>(KkmParamType.MarkBarCodeRawData);
 
             // Missing send method, marking type or product type, or the automatic marking type,
             // stops validation with an exception instead of adding to the list, so callers must
             // handle both outcomes.
             if (aSendMethod == null) throw new SpanishInquisitionException("Критическая ошибка валидациии маркировки - получен пустой способ передачи");
             if (aMarkingType == null) throw new SpanishInquisitionException("Критическая ошибка валидациии маркировки - получен пустой тип маркировки");
-            if (aMarkingType == MarkType.МаркаАвтоматический) throw new SpanishInquisitionException("Критическая ошибка валидациии маркировки - получен некорректный автоматический тип маркировки");
+            if (aMarkingType == MarkType.AutoDetect) throw new SpanishInquisitionException("Критическая ошибка валидациии маркировки - получен некорректный автоматический тип маркировки");
             if (aMarkingProductType == null) throw new SpanishInquisitionException("Критическая ошибка валидациии маркировки - получен пустой тип маркируемой продукции");
             // The full send method and alcohol with the partial send method are rejected here,
             // before the branches below. Because of this, the partial branch never sees alcohol.
-            if (aSendMethod==MarkSendMethod.Полный) throw new NotSupportedException("Ошибка валидациии маркировки - данный способ передачи не поддерживается на настоящий момент. Рекомендуется выбрать другой способ передачи");
-            if (aMarkingProductType.IsIn(MarkProductType.Алкоголь) && aSendMethod==MarkSendMethod.Частичный) throw new NotSupportedException("Ошибка валидациии маркировки - данный способ передачи не поддерживается для данного типа маркируемой продукции. Рекомендуется выбрать другой способ передачи");
+            if (aSendMethod==MarkSendMethod.Direct1162) throw new NotSupportedException("Ошибка валидациии маркировки - данный способ передачи не поддерживается на настоящий момент. Рекомендуется выбрать другой способ передачи");
+            if (aMarkingProductType.IsIn(MarkProductType.Alcohol) && aSendMethod==MarkSendMethod.Partial) throw new NotSupportedException("Ошибка валидациии маркировки - данный способ передачи не поддерживается для данного типа маркируемой продукции. Рекомендуется выбрать другой способ передачи");
             // First pass checks that the input needed by the chosen send method is present. It
             // returns on the first problem, so the second pass can rely on a non-empty scanned
             // barcode in the automatic case. For example, automatic with an empty scan gives
             // exactly one problem and no length checks.
-            if (aSendMethod == MarkSendMethod.Автоматический)
+            if (aSendMethod == MarkSendMethod.RawBarCode)
             {
                 if (aScannedBarcode.IsNullOrEmpty()) { aProblems.Add("Для данного способа передачи маркировки и дальнейшей валидации необходимы исходные данные от сканера штрихкодов"); return aProblems; }
             }
-            else if (aSendMethod == MarkSendMethod.Частичный)
+            else if (aSendMethod == MarkSendMethod.Partial)
             {
                 // This fails only when both the sign code and the GTIN are empty; either one alone
                 // lets the checks continue.
                 if (aMarkSignCode.IsNullOrEmpty() && aMarkGTIN.IsNullOrEmpty()) { aProblems.Add("Для данного способа передачи маркировки и дальнейшей валидации необходимы частично разобранные данные штрихкода (GTIN, Серийный номер, контрольный знак и т.п.)"); return aProblems; }
                 // The product types allowed for the partial method are fewer than those accepted
                 // for GS1 under the automatic method.
-                if (!aMarkingProductType.IsIn(MarkProductType.Табак, MarkProductType.Лекарства, MarkProductType.Обувь, MarkProductType.Меховые_Изделия)) { aProblems.Add("Для данного способа передачи маркировки(" + EnumHelper.DescriptionAttr(aSendMethod) + ") не поддерживается текущий тип продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ") "); return aProblems; }
+                if (!aMarkingProductType.IsIn(MarkProductType.Tabak, MarkProductType.Lekarstva, MarkProductType.Obuv, MarkProductType.MehIzdelia)) { aProblems.Add("Для данного способа передачи маркировки(" + EnumHelper.DescriptionAttr(aSendMethod) + ") не поддерживается текущий тип продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ") "); return aProblems; }
                 // After this line only GS1 and the fur marking type continue in the partial case.
-                if (!aMarkingType.IsIn(MarkType.МаркаGs1, MarkType.МаркаМещх)) { aProblems.Add("Для данного способа передачи маркировки(" + EnumHelper.DescriptionAttr(aSendMethod) + ") не поддерживается текущий тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") "); return aProblems; }
+                if (!aMarkingType.IsIn(MarkType.Gs1DataMatrix, MarkType.MehIzdelia)) { aProblems.Add("Для данного способа передачи маркировки(" + EnumHelper.DescriptionAttr(aSendMethod) + ") не поддерживается текущий тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") "); return aProblems; }
             }
 
             // Second pass matches the marking type against the product type and checks the shape
             // of the scanned barcode. A marking type with no branch below adds no problems.
-            if (aSendMethod == MarkSendMethod.Автоматический)
+            if (aSendMethod == MarkSendMethod.RawBarCode)
             {
-                if (aMarkingType == MarkType.МаркаЕАН_8_UPCE)
+                if (aMarkingType == MarkType.Ean8UpcE)
                 {
-                    if (aMarkingProductType!= MarkProductType.Пиво) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
+                    if (aMarkingProductType!= MarkProductType.Beer) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
                     // The length must be exact. For example, "12345678" passes, while a
                     // 13-character EAN-13 code under this type is reported.
                     if (aScannedBarcode.Length != 8) aProblems.Add("Некорректный штрихкод(EAN-8, UPC-E)='" + aScannedBarcode + "'. Допустимая длина - 8 символов");
                 }
-                else if (aMarkingType == MarkType.МаркаЕАН_13_UPCA)
+                else if (aMarkingType == MarkType.Ean13UpcA)
                 {
-                    if (aMarkingProductType != MarkProductType.Пиво) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
+                    if (aMarkingProductType != MarkProductType.Beer) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
                     if (aScannedBarcode.Length != 13) aProblems.Add("Некорректный штрихкод(EAN-13, UPC-A)='" + aScannedBarcode + "'. Допустимая длина - 13 символов");
                 }
-                else if (aMarkingType == MarkType.МаркаТара_ITF_14)
+                else if (aMarkingType == MarkType.Itf14)
                 {
-                    if (aMarkingProductType != MarkProductType.Пиво) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
+                    if (aMarkingProductType != MarkProductType.Beer) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
                     if (aScannedBarcode.Length != 14) aProblems.Add("Некорректный штрихкод(ITF-14)='" + aScannedBarcode + "'. Допустимая длина - 14 символов");
                 }
-                else if (aMarkingType == MarkType.МаркаМещх)
+                else if (aMarkingType == MarkType.MehIzdelia)
                 {
-                    if (aMarkingProductType != MarkProductType.Меховые_Изделия) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
+                    if (aMarkingProductType != MarkProductType.MehIzdelia) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
                     //Шаблон штрихкода СС-ЦЦЦЦЦЦ-СССССССССС ! Тире между составляющими обязательны
                     if (!Regex.IsMatch(aScannedBarcode, @"^[A-Z0-9]{2}\-\d{6}\-[A-Z0-9]{10}$")) aProblems.Add("Некорректный штрихкод меховых изделий='" + aScannedBarcode + "'. Он должен явно соответствовать шаблону СС-ЦЦЦЦЦЦ-СССССССССС");
                 }
-                else if (aMarkingType == MarkType.Егаис2_0)
+                else if (aMarkingType == MarkType.Egais20)
                 {
-                    if (aMarkingProductType != MarkProductType.Алкоголь) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
+                    if (aMarkingProductType != MarkProductType.Alcohol) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
                     // EGAIS 2.0 accepts lengths 68 to 149. At 150 and above the code is reported
                     // as probably EGAIS 3.0, which requires at least 150, so any length fits at
                     // most one of the two types.
                     if (aScannedBarcode.Length >= 150) aProblems.Add("Некорректный штрихкод(ЕГАИС 2.0)='" + aScannedBarcode + "'. Вероятно, что это должен быть ЕГАИС 3.0");
                     if (aScannedBarcode.Length < 68) aProblems.Add("Некорректный штрихкод(ЕГАИС 2.0)='" + aScannedBarcode + "'. Допустимая длина - не менее 68 символов");
                 }
-                else if (aMarkingType == MarkType.Егаис3_0)
+                else if (aMarkingType == MarkType.Egais30)
                 {
-                    if (aMarkingProductType != MarkProductType.Алкоголь) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
+                    if (aMarkingProductType != MarkProductType.Alcohol) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
                     if (aScannedBarcode.Length < 150) aProblems.Add("Некорректный штрихкод(ЕГАИС 3.0)='" + aScannedBarcode + "'. Допустимая длина - не менее 150 символов");
                 }
-                else if (aMarkingType == MarkType.МаркаGs1)
+                else if (aMarkingType == MarkType.Gs1DataMatrix)
                 {
                     // Any product type outside this list is reported for GS1; no barcode length is
                     // checked for this type.
-                    if (!aMarkingProductType.IsIn(MarkProductType.Табак, MarkProductType.Лекарства, MarkProductType.Обувь, MarkProductType.ОбувьПерсональныйПринт, MarkProductType.Шины, MarkProductType.Фотоаппараты, MarkProductType.Велосипеды, MarkProductType.ПостельноеБельеДетское, MarkProductType.НапиткиБезАлкоголя, MarkProductType.Духи, MarkProductType.ЛегкаяПромышленность, MarkProductType.МолочнаяПродукция)) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
+                    if (!aMarkingProductType.IsIn(MarkProductType.Tabak, MarkProductType.Lekarstva, MarkProductType.Obuv, MarkProductType.Obuv, MarkProductType.Tires, MarkProductType.Photo, MarkProductType.Bicycles, MarkProductType.Textile, MarkProductType.SoftDrinks, MarkProductType.Parfume, MarkProductType.Textile, MarkProductType.MilkProducts)) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
                 }
             }
-            else if (aSendMethod == MarkSendMethod.Частичный)
+            else if (aSendMethod == MarkSendMethod.Partial)
             {
-                if (aMarkingType == MarkType.МаркаМещх)
+                if (aMarkingType == MarkType.MehIzdelia)
                 {
-                    if (aMarkingProductType != MarkProductType.Меховые_Изделия) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
+                    if (aMarkingProductType != MarkProductType.MehIzdelia) aProblems.Add("Тип маркировки(" + EnumHelper.DescriptionAttr(aMarkingType) + ") не соответствует маркируемой продукции(" + EnumHelper.DescriptionAttr(aMarkingProductType) + ")");
                     //Для меховых изделий - контрольный знак обязательно ДОЛЖЕН быть в формате 20 символов
                     if (aMarkSignCode?.Length != 20) aProblems.Add("Некорректный или пустой контрольный знак для меховых изделий. Допустимая длина - 20 символов");
                     //Не должно быть GTIN
                     if (aMarkGTIN.IsNotNullOrEmpty()) aProblems.Add("Для меховых изделий GTIN не должен быть указан");
                 }
-                else if (aMarkingType == MarkType.МаркаGs1)
+                else if (aMarkingType == MarkType.Gs1DataMatrix)
                 {
                     //GTIN должен состоять только из цифр, от 8 до 14 символов
                     if (aMarkGTIN.Any(x => !char.IsDigit(x))) aProblems.Add("GTIN='" + aMarkGTIN + "' должен содержать только цифры");
@@ -304,9 +304,9 @@ namespace Open.Kkm.Base.Params
         {
             List<string> aProblems = new List<string>();
             // Zero excise passes; only a negative amount is reported.
-            var aExcise = iParamsList.GetParamValue<double>(KkmParamType.Акциз);
-            var aProductCountryOkalCode = iParamsList.GetParamValue<string>(KkmParamType.Код_Страны_Происхождения_Товара_ОКСМ);
-            var aCustomsDeclarationNumber = iParamsList.GetParamValue<string>(KkmParamType.Номер_Таможенной_Декларации);
+            var aExcise = iParamsList.GetParamValue<double>(KkmParamType.Akciz);
+            var aProductCountryOkalCode = iParamsList.GetParamValue<string>(KkmParamType.KodStranyProishTovara);
+            var aCustomsDeclarationNumber = iParamsList.GetParamValue<string>(KkmParamType.NomerTamojDeclaration);
             if (aExcise < 0) aProblems.Add($"Акциз={aExcise:N2} не может быть отрицательным");
             // Only the length of the country code is checked, so any 3-character value passes. An
             // empty code is allowed.
@@ -322,11 +322,11 @@ namespace Open.Kkm.Base.Params
             List<string> aProblems = new List<string>();
             // Each missing required correction attribute adds its own message, so all gaps are
             // listed at once.
-            CorrectionType? aCorrectionType = iParamsList.GetParamValue<CorrectionType?>(KkmParamType.ТипКоррекции);
-            string aCorrectionDescription = iParamsList.GetParamValue<string>(KkmParamType.ОписаниеКоррекции);
-            DateTime? aCorrectionBaseDate = iParamsList.GetParamValue<DateTime?>(KkmParamType.ДатаНачалаРасчетаДляКоррекции);
-            string aCorrectionBaseNumber = iParamsList.GetParamValue<string>(KkmParamType.НомерНачалаРасчетаДляКоррекции);
-            string aCorrectedAuth = iParamsList.GetParamValue<string>(KkmParamType.Коррекция_ФискальныйПризнакОсновногоДокумента);
+            CorrectionType? aCorrectionType = iParamsList.GetParamValue<CorrectionType?>(KkmParamType.CorrectionType);
+            string aCorrectionDescription = iParamsList.GetParamValue<string>(KkmParamType.OsnovanieCorrectionName);
+            DateTime? aCorrectionBaseDate = iParamsList.GetParamValue<DateTime?>(KkmParamType.DateCorrectionRaschet);
+            string aCorrectionBaseNumber = iParamsList.GetParamValue<string>(KkmParamType.NomerPredpisaniaNalogOrgana);
+            string aCorrectedAuth = iParamsList.GetParamValue<string>(KkmParamType.FiscalSignDocument);
             if (aCorrectionType == null) aProblems.Add("Необходимо указать тип коррекции (1173)");
             // Only null is treated as missing, so an empty description passes this check.
             if (aCorrectionDescription == null) aProblems.Add("Необходимо указать описание коррекции (1177) для формирования основания коррекции (1174)");

@@ -1,6 +1,7 @@
 using Garvanix;
 using Open.Kkm.Common.Enums;
 using JalviRa.Helpers;
+using Garvanix.Extensions;
 using System;
 
 namespace Open.Kkm.Base.Tests
@@ -14,7 +15,7 @@ namespace Open.Kkm.Base.Tests
 			// Every ReportType value at or after KkmTestDebug counts as a test, so new test kinds
 			// must be declared after it in the enum, and ordinary reports must never be placed
 			// after it.
-			return iReportType >= ReportType.KkmTestDebug;
+			return iReportType >= ReportType.DebugTest;
 		}
 
 		public KkmTestManager(BaseKkm iKkm)
@@ -46,25 +47,25 @@ namespace Open.Kkm.Base.Tests
 		{
 			switch (iTestType)
 			{
-				case ReportType.KkmTestDebug:
+				case ReportType.DebugTest:
 					return KkmTests.MakeDebugTest(Kkm);
-				case ReportType.KkmTestSimple:
+				case ReportType.SimpleCheck:
 					return KkmTests.MakeSimpleCheck(Kkm);
-				case ReportType.KkmTestAllTaxTupes:
+				case ReportType.AllTaxTypes:
 					return KkmTests.MakeAllTaxTypeTestCheck(Kkm);
-				case ReportType.KkmTestNalogs:
+				case ReportType.AllNalogs:
 					return KkmTests.MakeNalogTestCheck(Kkm);
-				case ReportType.KkmTestAllPredmetRashetsSposobRashets:
+				case ReportType.AllSposobRashPredmetRash:
 					return KkmTests.MakeAllPredmetRashcetaSposobRashTestCheck(Kkm);
-				case ReportType.KkmTestCustomAttributes:
+				case ReportType.CustomAttributesTest:
 					return KkmTests.MakeCustomAttributesTestCheck(Kkm);
-				case ReportType.KkmTestAllPayTypes:
+				case ReportType.AllPayTypes:
 					return KkmTests.MakeAllPayTypesTestCheck(Kkm);
-				case ReportType.KkmTestVozvratNds18_20_18118_20120:
+				case ReportType.VozvratNds18_20_18118_20120:
 					return KkmTests.MakeVozvratNds18_20_18118_20120(Kkm);
-				case ReportType.KkmTestMarkirovkaMaloeKolichestvo:
+				case ReportType.MarkirovkaTest:
 					return KkmTests.MakeMarkirovkaTest(Kkm);
-				case ReportType.KkmTest1227_1231:
+				case ReportType.Test1227_1231:
 					return KkmTests.MakeTest1227_1231(Kkm);
 				default:
 					throw new ArgumentOutOfRangeException("iTestType", iTestType, null);

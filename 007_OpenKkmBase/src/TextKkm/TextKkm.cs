@@ -56,7 +56,7 @@ namespace Open.Kkm.Base.TextKkm {
                 // open and both counters are 0.
                 State = new TextKkmState {
                     MoneyBalance = 10000,
-                    SmenaState = SmenaState.NotOpened,
+                    SmenaState = SmenaState.Closed,
                     OpenedCheckType = null,
                     KassirName = "СИСАДМИН",
                     LastError = null,
@@ -103,7 +103,7 @@ namespace Open.Kkm.Base.TextKkm {
 
         protected override void OpenSmena(KkmParamsList iKkmParams) {
             // Only a NotOpened shift may be opened; an Expired shift has to be closed first.
-            if(State.SmenaState != SmenaState.NotOpened)
+            if(State.SmenaState != SmenaState.Closed)
                     throw new OpenedSmenaException("Смена уже открыта");
             if(State.OpenedCheckType != null)
                 throw new HasOpenedCheckException("Имеется открытый чек");
@@ -125,7 +125,7 @@ namespace Open.Kkm.Base.TextKkm {
             if(State.KassirName == null)
                 throw new IncorrectStateException("Не указан почему-то кассир");
             // Both Opened and Expired shifts can be closed, because only NotOpened is rejected.
-            if(State.SmenaState == SmenaState.NotOpened)
+            if(State.SmenaState == SmenaState.Closed)
                 throw new ClosedSmenaException();
             if(State.OpenedCheckType != null)
                 throw new HasOpenedCheckException();
@@ -134,7 +134,7 @@ namespace Open.Kkm.Base.TextKkm {
 
             UpdateState(s => {
             	// SmenaShiftNumber is kept, so the next open continues from it.
-            	s.SmenaState = SmenaState.NotOpened;
+            	s.SmenaState = SmenaState.Closed;
                 s.SmenaExpireDateTime = null;
             });
         }
@@ -148,7 +148,7 @@ namespace Open.Kkm.Base.TextKkm {
 
             // A shift-close report goes through the shift-closing path. Any other report type only
             // refreshes and saves the state.
-            if(iReport.ReportType == ReportType.CLOSE_SESSION)
+            if(iReport.ReportType == ReportType.ReportZ)
                 CloseSmena();
 
             UpdateState();
@@ -171,9 +171,9 @@ namespace Open.Kkm.Base.TextKkm {
             UpdateState(s => {
                 // Only the operator name and INN are kept. Other attribute types are ignored, but
                 // the state is still refreshed and saved.
-                if(iParamType == KkmParamType.SUPER_OFFICE_NAME_OF_OPERATOR)
+                if(iParamType == KkmParamType.KassirName)
                     s.KassirName = iValue.To<string>();
-                if(iParamType == KkmParamType.SUPER_OFFICE_INN_OF_OPERATOR)
+                if(iParamType == KkmParamType.InnKassir)
                     s.InnKassir = iValue.To<string>();
             });
         }
@@ -187,7 +187,7 @@ namespace Open.Kkm.Base.TextKkm {
                 throw new IncorrectStateException("Не указан почему-то кассир");
             // NotOpened is checked before the open-receipt check, and Expired after it. This order
             // decides which exception the caller sees when several conditions hold.
-            if( State.SmenaState == SmenaState.NotOpened )
+            if( State.SmenaState == SmenaState.Closed )
                 throw new ClosedSmenaException();
             if( State.OpenedCheckType != null)
                 throw new HasOpenedCheckException();
@@ -215,7 +215,7 @@ namespace Open.Kkm.Base.TextKkm {
                 throw new ArgumentException("Неопределенный тип чека");
 
             LoginViaKassir(iKkmCheck.DopOpenParamsList);
-            if( State.SmenaState == SmenaState.NotOpened )
+            if( State.SmenaState == SmenaState.Closed )
                 throw new ClosedSmenaException();
             if( State.SmenaState == SmenaState.Expired )
                 throw new ExpiredSmenaException();
@@ -229,7 +229,7 @@ namespace Open.Kkm.Base.TextKkm {
             UpdateState(s => {
                 // Only sale, return, purchase and purchase-return receipts move cash. Correction
                 // receipts leave the balance unchanged.
-                if ( iKkmCheck.CheckType.IsIn(CheckType.SELL, CheckType.RETURN) ) {
+                if ( iKkmCheck.CheckType.IsIn(CheckType.Sell, CheckType.BuyReturn) ) {
                     // The check is on the sum, so it can only fail when Total is negative. For
                     // example, a balance of 100 with a Total of -150 gives -50, and the close is
                     // rejected.
@@ -238,7 +238,7 @@ namespace Open.Kkm.Base.TextKkm {
                             iKkmCheck.Total:N2}, а на кассе = {s.MoneyBalance:N2}");
                     s.MoneyBalance += iKkmCheck.Total;
                 }
-                if ( iKkmCheck.CheckType.IsIn(CheckType.BUY, CheckType.RETURN_BUY) ) {
+                if ( iKkmCheck.CheckType.IsIn(CheckType.Buy, CheckType.Return) ) {
                     // For example, a balance of 100 with a Total of 150 gives -50, and the close
                     // is rejected. The throw comes before any field changes, so the receipt stays
                     // open.
@@ -261,16 +261,16 @@ namespace Open.Kkm.Base.TextKkm {
             // Every implemented mode returns the same text at a fixed width of 50, not at
             // TapeWidth.
             switch(Options.LastCheckContentPrintMode) {
-                case LastCheckPrintMode.NotPrint:
+                case LastCheckPrintMode.Default:
 
                     //Формирование текста чека
                     return KkmTextPrintHelper.PrintCheck(this, CntCheck, 50);
 
                 case LastCheckPrintMode.Print: //Печать на бумаге выполняется ККТ
                     return KkmTextPrintHelper.PrintCheck(this, CntCheck, 50);
-                case LastCheckPrintMode.PrintAndReturnImage: //Драйвер формирует абстрактный объект для вывода (например, BMP)
+                case LastCheckPrintMode.Image: //Драйвер формирует абстрактный объект для вывода (например, BMP)
                     throw new NotImplementedException();
-                case LastCheckPrintMode.PrintAndReturnXml: //Драйвер формирует XML
+                case LastCheckPrintMode.TLV: //Драйвер формирует XML
                     //Формирование текста чека
                     return KkmTextPrintHelper.PrintCheck(this, CntCheck, 50);
                 default:
@@ -280,7 +280,7 @@ namespace Open.Kkm.Base.TextKkm {
 
         protected override void CancelCheckInternal() {
             // A missing shift is reported before a missing receipt.
-            if( State.SmenaState == SmenaState.NotOpened )
+            if( State.SmenaState == SmenaState.Closed )
                 throw new ClosedSmenaException();
             else if( State.OpenedCheckType == null )
                 throw new NoOpenedCheckException();
@@ -379,8 +379,8 @@ namespace Open.Kkm.Base.TextKkm {
             var retval = new KkmCurrentCheckInfo {
                 OpenedCheckType = State.OpenedCheckType,
                 HasOpenedCorrection = State.OpenedCheckType.IsIn(
-                    CheckType.SELL_CORRECTION, CheckType.RETURN_CORRECTION,
-                    CheckType.BUY_CORRECTION, CheckType.RETURN_BUY_CORRECTION),
+                    CheckType.SellCorrection, CheckType.ReturnCorrection,
+                    CheckType.BuyCorrection, CheckType.BuyReturnCorrection),
                 CheckShiftNumber = State.CheckShiftNumber
             };
             return retval;
@@ -434,7 +434,7 @@ namespace Open.Kkm.Base.TextKkm {
                 ZavodNumber = Options.To<TextKkmSettings>().ZavodNumber,
                 DriverVersion = "1.0",
                 FirmwareVersion = "1234",
-                KkmPlatform = KkmPlatform.KKM_FN,
+                KkmPlatform = KkmPlatform.EmulatorKkm1,
                 IsFiscalized = true,
                 FnSerialNumber = Options.To<TextKkmSettings>().FnNumber,
                 FnDescription = Options.To<TextKkmSettings>().FnDescription,
@@ -487,15 +487,15 @@ namespace Open.Kkm.Base.TextKkm {
         /// </summary>
         private void LoginViaKassir(KkmParamsList iParamsList){
             string login = iParamsList.GetParamValue<string>(
-                KkmParamType.SUPER_OFFICE_NAME_OF_OPERATOR);
+                KkmParamType.KassirName);
             string inn = iParamsList.GetParamValue<string>(
-                KkmParamType.SUPER_OFFICE_INN_OF_OPERATOR);
+                KkmParamType.InnKassir);
             if( login.IsNotNullOrEmpty() ) {
                 // This goes through WriteAttribute, so each attribute ends in
                 // WriteAttributeInternal and is saved separately.
-                WriteAttribute(KkmParamType.SUPER_OFFICE_NAME_OF_OPERATOR, login);
+                WriteAttribute(KkmParamType.KassirName, login);
                 if( inn.IsNotNullOrEmpty() )
-                    WriteAttribute(KkmParamType.SUPER_OFFICE_INN_OF_OPERATOR, inn);
+                    WriteAttribute(KkmParamType.InnKassir, inn);
             }
         }
     }

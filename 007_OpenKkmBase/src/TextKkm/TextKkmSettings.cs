@@ -88,7 +88,7 @@ namespace Open.Kkm.Base.TextKkm {
             FnDescription = "Мега-тестовый ФН для эмулятора";
             // These defaults are what GetRegistrationInfo and GetKkmInfo report until the settings
             // are edited or replaced on connect.
-            FfdVersion = Enums.FfdVersion.Ffd_1_05;
+            FfdVersion = Common.Enums.FfdVersion.Ffd105;
             RegNumDevice = "РН123456";
             FnsWebSite = "superfns.ru";
             NameOrg = "ООО 'РОГА и КОПЫТА'";
@@ -96,7 +96,7 @@ namespace Open.Kkm.Base.TextKkm {
             AddressRaschet = "123456, г.Арбатов, ул. Ленина, 66";
             AddressMestaRaschetov = "Тридевятое царство";
             EmailSenderOrg = "test@shop.example";
-            TaxSystem = Enums.TaxTypeSystem.Osn;
+            TaxSystem = Common.Enums.TaxTypeSystem.Osn;
             OfdName = "ТЕСТОВЫЙ ОФД";
             InnOfd = "7704211201";
             IsRaschetInInternet = false;
