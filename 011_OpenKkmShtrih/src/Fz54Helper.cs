@@ -10,10 +10,10 @@ namespace Open.Kkm.Shtrih
 		{
 			switch (iNumber)
 			{
-				case "2": return FfdVersion.v1_05;
-				case "3": return FfdVersion.v1_1;
-				case "4": return FfdVersion.v1_2;
-				case "": return FfdVersion.v1_0;
+				case "2": return FfdVersion.Ffd105;
+				case "3": return FfdVersion.Ffd11;
+				case "4": return FfdVersion.Ffd12;
+				case "": return FfdVersion.Ffd10;
 				// Unknown codes throw rather than default to a version.
 				default: throw new Exception($"Ошибка распознавания версии ФФД по значению '{iNumber}'");
 			}

@@ -297,40 +297,31 @@ namespace Open.Kkm.Shtrih
 			this.ECR.Password = Int32.Parse(this.Options.AdminPassword);
 			switch (iReport.ReportType)
 			{
-				case ReportType.X:
+				case ReportType.ReportX:
 					this.ECR.PrintReportWithoutCleaning();
 					break;
 
-				case ReportType.Z:
+				case ReportType.ReportZ:
 					this.ECR.PrintReportWithCleaning();
 					break;
 
-				case ReportType.Department:
+				case ReportType.ReportBySections:
 					this.ECR.PrintDepartmentReport();
 					break;
 
-				case ReportType.Cashier:
+				case ReportType.ReportByKassirs:
 					this.ECR.PrintCashierReport();
 					break;
 
-				case ReportType.Hourly:
+				case ReportType.ReportByHours:
 					this.ECR.PrintHourlyReport();
 					break;
 
-				case ReportType.Ware:
+				case ReportType.ReportByProducts:
 					this.ECR.PrintWareReport();
 					break;
 
-				case ReportType.Session:
-					throw new NotSupportedByKkmException("Данный тип отчета не поддерживается для Штрих-М");
-
-				case ReportType.FullSessionReport:
-					throw new NotSupportedByKkmException("Данный тип отчета не поддерживается для Штрих-М");
-
-				case ReportType.KontrolLentaPrint:
-					throw new NotSupportedByKkmException("Данный тип отчета не поддерживается для Штрих-М");
-
-				case ReportType.LastFnDoc:
+				case ReportType.LastDocumentPrint:
 					this.RePrintLastFnDocument();
 					break;
 
@@ -352,94 +343,94 @@ namespace Open.Kkm.Shtrih
 
 			switch (iParamType)
 			{
-				case KkmParamType.OperatorName_1021:
+				case KkmParamType.KassirName:
 					this.SetAttribute(1021, strValue, Shtrih_TagType.String, false);
 					break;
 
-				case KkmParamType.OperatorVatin_1203:
+				case KkmParamType.InnKassir:
 					this.SetAttribute(1203, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.AddressOperatoraPerevoda_1005:
+				case KkmParamType.AddressOperatorDs:
 					this.SetAttribute(1005, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.EmailOrPhoneBuyer_1008:
+				case KkmParamType.AddressClient:
 					this.SetAttribute(1008, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.RazmerVoznagrazhdeniya_1010:
+				case KkmParamType.RazmerVoznagrBankAgent:
 					throw new NotSupportedByKkmException($"Атрибут {(Int32)iParamType}({iParamType.DescriptionAttr()}) не поддерживается для Штрих-М");
 
-				case KkmParamType.InnOperatoraPerevoda_1016:
+				case KkmParamType.InnOperatoraDs:
 					this.SetAttribute(1016, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.NaimOperatoraPerevoda_1026:
+				case KkmParamType.NameOperatorDs:
 					this.SetAttribute(1026, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.OperaciyaPlatezhnogoAgenta_1044:
+				case KkmParamType.OperationBankAgent:
 					this.SetAttribute(1044, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.TaxSystem_1055:
+				case KkmParamType.SnoType:
 					TaxTypeSystem? taxType = iValue as TaxTypeSystem?;
 					// TaxType is a driver property, not a tag, so it has effect only if it is set
 					// before the receipt is closed.
 					this.ECR.TaxType = (Int32)ShtrihKkm.GetShtrihTaxTypeSystem(taxType.Value);
 					break;
 
-				case KkmParamType.PriznakAgenta_1057:
+				case KkmParamType.PriznakAgenta:
 					throw new NotSupportedByKkmException($"Атрибут {(Int32)iParamType}({iParamType.DescriptionAttr()}) не поддерживается для Штрих-М");
 
-				case KkmParamType.AddressSaitaFns_1060:
+				case KkmParamType.AddressFns:
 					this.SetAttribute(1060, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.PhonePlatezhnogoAgenta_1073:
+				case KkmParamType.PhonePlatejAgent:
 					this.SetAttribute(1073, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.PhoneDataAgent_1074:
+				case KkmParamType.PhoneOperatorPrijemaPlatej:
 					this.SetAttribute(1074, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.PhoneTransferOperator_1075:
+				case KkmParamType.PhoneOperatorDs:
 					this.SetAttribute(1075, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.DopUserRequisite_1084:
+				case KkmParamType.DopUserRequisite:
 					throw new SpanishInquisitionException($"Данный составной атрибут {(Int32)iParamType}({iParamType.DescriptionAttr()}) передается через отдельный метод");
 
-				case KkmParamType.EmailOtpravitelyaCheka_1117:
+				case KkmParamType.EmailSenderCheck:
 					this.SetAttribute(1117, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.KodTovara_1162:
+				case KkmParamType.CodeTovNomenkl:
 					throw new SpanishInquisitionException($"Данный составной атрибут {(Int32)iParamType}({iParamType.DescriptionAttr()}) передается через отдельный метод");
 
-				case KkmParamType.TipKorrekcii_1173:
+				case KkmParamType.CorrectionType:
 					CorrectionType? correctionType = iValue as CorrectionType?;
 					this.ECR.CorrectionType = this.GetShtrihCorrectionType(correctionType);
 					break;
 
-				case KkmParamType.OsnovanieDlyaKorrekcii_1174:
+				case KkmParamType.OsnovanieCorrection:
 					throw new SpanishInquisitionException($"Данный составной атрибут {(Int32)iParamType}({iParamType.DescriptionAttr()}) передается через отдельный метод");
 
-				case KkmParamType.DocumentNumber_1177:
+				case KkmParamType.OsnovanieCorrectionName:
 					this.SetAttribute(1177, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.DateDocHeader_1178:
+				case KkmParamType.DateCorrectionRaschet:
 					this.SetAttribute(1178, dtValue.Value, Shtrih_TagType.UnixTime);
 					break;
 
-				case KkmParamType.DescriptionHeader_1179:
+				case KkmParamType.NomerPredpisaniaNalogOrgana:
 					this.SetAttribute(1179, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.AddressMestaRaschetov_1187:
+				case KkmParamType.MestoRascheta:
 					// Place of settlement (1187) depends on registration data loaded earlier; it
 					// is sent only when registration holds none, to avoid a conflict with the
 					// registered value.
@@ -450,11 +441,11 @@ namespace Open.Kkm.Shtrih
 						this.SetAttribute(1187, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.KorPoleOpisanie_1192:
+				case KkmParamType.DopCheckRequisiteBso:
 					this.SetAttribute(1192, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.PredmetRascheta_1212:
+				case KkmParamType.PredmetRascheta:
 					PredmetRascheta? predmetRascheta = iValue as PredmetRascheta?;
 					// Values 19 and above are refused before being cast directly to the driver
 					// code.
@@ -463,66 +454,65 @@ namespace Open.Kkm.Shtrih
 					this.ECR.PaymentItemSign = this.GetShtrihPredmetRascheta(predmetRascheta);
 					break;
 
-				case KkmParamType.SposobRascheta_1214:
+				case KkmParamType.SposobRascheta:
 					SposobRascheta? sposobRascheta = iValue as SposobRascheta?;
 					this.ECR.PaymentTypeSign = this.GetShtrihSposobRascheta(sposobRascheta);
 					break;
 
-				case KkmParamType.NameBuyer_1227:
+				case KkmParamType.Pokupatel:
 					this.SetAttribute(1227, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.PokupatelPhone_1228:
+				case KkmParamType.InnPokupatela:
 					this.SetAttribute(1228, strValue, Shtrih_TagType.String);
 					break;
 
-				case KkmParamType.SummaAkciza_1229:
+				case KkmParamType.Akciz:
 					// The excise sum is converted to kopecks and sent as VLN, e.g. 12.345 becomes
 					// 1235 after rounding.
 					Int32 summa = (Int32)SMath.Round(dValue.Value * 100, 0);
 					this.SetAttribute(1229, summa, Shtrih_TagType.VLN, true);
 					break;
 
-				case KkmParamType.KodStranyProishozhdeniya_1230:
+				case KkmParamType.KodStranyProishTovara:
 					this.SetAttribute(1230, strValue, Shtrih_TagType.String, true);
 					break;
 
-				case KkmParamType.NomerTamozhDeklaracii_1231:
+				case KkmParamType.NomerTamojDeclaration:
 					this.SetAttribute(1231, strValue, Shtrih_TagType.String, true);
 					break;
 
-				case KkmParamType.KodProverkiMarkirovki:
-				case KkmParamType.TipMarkirovki_1303:
-				case KkmParamType.GTIN_1030:
-				case KkmParamType.SerialNumberExternal_1031:
-				case KkmParamType.DopUserRequisiteNazvanie_1085:
-				case KkmParamType.DopUserRequisiteZnachenie_1086:
-				case KkmParamType.PhonePostavschika_1171:
-				case KkmParamType.NaimPostavschika_1225:
-				case KkmParamType.InnPostavschika_1226:
+				case KkmParamType.MarkType:
+				case KkmParamType.MarkGtin:
+				case KkmParamType.MarkSerialNumber:
+				case KkmParamType.DopUserRequisiteName:
+				case KkmParamType.DopUserRequisiteValue:
+				case KkmParamType.PhonePostavschika:
+				case KkmParamType.NamePostavschika:
+				case KkmParamType.InnPostavschika:
 					throw new SpanishInquisitionException($"Данный параметр {(Int32)iParamType}({iParamType.DescriptionAttr()}) не является атрибутом или передается исключительно в составе другого атрибута на кассу");
 
 				case KkmParamType.DepartmentNumber:
 					this.ECR.Department = intValue.Value;
 					break;
 
-				case KkmParamType.DopUserDanniye_1191:
+				case KkmParamType.DopPositionBso:
 					// The target length argument is accepted by SetAttribute, but VLN encoding
 					// there always uses 6.
 					this.SetAttribute(1191, strValue, Shtrih_TagType.String, true, iTargetVlnLength: 6);
 					break;
 
-				case KkmParamType.MeraIsmereniyaPred_Stuk_1197:
+				case KkmParamType.EdIzmPredmetaRasch:
 					this.SetAttribute(1197, strValue, Shtrih_TagType.String, true);
 					break;
 
-				case KkmParamType.ChekNabor_1224:
+				case KkmParamType.PostavschikDataPredmRasch:
 					throw new SpanishInquisitionException($"Данный составной атрибут {(Int32)iParamType}({iParamType.DescriptionAttr()}) передается через отдельный метод");
 
-				case KkmParamType.PriznakAgentaPoPredmetu_1222:
+				case KkmParamType.PriznakAgentaPredmRasch:
 					throw new NotSupportedByKkmException($"Атрибут {(Int32)iParamType}({iParamType.DescriptionAttr()}) не поддерживается для Штрих-М");
 
-				case KkmParamType.DannyeAgenta_1223:
+				case KkmParamType.AgentDataPredmRasch:
 					throw new SpanishInquisitionException($"Данный составной атрибут {(Int32)iParamType}({iParamType.DescriptionAttr()}) передается через отдельный метод");
 
 				default:
@@ -553,16 +543,16 @@ namespace Open.Kkm.Shtrih
 
 				switch (iKkmCheck.CheckType)
 				{
-					case CheckType.ЧекКоррекцииПрихода:
+					case CheckType.SellCorrection:
 						this.ECR.CalculationSign = 1;
 						break;
 
-					case CheckType.ЧекКоррекцииПродажи:
+					case CheckType.BuyCorrection:
 						this.ECR.CalculationSign = 3;
 						break;
 
-					case CheckType.ЧекКоррекцииВозвратаПрихода:
-					case CheckType.ЧекКоррекцииВозвратаПродажи:
+					case CheckType.ReturnCorrection:
+					case CheckType.BuyReturnCorrection:
 						throw new NotSupportedException("Чеки коррекции возврата для Штрих-М не поддерживаются (не реализованы в драйвере)");
 
 					default:
@@ -578,27 +568,27 @@ namespace Open.Kkm.Shtrih
 			if (iKkmCheck.IsCorrectionCheckType())
 			{
 				// есть параметры для коррекционных чеков!
-				this.TryGetAndWriteAttribute<CorrectionType?>(paramsList, KkmParamType.TipKorrekcii_1173);
+				this.TryGetAndWriteAttribute<CorrectionType?>(paramsList, KkmParamType.CorrectionType);
 				this.WriteOsnovanieCorrection_1174(paramsList);
 			}
 
-			this.TryGetAndWriteAttribute<TaxTypeSystem?>(paramsList, KkmParamType.TaxSystem_1055);
+			this.TryGetAndWriteAttribute<TaxTypeSystem?>(paramsList, KkmParamType.SnoType);
 
 			if (!iKkmCheck.IsCorrectionCheckType())
 			{
-				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.AddressMestaRaschetov_1187);
-				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.EmailOrPhoneBuyer_1008);
-				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.EmailOtpravitelyaCheka_1117);
-				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.NameBuyer_1227);
-				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.PokupatelPhone_1228);
+				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.MestoRascheta);
+				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.AddressClient);
+				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.EmailSenderCheck);
+				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.Pokupatel);
+				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.InnPokupatela);
 			}
 
 			// Under FFD 1.1 the 1192 field is sent for every receipt; under other versions it is
 			// sent only for ordinary receipts.
-			if (this.Status.FfdVersion == FfdVersion.Ffd1_1)
-				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.KorPoleOpisanie_1192);
+			if (this.Status.FfdVersion == FfdVersion.Ffd11)
+				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.DopCheckRequisiteBso);
 			else if (!iKkmCheck.IsCorrectionCheckType())
-				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.KorPoleOpisanie_1192);
+				this.TryGetAndWriteAttribute<String>(paramsList, KkmParamType.DopCheckRequisiteBso);
 		}
 
 		protected override void SetCheckItogInternal(Double iSum)
@@ -688,8 +678,8 @@ namespace Open.Kkm.Shtrih
 				this.ECR.Tax1 = this.GetShtrihTaxTypeGroup(iPosition.TaxType.Value);
 			}
 
-			this.TryGetAndWriteAttribute<PredmetRascheta?>(iPosition.DopParamsList, KkmParamType.PredmetRascheta_1212);
-			this.TryGetAndWriteAttribute<SposobRascheta?>(iPosition.DopParamsList, KkmParamType.SposobRascheta_1214);
+			this.TryGetAndWriteAttribute<PredmetRascheta?>(iPosition.DopParamsList, KkmParamType.PredmetRascheta);
+			this.TryGetAndWriteAttribute<SposobRascheta?>(iPosition.DopParamsList, KkmParamType.SposobRascheta);
 			// Tags 1212 and 1214 are set before FNOperation. Marking, supplier and other position
 			// tags must come after it, because they attach to the position just registered.
 			this.ECR.FNOperation();
@@ -699,16 +689,16 @@ namespace Open.Kkm.Shtrih
 				this.WriteMarkingCode_1162(iPosition.DopParamsList);
 
 			this.WritePostavschikDataInPosition_1224(iPosition.DopParamsList);
-			this.TryGetAndWriteAttribute<Double?>(iPosition.DopParamsList, KkmParamType.SummaAkciza_1229);
-			this.TryGetAndWriteAttribute<String>(iPosition.DopParamsList, KkmParamType.KodStranyProishozhdeniya_1230);
-			this.TryGetAndWriteAttribute<String>(iPosition.DopParamsList, KkmParamType.NomerTamozhDeklaracii_1231);
-			this.TryGetAndWriteAttribute<String>(iPosition.DopParamsList, KkmParamType.DopUserDanniye_1191);
-			this.TryGetAndWriteAttribute<String>(iPosition.DopParamsList, KkmParamType.MeraIsmereniyaPred_Stuk_1197);
+			this.TryGetAndWriteAttribute<Double?>(iPosition.DopParamsList, KkmParamType.Akciz);
+			this.TryGetAndWriteAttribute<String>(iPosition.DopParamsList, KkmParamType.KodStranyProishTovara);
+			this.TryGetAndWriteAttribute<String>(iPosition.DopParamsList, KkmParamType.NomerTamojDeclaration);
+			this.TryGetAndWriteAttribute<String>(iPosition.DopParamsList, KkmParamType.DopPositionBso);
+			this.TryGetAndWriteAttribute<String>(iPosition.DopParamsList, KkmParamType.EdIzmPredmetaRasch);
 		}
 
 		protected override void ApplyPayment(KkmPayment iPayment)
 		{
-			if (this.CntCheck.IsCorrectionCheckType() && iPayment.PaymentType.IsIn(PaymentType.ЭлектроннымиБезДенег, PaymentType.ИноеПредоставлениеАванса, PaymentType.ПредоставлениеКредита, PaymentType.ИноеПолностьюИлиЧастичноПройтиПотребительскиеРасходы, PaymentType.ВстречноеПредоставлениеТоваровРаботУслуг))
+			if (this.CntCheck.IsCorrectionCheckType() && iPayment.PaymentType.IsIn(PaymentType.TipOplati10, PaymentType.TipOplati7, PaymentType.TipOplati6, PaymentType.TipOplati8, PaymentType.TipOplati9))
 				throw new NotSupportedByKkmException($"Тип оплаты {iPayment.PaymentType.DescriptionAttr()} ДЛЯ ЧЕКА КОРРЕКЦИИ не поддерживается в Штрих-М. Допустимы только стандартные типы оплаты.");
 		}
 
@@ -837,7 +827,7 @@ namespace Open.Kkm.Shtrih
 			else if (fnSessState == 1)
 			{
 				if (mode == Shtrih_KkmMode.ОткрытаяСмена_24_часа_кончились)
-					result.SmenaState = SmenaState.Opened24HoursAlready;
+					result.SmenaState = SmenaState.Expired;
 				else
 					result.SmenaState = SmenaState.Opened;
 			}
@@ -874,19 +864,19 @@ namespace Open.Kkm.Shtrih
 					switch (ecrSubMode)
 					{
 						case 0:
-							result.OpenedCheckType = CheckType.ОператорскийЧекПрихода;
+							result.OpenedCheckType = CheckType.Sell;
 							break;
 
 						case 1:
-							result.OpenedCheckType = CheckType.ОператорскийЧекПродажи;
+							result.OpenedCheckType = CheckType.Buy;
 							break;
 
 						case 2:
-							result.OpenedCheckType = CheckType.ОператорскийЧекВозвратаПрихода;
+							result.OpenedCheckType = CheckType.Return;
 							break;
 
 						case 3:
-							result.OpenedCheckType = CheckType.ОператорскийЧекВозвратаПродажи;
+							result.OpenedCheckType = CheckType.BuyReturn;
 							break;
 
 						default:
@@ -907,19 +897,19 @@ namespace Open.Kkm.Shtrih
 					switch (ecrSubMode)
 					{
 						case 0:
-							result.OpenedCheckType = CheckType.ОператорскийЧекПрихода;
+							result.OpenedCheckType = CheckType.Sell;
 							break;
 
 						case 1:
-							result.OpenedCheckType = CheckType.ОператорскийЧекПродажи;
+							result.OpenedCheckType = CheckType.Buy;
 							break;
 
 						case 2:
-							result.OpenedCheckType = CheckType.ОператорскийЧекВозвратаПрихода;
+							result.OpenedCheckType = CheckType.Return;
 							break;
 
 						case 3:
-							result.OpenedCheckType = CheckType.ОператорскийЧекВозвратаПродажи;
+							result.OpenedCheckType = CheckType.BuyReturn;
 							break;
 
 						default:
@@ -939,11 +929,11 @@ namespace Open.Kkm.Shtrih
 				switch (fnCalculationSign)
 				{
 					case 1:
-						result.OpenedCheckType = CheckType.ЧекКоррекцииПрихода;
+						result.OpenedCheckType = CheckType.SellCorrection;
 						break;
 
 					case 3:
-						result.OpenedCheckType = CheckType.ЧекКоррекцииПродажи;
+						result.OpenedCheckType = CheckType.BuyCorrection;
 						break;
 
 					case 0:
@@ -1011,12 +1001,12 @@ namespace Open.Kkm.Shtrih
 
 			switch (this.Options.LastCheckContentPrintMode)
 			{
-				case LastCheckPrintMode.FnDocument:
-				case LastCheckPrintMode.FnDocumentWithTags:
+				case LastCheckPrintMode.Default:
+				case LastCheckPrintMode.TLV:
 					return this.GetFnDocumentContent(this.Status.LastFiscalDocumentNumber);
 
-				case LastCheckPrintMode.Emulation:
-				case LastCheckPrintMode.EmulationWithQr:
+				case LastCheckPrintMode.Virtual:
+				case LastCheckPrintMode.Print:
 					return KkmTextPrintHelper.PrintCheck(this, this.CntCheck, 50);
 
 				default:
@@ -1032,6 +1022,8 @@ namespace Open.Kkm.Shtrih
 
 		protected override DateTime GetDateTimeInternal()
 		{
+			this.ECR.GetECRStatus();
+			this.CheckError("Ошибка при получении даты и времени ККМ");
 			DateTime d = this.ECR.Date;
 			DateTime t = this.ECR.Time;
 			return new DateTime(d.Year, d.Month, d.Day, t.Hour, t.Minute, t.Second, t.Millisecond);
@@ -1043,34 +1035,34 @@ namespace Open.Kkm.Shtrih
 
 			switch (iPaymentType)
 			{
-				case PaymentType.Наличные:
+				case PaymentType.Nalichnimi:
 					result = this.GetTableValue<String>(5, 1, 1, TableFieldType.String);
 					break;
-				case PaymentType.ЭлектроннымиССОПлатежнойСсылкой:
+				case PaymentType.Beznalichnimi:
 					result = this.GetTableValue<String>(5, 2, 1, TableFieldType.String);
 					break;
-				case PaymentType.Аванс:
+				case PaymentType.PredvOplata_Avans:
 					result = this.GetTableValue<String>(5, 14, 1, TableFieldType.String);
 					break;
-				case PaymentType.Кредит:
+				case PaymentType.PostOplata_Credit:
 					result = this.GetTableValue<String>(5, 15, 1, TableFieldType.String);
 					break;
-				case PaymentType.СуммаПоВстречномуПредоставлению:
+				case PaymentType.InayaFormaOplaty_VstrechnPredstavl:
 					result = this.GetTableValue<String>(5, 16, 1, TableFieldType.String);
 					break;
-				case PaymentType.ПредоставлениеКредита:
+				case PaymentType.TipOplati6:
 					result = this.GetTableValue<String>(5, 3, 1, TableFieldType.String);
 					break;
-				case PaymentType.ИноеПредоставлениеАванса:
+				case PaymentType.TipOplati7:
 					result = this.GetTableValue<String>(5, 4, 1, TableFieldType.String);
 					break;
-				case PaymentType.ИноеПолностьюИлиЧастичноПройтиПотребительскиеРасходы:
+				case PaymentType.TipOplati8:
 					result = this.GetTableValue<String>(5, 5, 1, TableFieldType.String);
 					break;
-				case PaymentType.ВстречноеПредоставлениеТоваровРаботУслуг:
+				case PaymentType.TipOplati9:
 					result = this.GetTableValue<String>(5, 6, 1, TableFieldType.String);
 					break;
-				case PaymentType.ЭлектроннымиБезДенег:
+				case PaymentType.TipOplati10:
 					result = this.GetTableValue<String>(5, 7, 1, TableFieldType.String);
 					break;
 
@@ -1080,7 +1072,7 @@ namespace Open.Kkm.Shtrih
 
 			// For the types that have their own name, an empty name in the device table falls back
 			// to the enum description.
-			if (result.IsNullOrEmpty() && iPaymentType.IsIn(PaymentType.Наличные, PaymentType.ЭлектроннымиССОПлатежнойСсылкой, PaymentType.Аванс, PaymentType.Кредит, PaymentType.СуммаПоВстречномуПредоставлению))
+			if (result.IsNullOrEmpty() && iPaymentType.IsIn(PaymentType.Nalichnimi, PaymentType.Beznalichnimi, PaymentType.PredvOplata_Avans, PaymentType.PostOplata_Credit, PaymentType.InayaFormaOplaty_VstrechnPredstavl))
 				result = iPaymentType.DescriptionAttr();
 
 			return result;
@@ -1202,7 +1194,7 @@ namespace Open.Kkm.Shtrih
 			if (!this.IsConnected())
 				throw new NotConnectedException("Не установлено соединение с ККМ!");
 
-			this.RefreshStatus(StatusRefreshType.Fiscal_LastFiscalDocInfo);
+			this.RefreshStatus(StatusRefreshType.LastFnDoc);
 			this.Log.Info($"Последний фискальный документ: №{this.Status.LastFiscalDocumentNumber} от {this.Status.LastFiscalDocumentDate:dd.MM.yyyy hh:mm:ss}");
 
 			this.ECR.Password = Int32.Parse(this.Options.OperatorPassword);
@@ -1270,10 +1262,10 @@ namespace Open.Kkm.Shtrih
 			if (this.ECR.FieldType && iFieldType != TableFieldType.String)
 				throw new Exception($"Поле №{iField} в таблице {iTable} не является строковым");
 
-			if (!this.ECR.FieldType && iFieldType != TableFieldType.Int)
+			if (!this.ECR.FieldType && iFieldType != TableFieldType.Byte)
 				throw new Exception($"Поле №{iField} в таблице {iTable} не является числовым");
 
-			if (!iFieldType.IsIn(TableFieldType.String, TableFieldType.Int))
+			if (!iFieldType.IsIn(TableFieldType.String, TableFieldType.Byte))
 				throw new NotSupportedException($"Данный тип поля {iFieldType.DescriptionAttr()} не поддерживается");
 
 			this.ECR.RowNumber = iRow;
@@ -1284,7 +1276,7 @@ namespace Open.Kkm.Shtrih
 			{
 				case TableFieldType.String:
 					return this.ECR.ValueOfFieldString.To<T>();
-				case TableFieldType.Int:
+				case TableFieldType.Byte:
 					return this.ECR.ValueOfFieldInteger.To<T>();
 
 				default:
@@ -1304,16 +1296,16 @@ namespace Open.Kkm.Shtrih
 			if (this.ECR.FieldType && iFieldType != TableFieldType.String)
 				throw new Exception($"Поле №{iField} в таблице {iTable} не является строковым");
 
-			if (!this.ECR.FieldType && iFieldType != TableFieldType.Int)
+			if (!this.ECR.FieldType && iFieldType != TableFieldType.Byte)
 				throw new Exception($"Поле №{iField} в таблице {iTable} не является числовым");
 
-			if (!iFieldType.IsIn(TableFieldType.String, TableFieldType.Int))
+			if (!iFieldType.IsIn(TableFieldType.String, TableFieldType.Byte))
 				throw new NotSupportedException($"Данный тип поля {iFieldType.DescriptionAttr()} не поддерживается");
 
 			this.ECR.RowNumber = iRow;
 			if (iFieldType == TableFieldType.String)
 				this.ECR.ValueOfFieldString = iValue.To<String>();
-			else if (iFieldType == TableFieldType.Int)
+			else if (iFieldType == TableFieldType.Byte)
 				this.ECR.ValueOfFieldInteger = iValue.To<Int32>();
 			else
 				throw new SpanishInquisitionException("Недопустимый тип поля таблицы");
@@ -1428,16 +1420,16 @@ namespace Open.Kkm.Shtrih
 
 		private void LoginViaKassir(KkmParamsList iParamsList)
 		{
-			String name = iParamsList.GetParamValue<String>(KkmParamType.OperatorName_1021);
-			String vatin = iParamsList.GetParamValue<String>(KkmParamType.OperatorVatin_1203);
+			String name = iParamsList.GetParamValue<String>(KkmParamType.KassirName);
+			String vatin = iParamsList.GetParamValue<String>(KkmParamType.InnKassir);
 
 			// The INN is sent only together with a cashier name; on its own it is ignored.
 			if (name.IsNotNullOrEmpty())
 			{
-				this.WriteAttribute(KkmParamType.OperatorName_1021, name);
+				this.WriteAttribute(KkmParamType.KassirName, name);
 
 				if (vatin.IsNotNullOrEmpty())
-					this.WriteAttribute(KkmParamType.OperatorVatin_1203, vatin);
+					this.WriteAttribute(KkmParamType.InnKassir, vatin);
 			}
 
 			this.CheckError("Ошибка при передаче реквизитов кассира");
@@ -1445,51 +1437,52 @@ namespace Open.Kkm.Shtrih
 
 		private void WriteOsnovanieCorrection_1174(KkmParamsList iParamsList)
 		{
-			String documentNumber = iParamsList.GetParamValue<String>(KkmParamType.DocumentNumber_1177);
-			DateTime? documentDate = iParamsList.GetParamValue<DateTime?>(KkmParamType.DateDocHeader_1178);
+			String documentNumber = iParamsList.GetParamValue<String>(KkmParamType.OsnovanieCorrectionName);
+			DateTime? documentDate = iParamsList.GetParamValue<DateTime?>(KkmParamType.DateCorrectionRaschet);
 			// The description defaults to "нет данных", so a missing 1179 is still sent.
-			String description = iParamsList.GetParamValue<String>(KkmParamType.DescriptionHeader_1179, null, "нет данных");
+			String description = iParamsList.GetParamValue<String>(KkmParamType.NomerPredpisaniaNalogOrgana, null, "нет данных");
 
 			this.ECR.Password = Int32.Parse(this.Options.OperatorPassword);
-			this.ECR.TagNumber = (Int32)KkmParamType.OsnovanieDlyaKorrekcii_1174;
+			this.ECR.TagNumber = (Int32)KkmParamType.OsnovanieCorrection;
 			this.ECR.FNBeginSTLVTag();
 			this.CheckError("Ошибка начала формирования 1174");
 			Int32 parentTagId = this.ECR.TagID;
 
-			this.Log.Info($"    Передача вложенного атрибута {(Int32)KkmParamType.DocumentNumber_1177}={documentNumber}");
-			this.SetAttribute((Int32)KkmParamType.DocumentNumber_1177, documentNumber, Shtrih_TagType.String);
+			this.Log.Info($"    Передача вложенного атрибута {(Int32)KkmParamType.OsnovanieCorrectionName}={documentNumber}");
+			this.SetSubAttribute(parentTagId, (Int32)KkmParamType.OsnovanieCorrectionName, documentNumber, Shtrih_TagType.String);
 
-			this.Log.Info($"    Передача вложенного атрибута {(Int32)KkmParamType.DateDocHeader_1178}={documentDate.Value}");
+			this.Log.Info($"    Передача вложенного атрибута {(Int32)KkmParamType.DateCorrectionRaschet}={documentDate.Value}");
 			// The date must be present; a null 1178 throws at .Value.
-			this.SetAttribute((Int32)KkmParamType.DateDocHeader_1178, documentDate.Value, Shtrih_TagType.UnixTime);
+			this.SetSubAttribute(parentTagId, (Int32)KkmParamType.DateCorrectionRaschet, documentDate.Value, Shtrih_TagType.UnixTime);
 
 			if (description != null)
 			{
-				this.Log.Info($"    Передача вложенного атрибута {(Int32)KkmParamType.DescriptionHeader_1179}={description}");
-				this.SetAttribute((Int32)KkmParamType.DescriptionHeader_1179, description, Shtrih_TagType.String);
+				this.Log.Info($"    Передача вложенного атрибута {(Int32)KkmParamType.NomerPredpisaniaNalogOrgana}={description}");
+				this.SetSubAttribute(parentTagId, (Int32)KkmParamType.NomerPredpisaniaNalogOrgana, description, Shtrih_TagType.String);
 			}
 
 			this.ECR.Password = Int32.Parse(this.Options.OperatorPassword);
-			this.CheckError($"Ошибка передачи атрибута 'Основание для коррекции' ({(Int32)KkmParamType.OsnovanieDlyaKorrekcii_1174})");
+			this.ECR.FNSendSTLVTag();
+			this.CheckError($"Ошибка передачи атрибута 'Основание для коррекции' ({(Int32)KkmParamType.OsnovanieCorrection})");
 		}
 
 		private void WriteMarkingCode_1162(KkmParamsList iParamsList)
 		{
-			MarkType? markType = iParamsList.GetParamValue<MarkType?>(KkmParamType.TipMarkirovki_1303);
-			MarkSendMethod? markSendMethod = iParamsList.GetParamValue<MarkSendMethod?>(KkmParamType.SpasobPeredachiMarkirovki_1162);
-			MarkProductType? markProductType = iParamsList.GetParamValue<MarkProductType?>(KkmParamType.TipMarkiruemoiProdukcii_1011);
-			String gtin = iParamsList.GetParamValue<String>(KkmParamType.GTIN_1030);
-			String serialNumber = iParamsList.GetParamValue<String>(KkmParamType.SerialNumberExternal_1031);
-			String barcode1162 = iParamsList.GetParamValue<String>(KkmParamType.Markirovka_1162);
-			String barcode1163 = iParamsList.GetParamValue<String>(KkmParamType.Barcode_1163);
+			MarkType? markType = iParamsList.GetParamValue<MarkType?>(KkmParamType.MarkType);
+			MarkSendMethod? markSendMethod = iParamsList.GetParamValue<MarkSendMethod?>(KkmParamType.MarkSendMethod);
+			MarkProductType? markProductType = iParamsList.GetParamValue<MarkProductType?>(KkmParamType.MarkProductType);
+			String gtin = iParamsList.GetParamValue<String>(KkmParamType.MarkGtin);
+			String serialNumber = iParamsList.GetParamValue<String>(KkmParamType.MarkSerialNumber);
+			String barcode1162 = iParamsList.GetParamValue<String>(KkmParamType.MarkBarCodeRawData);
+			String barcode1163 = iParamsList.GetParamValue<String>(KkmParamType.MarkBarCodePreparedData);
 
 
 			// Sending the whole marking in 1162 and empty values are refused before the type is
 			// mapped.
-			if (markSendMethod == MarkSendMethod.ВесьСпособПередачиМаркировкиВРеквизите1162 || markSendMethod == null)
+			if (markSendMethod == MarkSendMethod.Direct1162 || markSendMethod == null)
 				throw new SpanishInquisitionException($"Недопустимый или пустой способ передачи маркировки");
 
-			if (markType == MarkType.Нет || markType == null)
+			if (markType == MarkType.AutoDetect || markType == null)
 				throw new SpanishInquisitionException($"Недопустимый или пустой тип маркировки");
 
 			if (markProductType == null)
@@ -1497,14 +1490,14 @@ namespace Open.Kkm.Shtrih
 
 			switch (markSendMethod)
 			{
-				case MarkSendMethod.ЧастичнРазобранныйШтрихкод:
+				case MarkSendMethod.Partial:
 				{
 					Int32 iMarkingType = this.GetShtrihMarkingType(markType);
 
 					this.ECR.MarkingType = iMarkingType;
 
 					// Tobacco stamp codes go in BarCode instead of GTIN and serial.
-					if (markType != MarkType.КодМаркиТабачнойПродукции_МарКод)
+					if (markType != MarkType.MehIzdelia)
 					{
 						this.ECR.GTIN = gtin;
 						this.ECR.SerialNumber = serialNumber;
@@ -1518,7 +1511,7 @@ namespace Open.Kkm.Shtrih
 					this.CheckError("Ошибка при передаче маркировки (1162) через частично разобранный штрихкод");
 					break;
 				}
-				case MarkSendMethod.ВесьШтрихкодВШК:
+				case MarkSendMethod.RawBarCode:
 				{
 					Byte[] buffer = Encoding.UTF8.GetBytes(barcode1162);
 					var hexBarcode = BitConverter.ToString(buffer).Replace("-", " ");
@@ -1533,10 +1526,10 @@ namespace Open.Kkm.Shtrih
 
 		private void WritePostavschikDataInPosition_1224(KkmParamsList iParamsList)
 		{
-			String name_1225 = iParamsList.GetParamValue<String>(KkmParamType.NaimPostavschika_1225);
-			String innPhone_1226 = iParamsList.GetParamValue<String>(KkmParamType.InnPostavschika_1226);
+			String name_1225 = iParamsList.GetParamValue<String>(KkmParamType.NamePostavschika);
+			String innPhone_1226 = iParamsList.GetParamValue<String>(KkmParamType.InnPostavschika);
 
-			IStoredEnumerable<String> phone_1171List = iParamsList.GetMultiParamValues<String>(KkmParamType.PhonePostavschika_1171).EnsureStored();
+			IStoredEnumerable<String> phone_1171List = iParamsList.GetMultiParamValues<String>(KkmParamType.PhonePostavschika).EnsureStored();
 
 			// Without the supplier INN (1226), nothing about the supplier is sent. The 1224
 			// wrapper is built only when a name or phone exists, and 1226 is sent after it as its
@@ -1547,21 +1540,21 @@ namespace Open.Kkm.Shtrih
 			if (name_1225.IsNotNullOrEmpty() || phone_1171List.Any())
 			{
 				this.ECR.Password = Int32.Parse(this.Options.OperatorPassword);
-				this.ECR.TagNumber = (Int32)KkmParamType.ChekNabor_1224;
+				this.ECR.TagNumber = (Int32)KkmParamType.PostavschikDataPredmRasch;
 				this.ECR.FNBeginSTLVTag();
 				this.CheckError("Ошибка начала формирования 1224");
 				Int32 tagId = this.ECR.TagID;
 
-				phone_1171List.Invoke(x => this.SetSubAttribute(tagId, (Int32)KkmParamType.PhonePostavschika_1171, x, Shtrih_TagType.String));
+				phone_1171List.Invoke(x => this.SetSubAttribute(tagId, (Int32)KkmParamType.PhonePostavschika, x, Shtrih_TagType.String));
 				if (name_1225.IsNotNullOrEmpty())
-					this.SetSubAttribute(tagId, (Int32)KkmParamType.NaimPostavschika_1225, name_1225, Shtrih_TagType.String);
+					this.SetSubAttribute(tagId, (Int32)KkmParamType.NamePostavschika, name_1225, Shtrih_TagType.String);
 
 				this.ECR.Password = Int32.Parse(this.Options.OperatorPassword);
 				this.ECR.FNSendSTLVTagOperation();
 				this.CheckError("Ошибка передачи атрибута 1224 (данные поставщика)");
 			}
 
-			this.SetAttribute((Int32)KkmParamType.InnPostavschika_1226, innPhone_1226, Shtrih_TagType.String, true);
+			this.SetAttribute((Int32)KkmParamType.InnPostavschika, innPhone_1226, Shtrih_TagType.String, true);
 		}
 
 		/// <summary>
@@ -1569,28 +1562,28 @@ namespace Open.Kkm.Shtrih
 		/// </summary>
 		private void WriteDopUserRequisite_1084(KkmParamsList iParamsList)
 		{
-			String name = iParamsList.GetParamValue<String>(KkmParamType.DopUserRequisiteNazvanie_1085);
-			String value = iParamsList.GetParamValue<String>(KkmParamType.DopUserRequisiteZnachenie_1086);
+			String name = iParamsList.GetParamValue<String>(KkmParamType.DopUserRequisiteName);
+			String value = iParamsList.GetParamValue<String>(KkmParamType.DopUserRequisiteValue);
 
 			// 1084 is sent only when a name (1085) is given; the value may be empty.
 			if (name.IsNullOrEmpty())
 				return;
 
-			this.Log.Info($"Передача составного атрибута {KkmParamType.DopUserRequisite_1084.DescriptionAttr()}({(Int32)KkmParamType.DopUserRequisite_1084})");
+			this.Log.Info($"Передача составного атрибута {KkmParamType.DopUserRequisite.DescriptionAttr()}({(Int32)KkmParamType.DopUserRequisite})");
 			this.ECR.Password = Int32.Parse(this.Options.OperatorPassword);
-			this.ECR.TagNumber = (Int32)KkmParamType.DopUserRequisite_1084;
+			this.ECR.TagNumber = (Int32)KkmParamType.DopUserRequisite;
 			this.ECR.FNBeginSTLVTag();
 			this.CheckError("Ошибка начала формирования 1084");
 			Int32 tagId = this.ECR.TagID;
 
-			this.Log.Info($"    Передача вложенного атрибута {(Int32)KkmParamType.DopUserRequisiteNazvanie_1085}={name}");
-			this.SetSubAttribute(tagId, (Int32)KkmParamType.DopUserRequisiteNazvanie_1085, name, Shtrih_TagType.String);
-			this.Log.Info($"    Передача вложенного атрибута {(Int32)KkmParamType.DopUserRequisiteZnachenie_1086}={value}");
-			this.SetSubAttribute(tagId, (Int32)KkmParamType.DopUserRequisiteZnachenie_1086, value, Shtrih_TagType.String);
+			this.Log.Info($"    Передача вложенного атрибута {(Int32)KkmParamType.DopUserRequisiteName}={name}");
+			this.SetSubAttribute(tagId, (Int32)KkmParamType.DopUserRequisiteName, name, Shtrih_TagType.String);
+			this.Log.Info($"    Передача вложенного атрибута {(Int32)KkmParamType.DopUserRequisiteValue}={value}");
+			this.SetSubAttribute(tagId, (Int32)KkmParamType.DopUserRequisiteValue, value, Shtrih_TagType.String);
 
 			this.ECR.Password = Int32.Parse(this.Options.OperatorPassword);
 			this.ECR.FNSendSTLVTag();
-			this.CheckError($"Ошибка передачи атрибута {(Int32)KkmParamType.DopUserRequisite_1084} (дополнительный реквизит пользователя)");
+			this.CheckError($"Ошибка передачи атрибута {(Int32)KkmParamType.DopUserRequisite} (дополнительный реквизит пользователя)");
 		}
 
 		private static Shtrih_CheckType GetShtrihCheckType(CheckType? iBaseCheckType)
@@ -1600,18 +1593,18 @@ namespace Open.Kkm.Shtrih
 
 			switch (iBaseCheckType)
 			{
-				case CheckType.ОператорскийЧекПрихода:
+				case CheckType.Sell:
 					return Shtrih_CheckType.Prihod;
-				case CheckType.ОператорскийЧекВозвратаПрихода:
+				case CheckType.Return:
 					return Shtrih_CheckType.VozvratPrihoda;
-				case CheckType.ОператорскийЧекПродажи:
+				case CheckType.Buy:
 					return Shtrih_CheckType.Rashod;
-				case CheckType.ОператорскийЧекВозвратаПродажи:
+				case CheckType.BuyReturn:
 					return Shtrih_CheckType.VozvratRashoda;
-				case CheckType.ЧекКоррекцииПрихода:
-				case CheckType.ЧекКоррекцииВозвратаПрихода:
-				case CheckType.ЧекКоррекцииПродажи:
-				case CheckType.ЧекКоррекцииВозвратаПродажи:
+				case CheckType.SellCorrection:
+				case CheckType.ReturnCorrection:
+				case CheckType.BuyCorrection:
+				case CheckType.BuyReturnCorrection:
 					throw new SpanishInquisitionException("Данный метод не поддерживает чеки коррекции");
 
 				default:
@@ -1623,17 +1616,17 @@ namespace Open.Kkm.Shtrih
 		{
 			switch (iBaseKkmTaxTypeSystem)
 			{
-				case TaxTypeSystem.Осн:
+				case TaxTypeSystem.Osn:
 					return Shtrih_TaxTypeSystem.Osn;
-				case TaxTypeSystem.УСН_Доход:
+				case TaxTypeSystem.Usn_Dohod:
 					return Shtrih_TaxTypeSystem.UsnDohod;
-				case TaxTypeSystem.УСН_ДоходМинусРасход:
+				case TaxTypeSystem.Usn_Dohod_Rashod:
 					return Shtrih_TaxTypeSystem.UsnDohodRashod;
-				case TaxTypeSystem.ЕНВД:
+				case TaxTypeSystem.Envd:
 					return Shtrih_TaxTypeSystem.Evd;
-				case TaxTypeSystem.ЕСН:
+				case TaxTypeSystem.Eshn:
 					return Shtrih_TaxTypeSystem.Eshn;
-				case TaxTypeSystem.Патент:
+				case TaxTypeSystem.Patent:
 					return Shtrih_TaxTypeSystem.Patent;
 				default:
 					throw new ArgumentOutOfRangeException(nameof(iBaseKkmTaxTypeSystem), iBaseKkmTaxTypeSystem, null);
@@ -1648,22 +1641,22 @@ namespace Open.Kkm.Shtrih
 				// 1, electronic in 2, registers 3 to 7 for the other types, 14 to 16 for advance,
 				// credit and counter-provision. Registers 8 to 13 are set to zero so values left
 				// from an earlier operation are not carried over.
-				this.ECR.Summ1 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.Наличные).Sum(x => x.Sum), 2);
-				this.ECR.Summ2 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.ЭлектроннымиССОПлатежнойСсылкой).Sum(x => x.Sum), 2);
-				this.ECR.Summ3 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.ПредоставлениеКредита).Sum(x => x.Sum), 2);
-				this.ECR.Summ4 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.ИноеПредоставлениеАванса).Sum(x => x.Sum), 2);
-				this.ECR.Summ5 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.ИноеПолностьюИлиЧастичноПройтиПотребительскиеРасходы).Sum(x => x.Sum), 2);
-				this.ECR.Summ6 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.ВстречноеПредоставлениеТоваровРаботУслуг).Sum(x => x.Sum), 2);
-				this.ECR.Summ7 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.ЭлектроннымиБезДенег).Sum(x => x.Sum), 2);
+				this.ECR.Summ1 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.Nalichnimi).Sum(x => x.Sum), 2);
+				this.ECR.Summ2 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.Beznalichnimi).Sum(x => x.Sum), 2);
+				this.ECR.Summ3 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.TipOplati6).Sum(x => x.Sum), 2);
+				this.ECR.Summ4 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.TipOplati7).Sum(x => x.Sum), 2);
+				this.ECR.Summ5 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.TipOplati8).Sum(x => x.Sum), 2);
+				this.ECR.Summ6 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.TipOplati9).Sum(x => x.Sum), 2);
+				this.ECR.Summ7 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.TipOplati10).Sum(x => x.Sum), 2);
 				this.ECR.Summ8 = 0M;
 				this.ECR.Summ9 = 0M;
 				this.ECR.Summ10 = 0M;
 				this.ECR.Summ11 = 0M;
 				this.ECR.Summ12 = 0M;
 				this.ECR.Summ13 = 0M;
-				this.ECR.Summ14 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.Аванс).Sum(x => x.Sum), 2);
-				this.ECR.Summ15 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.Кредит).Sum(x => x.Sum), 2);
-				this.ECR.Summ16 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.СуммаПоВстречномуПредоставлению).Sum(x => x.Sum), 2);
+				this.ECR.Summ14 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.PredvOplata_Avans).Sum(x => x.Sum), 2);
+				this.ECR.Summ15 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.PostOplata_Credit).Sum(x => x.Sum), 2);
+				this.ECR.Summ16 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.InayaFormaOplaty_VstrechnPredstavl).Sum(x => x.Sum), 2);
 
 				// Manual tax amounts on an ordinary receipt throw here, after the payment
 				// registers are already set.
@@ -1674,11 +1667,11 @@ namespace Open.Kkm.Shtrih
 			{
 				// Ручная установка сумм оплат для чека коррекции!
 				this.ECR.Summ1 = (Decimal)SMath.Round(this.CntCheck.Total, 2);
-				this.ECR.Summ2 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.Наличные).Sum(x => x.Sum), 2);
-				this.ECR.Summ3 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.ЭлектроннымиССОПлатежнойСсылкой).Sum(x => x.Sum), 2);
-				this.ECR.Summ4 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.Аванс).Sum(x => x.Sum), 2);
-				this.ECR.Summ5 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.Кредит).Sum(x => x.Sum), 2);
-				this.ECR.Summ6 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.СуммаПоВстречномуПредоставлению).Sum(x => x.Sum), 2);
+				this.ECR.Summ2 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.Nalichnimi).Sum(x => x.Sum), 2);
+				this.ECR.Summ3 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.Beznalichnimi).Sum(x => x.Sum), 2);
+				this.ECR.Summ4 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.PredvOplata_Avans).Sum(x => x.Sum), 2);
+				this.ECR.Summ5 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.PostOplata_Credit).Sum(x => x.Sum), 2);
+				this.ECR.Summ6 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.InayaFormaOplaty_VstrechnPredstavl).Sum(x => x.Sum), 2);
 				this.ECR.Summ7 = (Decimal)((KkmNalog)this.CntCheck.Nds20_18).GetValue(true);
 				this.ECR.Summ8 = (Decimal)((KkmNalog)this.CntCheck.Nds10).GetValue(true);
 				this.ECR.Summ11 = (Decimal)((KkmNalog)this.CntCheck.Nds20120_18118).GetValue(true);
@@ -1700,9 +1693,9 @@ namespace Open.Kkm.Shtrih
 
 			switch (iBaseKkm_CorrectionType)
 			{
-				case CorrectionType.Самостоятельно:
+				case CorrectionType.Independently:
 					return 0;
-				case CorrectionType.ИнструкцияГНП:
+				case CorrectionType.Precription:
 					return 1;
 				default:
 					throw new ArgumentOutOfRangeException(nameof(iBaseKkm_CorrectionType), iBaseKkm_CorrectionType, null);
@@ -1732,19 +1725,19 @@ namespace Open.Kkm.Shtrih
 
 			switch (iTaxTypeGroup)
 			{
-				case TaxTypeGroup.Нет:
+				case TaxTypeGroup.NoNalog:
 					// A zero in the options means the device default group is used: 4 for no tax,
 					// 2 for 10%, 1 for 20/18, 3 for 0%, 6 for 10/110 and 5 for 20/120.
 					return this.Options.TaxTypeNumberNoNalog == 0 ? 4 : (Int32)this.Options.TaxTypeNumberNoNalog;
-				case TaxTypeGroup.Стандартный10:
+				case TaxTypeGroup.Nds10:
 					return this.Options.TaxTypeNumberNds10 == 0 ? 2 : (Int32)this.Options.TaxTypeNumberNds10;
-				case TaxTypeGroup.Стандартный20_18:
+				case TaxTypeGroup.Nds20_18:
 					return this.Options.TaxTypeNumberNds20_18 == 0 ? 1 : (Int32)this.Options.TaxTypeNumberNds20_18;
-				case TaxTypeGroup.Нулевой0:
+				case TaxTypeGroup.Nds0:
 					return this.Options.TaxTypeNumberNds0 == 0 ? 3 : (Int32)this.Options.TaxTypeNumberNds0;
-				case TaxTypeGroup.РасчетныйНалог10_110:
+				case TaxTypeGroup.Nds10110:
 					return this.Options.TaxTypeNumberNds10110 == 0 ? 6 : (Int32)this.Options.TaxTypeNumberNds10110;
-				case TaxTypeGroup.РасчетныйНалог20_120_18_118:
+				case TaxTypeGroup.Nds20120_18118:
 					return this.Options.TaxTypeNumberNds20_120_18118 == 0 ? 5 : (Int32)this.Options.TaxTypeNumberNds20_120_18118;
 				default:
 					throw new ArgumentOutOfRangeException(nameof(iTaxTypeGroup), iTaxTypeGroup, null);
@@ -1757,7 +1750,7 @@ namespace Open.Kkm.Shtrih
 				throw new SpanishInquisitionException("Ошибка получения информации о платформе - отсутствует информация о прошивке");
 
 			// Any non-empty firmware string maps to the same platform.
-			return KkmPlatform.ShtrihMobile;
+			return KkmPlatform.ShtrihM4;
 		}
 
 		private Int32 GetShtrihBarCodeAligment(BarCodeAlign? iBaseKkm_AlignType)
@@ -1785,24 +1778,24 @@ namespace Open.Kkm.Shtrih
 			if (!iBaseKkm_MarkType.HasValue)
 				throw new ArgumentNullException();
 
-			if (iBaseKkm_MarkType == MarkType.Нет)
+			if (iBaseKkm_MarkType == MarkType.AutoDetect)
 				throw new SpanishInquisitionException("");
 
 			switch (iBaseKkm_MarkType)
 			{
-				case MarkType.ТабачнаяПродукция_Code39:
+				case MarkType.Ean8UpcE:
 					return 17672;
-				case MarkType.УпакованнаяВода_Code128:
+				case MarkType.Ean13UpcA:
 					return 17677;
-				case MarkType.АлкогольнаяПродукция_EAN13:
+				case MarkType.Itf14:
 					return 18702;
-				case MarkType.КодМаркиТабачнойПродукции_МарКод:
+				case MarkType.MehIzdelia:
 					return 21062;
-				case MarkType.ОбувьТовары_Code39:
+				case MarkType.Gs1DataMatrix:
 					return 17485;
-				case MarkType.OzonМаркировкаОбуви_50452:
+				case MarkType.Egais20:
 					return 50452;
-				case MarkType.OzonМаркировкаТоваровТабачнойПродукции_50462:
+				case MarkType.Egais30:
 					return 50462;
 				default:
 					throw new ArgumentOutOfRangeException(nameof(iBaseKkm_MarkType), iBaseKkm_MarkType, null);

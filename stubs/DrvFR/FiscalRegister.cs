@@ -57,7 +57,7 @@ namespace DrvFR
 			return tag;
 		}
 
-		/// <summary>Текст документа: по строке на реквизит, "номер,ИМЯ:значение" при iShowTagNumber</summary>
+		/// <summary>Текст документа: по строке (CR LF) на реквизит, "номер,ИМЯ:значение" при iShowTagNumber</summary>
 		public string GetText(bool iShowTagNumber)
 		{
 			StringBuilder text = new StringBuilder();
@@ -70,7 +70,7 @@ namespace DrvFR
 			foreach (FnTag tag in iTags)
 			{
 				string name = FiscalRegister.TagNames.TryGetValue(tag.Number, out string known) ? known : "ТЕГ " + tag.Number;
-				iText.AppendLine(iIndent + (iShowTagNumber ? tag.Number + "," : "") + (name.Length == 0 ? tag.Value : name + ":" + tag.Value));
+				iText.Append(iIndent + (iShowTagNumber ? tag.Number + "," : "") + (name.Length == 0 ? tag.Value : name + ":" + tag.Value)).Append("\r\n");
 				this.AppendText(iText, tag.Children, iIndent + "  ", iShowTagNumber);
 			}
 		}
