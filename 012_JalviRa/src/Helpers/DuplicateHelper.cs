@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using JalviRa.Attributes;
-using JalviRa.Controls;
 
 namespace JalviRa.Helpers
 {

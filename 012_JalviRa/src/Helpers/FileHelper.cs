@@ -15,7 +15,7 @@ namespace JalviRa.Helpers
     /// <remarks>
     /// http://stackoverflow.com/a/281679
     /// </remarks>
-    public static string PrettyPrintSize(long size)
+    public static string PrettyPrintSize(this long size)
     {
       String[] end = { "б", "Кб", "Мб", "Гб" };
       // Size 0 is special-cased because Log(0) is negative infinity. The unit index is capped at 3
@@ -74,7 +74,7 @@ namespace JalviRa.Helpers
     /// Открыть файл в программе по умолчанию для этого типа файла
     /// </summary>
     /// <param name="iPath">Путь</param>
-    public static void OpenFileInDefaultViewer(String iPath)
+    public static void OpenFileInDefaultViewer(this String iPath)
     {
       // On .NET Framework, Process.Start with a path goes through the shell, so the file's
       // associated program opens it.

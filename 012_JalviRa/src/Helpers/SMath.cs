@@ -4,7 +4,7 @@ using JalviRa.Converter;
 
 namespace JalviRa.Helpers
 {
-    public class SMath
+    public static class SMath
     {
         /// <summary>
         /// Per-type comparison hooks, keyed by the exact runtime type of the first operand; an
@@ -49,7 +49,7 @@ namespace JalviRa.Helpers
         /// <param name="value"></param>
         /// <param name="digits"></param>
         /// <returns></returns>
-        public static double Round(double value, int digits)
+        public static double Round(this double value, int digits)
         {
             value = Math.Round(value, 5, MidpointRounding.AwayFromZero);
             return Math.Round(value, digits, MidpointRounding.AwayFromZero);

@@ -588,7 +588,7 @@ namespace JalviRa.Helpers
             return !String.IsNullOrWhiteSpace(str);
         }
 
-        public static List<string> WrapByWordsToLines(string iText, int iLineMaxLength)
+        public static List<string> WrapByWordsToLines(this string iText, int iLineMaxLength)
         {
             if (iText.Length == 0)
                 return new List<string>();

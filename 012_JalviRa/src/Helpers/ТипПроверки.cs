@@ -1,0 +1,12 @@
+namespace JalviRa.Helpers
+{
+    /// <summary>
+    /// Вид сравнения, передаваемый в SMath.SpecialСompare
+    /// </summary>
+    public enum ТипПроверки
+    {
+        Равно,
+        Больше,
+        Меньше
+    }
+}
