@@ -1,0 +1,104 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using Garvanix.Addins;
+using Garvanix.Extensions;
+using Garvanix.Idioms.OptionalValues;
+using Garvanix.Idioms.PatternMatching;
+using JalviRa.Classes;
+using JalviRa.Converter;
+using JalviRa.EmptyCheck;
+using JalviRa.Helpers;
+using Open.Kkm.Common.Enums;
+using Xunit;
+
+namespace KkmManager.Tests
+{
+	public class UtilityTests
+	{
+		[Fact]
+		public void SafeDoWithType_gives_Some_or_None_and_None_has_no_value()
+		{
+			Assert.Equal(5, ReflectionAddins.SafeDoWithType(typeof(int), t => 5).Value);
+			var none = ReflectionAddins.SafeDoWithType<int>(typeof(int), t => throw new FileNotFoundException());
+			Assert.False(none.HasValue);
+			Assert.Throws<OptionHasNoValueException>(() => none.Value);
+		}
+
+		[Fact]
+		public void MatchCount_reads_a_lazy_sequence_once()
+		{
+			var reads = 0;
+			var source = Enumerable.Range(1, 3).Select(x => { reads++; return x; });
+			var result = source.MatchCount().As<string>()
+				.Empty().Select(_ => "пусто")
+				.Single().Select(x => "один")
+				.Const(3).Select(s => "три:" + s.Sum())
+				.NoElse();
+			Assert.Equal("три:6", result);
+			Assert.Equal(3, reads);
+		}
+
+		[Fact]
+		public void Converter_reads_numbers_with_comma_or_point_and_empty_check_uses_it()
+		{
+			Assert.Equal(12.5, ConverterHelper.Convert<double>("12,5"));
+			Assert.Equal(12.5, ConverterHelper.Convert<double>("12.5"));
+			Assert.True(((object)0.0).IsEmptyValue());
+		}
+
+		[Fact]
+		public void String_and_enum_helpers_used_by_the_kkm_parts()
+		{
+			Assert.Equal("Штрих-М", KkmType.ShtrihM.DescriptionAttr());
+			Assert.Equal(1.5, ((object)1.5m).To<double>());
+			Assert.Equal(2.68, 2.675.Round(2));
+			Assert.Equal(new[] { "a", "b" }, new[] { "a", "b" }.MakeLines().GetLines());
+			Assert.Equal(new[] { "1", "2,3" }, "1,2,3".Split(",", 2));
+		}
+
+		[Fact]
+		public void Setting_saved_through_PortableSettingsProvider_is_read_by_a_new_instance()
+		{
+			TempSettingsProvider.Dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			var settings = new TestSettings();
+			Assert.False(settings.Flag);
+			settings.Flag = true;
+			settings.Text = "<профили/>";
+			settings.Save();
+
+			var reread = new TestSettings();
+			Assert.True(reread.Flag);
+			Assert.Equal("<профили/>", reread.Text);
+			Directory.Delete(TempSettingsProvider.Dir, true);
+		}
+
+		public class TempSettingsProvider : PortableSettingsProvider
+		{
+			public static string Dir;
+
+			public override string GetAppSettingsPath()
+			{
+				return Dir;
+			}
+		}
+
+		public class TestSettings : ApplicationSettingsBase
+		{
+			[UserScopedSetting, SettingsProvider(typeof(TempSettingsProvider)), DefaultSettingValue("False")]
+			public bool Flag
+			{
+				get { return (bool)this["Flag"]; }
+				set { this["Flag"] = value; }
+			}
+
+			[UserScopedSetting, SettingsProvider(typeof(TempSettingsProvider)), DefaultSettingValue("")]
+			public string Text
+			{
+				get { return (string)this["Text"]; }
+				set { this["Text"] = value; }
+			}
+		}
+	}
+}
