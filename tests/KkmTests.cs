@@ -24,12 +24,19 @@ namespace KkmManager.Tests
 			var appDir = Service.AppDir.AutoRemoveSlash();
 			File.Delete(appDir + @"\Json\textkkm.json");
 			for (var i = 1; i <= 3; i++)
-				File.Delete(appDir + "\\Json\\" + Id + "\\" + i + ".json");
+				File.Delete(CheckJsonPath(i));
 			var settings = new TextKkmSettings();
 			settings.ResetToDefault(false);
 			var kkm = new TextKkm(null);
 			kkm.Connect(Id, settings.GetConnectionString());
 			return kkm;
+		}
+
+		// Путь, по которому BaseKkm сохраняет закрытый чек с номером ФД iFdNumber
+		private static string CheckJsonPath(int iFdNumber)
+		{
+			var jsonDir = PathHelper.ForceCreateDir(Service.AppDir.AutoRemoveSlash() + "\\Json\\" + Id + "\\");
+			return jsonDir.AutoRemoveSlash() + "\\" + iFdNumber + ".json";
 		}
 
 		[Fact]
@@ -48,7 +55,7 @@ namespace KkmManager.Tests
 			var sale = kkm.CntCheck;
 			Assert.Equal("1", sale.FiscalDocumentNumber);
 			Assert.Equal(10400, kkm.Status.MoneyBalance);
-			var json = File.ReadAllText(Service.AppDir.AutoRemoveSlash() + "\\Json\\" + Id + "\\1.json");
+			var json = File.ReadAllText(CheckJsonPath(1));
 			Assert.Contains("Кофе в зернах", json);
 			Assert.Contains("ВИРТУАЛЬНЫЙ КАССОВЫЙ ЧЕК. ПРИХОД", kkm.GetVirtualTape());
 			Assert.Contains("Молоко", kkm.GetVirtualTape());

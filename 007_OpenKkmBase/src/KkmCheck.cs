@@ -138,20 +138,20 @@ namespace Open.Kkm.Base
 		/// </summary>
 		[DisplayName("Итоговая сумма к оплате (по позициям)")]
 		public double TotalByPositions
-		{ get { return SMath.Round(Positions.Sum(x => x.CalculatedSum), 2); } }
+		{ get { return Positions.Sum(x => x.CalculatedSum).Round(2); } }
 
 		/// <summary>
 		/// Итоговая сумма к оплате
 		/// </summary>
 		[DisplayName("Итоговая сумма к оплате")]
 		public double Total
-		{ get { return IsManualTotalMode ? SMath.Round(InputTotal, 2) : TotalByPositions; } }
+		{ get { return IsManualTotalMode ? InputTotal.Round(2) : TotalByPositions; } }
 
 		/// <summary>
 		/// Внесенная оплата, сумма
 		/// </summary>
 		[DisplayName("Внесенная сумма для оплаты")]
-		public double PaymentSum { get { return  SMath.Round(Payments.Sum(x => x.Sum), 2); } }
+		public double PaymentSum { get { return  Payments.Sum(x => x.Sum).Round(2); } }
 
 		/// <summary>
 		/// Сдача
@@ -170,7 +170,7 @@ namespace Open.Kkm.Base
 				// Sdacha is left unclamped, so it goes negative while money is still owed; here an
 				// overpayment is clamped to 0 instead. Example: Total 100.00, PaymentSum 120.00
 				// gives -20 here, reported as 0, and Sdacha is 20.00.
-				var rSum = SMath.Round(Total - PaymentSum, 2);
+				var rSum = (Total - PaymentSum).Round(2);
 				return rSum > 0 ? rSum : 0;
 			}
 		}

@@ -54,7 +54,7 @@ namespace Open.Kkm.Base
 			// A value entered by the user replaces the sum over positions completely, and that
 			// value is returned without rounding. The computed sum is rounded to 2 places only
 			// after all matching positions are added.
-			return UseInputValue ? InputValue : SMath.Round(Check.Positions.Where(x => x.TaxType == TaxType).Sum(x => x.Nalog.GetValue(iGetFullSumValueNoNdsNds0)), 2);
+			return UseInputValue ? InputValue : Check.Positions.Where(x => x.TaxType == TaxType).Sum(x => x.Nalog.GetValue(iGetFullSumValueNoNdsNds0)).Round(2);
 		}
 	}
 }

@@ -205,7 +205,7 @@ namespace Open.Kkm.Base.Helpers
 			if (titleWidth + contentWidth > iTapeWidth)
 			{
 				iTape.AppendLine(iTitle.PadRight(titleWidth));
-				var wrappedLines = StringHelper.WrapByWordsToLines(iContent, iTapeWidth);
+				var wrappedLines = iContent.WrapByWordsToLines(iTapeWidth);
 				foreach (var line in wrappedLines)
 				{
 					iTape.AppendLine((line ?? "").PadLeft(iTapeWidth));
@@ -229,7 +229,7 @@ namespace Open.Kkm.Base.Helpers
 
 		private static void AppendCenteredText(this StringBuilder iTape, string iContent, int iTapeWidth)
 		{
-			var wrappedLines = StringHelper.WrapByWordsToLines(iContent, iTapeWidth);
+			var wrappedLines = iContent.WrapByWordsToLines(iTapeWidth);
 			foreach (var line in wrappedLines)
 			{
 				iTape.AppendLine(AlignCenter(line, iTapeWidth));
