@@ -219,7 +219,7 @@ namespace Open.Kkm.Atol
             // The report-printing setting is switched only for this operation. The previous value
             // is saved first so that the finally block can restore it even when opening the shift
             // throws.
-            if (Options.ForceReportPrinting != ForceYesNo.NotSet)
+            if (Options.ForceReportPrinting != ForceYesNo.Default)
             {
                 state = GetKkmPrintReportState();
                 SetKkmPrintReportState(Options.ForceReportPrinting == ForceYesNo.Yes ? true : false);
@@ -236,7 +236,7 @@ namespace Open.Kkm.Atol
             }
             finally
             {
-                // state has a value only if the setting was changed above. With NotSet, the device
+                // state has a value only if the setting was changed above. With Default, the device
                 // setting is never touched.
                 if (state.HasValue)
                     SetKkmPrintReportState(state.Value);
@@ -246,7 +246,7 @@ namespace Open.Kkm.Atol
         protected override void CloseSmena(KkmParamsList iKkmParams)
         {
             bool? state = null;
-            if (Options.ForceReportPrinting != ForceYesNo.NotSet)
+            if (Options.ForceReportPrinting != ForceYesNo.Default)
             {
                 state = GetKkmPrintReportState();
                 SetKkmPrintReportState(Options.ForceReportPrinting == ForceYesNo.Yes ? true : false);
@@ -272,39 +272,39 @@ namespace Open.Kkm.Atol
 
         protected override void MakeReport(KkmReport iReport)
         {
-            // Every report goes through the cashier login first. With NotSet the login still
+            // Every report goes through the cashier login first. With no report type the login still
             // happens, but no report is printed.
             LoginViaKassir(iReport.DopParamsList);
 
             switch (iReport.ReportType)
             {
-                case ReportType.Smena:
+                case ReportType.ReportX:
                     fptr.setParam(Constants.LIBFPTR_PARAM_REPORT_TYPE, 1);
                     break;
-                case ReportType.CloseSmena:
+                case ReportType.ReportZ:
                     fptr.setParam(Constants.LIBFPTR_PARAM_REPORT_TYPE, Constants.LIBFPTR_RT_CLOSE_SHIFT);
                     break;
-                case ReportType.Blanks:
+                case ReportType.ReportBySections:
                     fptr.setParam(Constants.LIBFPTR_PARAM_REPORT_TYPE, 9);
                     break;
-                case ReportType.PrintHeader:
+                case ReportType.ReportByKassirs:
                     fptr.setParam(Constants.LIBFPTR_PARAM_REPORT_TYPE, 10);
                     break;
-                case ReportType.Copy:
+                case ReportType.ReportByHours:
                     fptr.setParam(Constants.LIBFPTR_PARAM_REPORT_TYPE, 11);
                     break;
-                case ReportType.NotSet:
+                case default(ReportType):
                     return;
-                case ReportType.Report:
+                case ReportType.InformationReport:
                     fptr.setParam(Constants.LIBFPTR_PARAM_REPORT_TYPE, 5);
                     break;
-                case ReportType.ReportCurrentMonth:
+                case ReportType.OfdExchangeInfo:
                     fptr.setParam(Constants.LIBFPTR_PARAM_REPORT_TYPE, 6);
                     break;
-                case ReportType.ReportCloseSmena:
+                case ReportType.DemoPrint:
                     fptr.setParam(Constants.LIBFPTR_PARAM_REPORT_TYPE, 4);
                     break;
-                case ReportType.ClearCheckOfdNotSent:
+                case ReportType.LastDocumentPrint:
                     fptr.setParam(Constants.LIBFPTR_PARAM_REPORT_TYPE, 2);
                     break;
                 default:
@@ -332,127 +332,127 @@ namespace Open.Kkm.Atol
             var value_int = iValue as int?;
             switch (iParamType)
             {
-                case KkmParamType.OperatorName:
+                case KkmParamType.KassirName:
                     fptr.setParam(1021, value_str);
                     break;
-                case KkmParamType.OperatorInput1203:
+                case KkmParamType.InnKassir:
                     fptr.setParam(1203, value_str);
                     break;
-                case KkmParamType.OperatorInn1005:
+                case KkmParamType.AddressOperatorDs:
                     fptr.setParam(1005, value_str);
                     break;
-                case KkmParamType.OperatorInn1008:
+                case KkmParamType.AddressClient:
                     fptr.setParam(1008, value_str);
                     break;
-                case KkmParamType.OperatorInn1010:
+                case KkmParamType.RazmerVoznagrBankAgent:
                     throw new NotSupportedException();
-                case KkmParamType.AgentInn:
+                case KkmParamType.InnOperatoraDs:
                     fptr.setParam(1016, value_str);
                     break;
-                case KkmParamType.TransferOperatorName1026:
+                case KkmParamType.NameOperatorDs:
                     fptr.setParam(1026, value_str);
                     break;
-                case KkmParamType.AgentOperationName:
+                case KkmParamType.OperationBankAgent:
                     fptr.setParam(1044, value_str);
                     break;
-                case KkmParamType.CheckTaxSystem:
+                case KkmParamType.SnoType:
                     var value_CheckTaxTypeSystem1055 = iValue as TaxTypeSystem?;
                     fptr.setParam(1055, GetAtolTaxTypeSystem(value_CheckTaxTypeSystem1055));
                     break;
-                case KkmParamType.PriznakAgenta1057:
+                case KkmParamType.PriznakAgenta:
                     var value_PriznakAgenta1057 = iValue as PriznakAgenta?;
                     fptr.setParam(1057, GetAtolPriznakAgenta(value_PriznakAgenta1057));
                     break;
-                case KkmParamType.CheckTableCliche1060:
+                case KkmParamType.AddressFns:
                     fptr.setParam(1060, value_str);
                     break;
-                case KkmParamType.AgentPhones:
+                case KkmParamType.PhonePlatejAgent:
                     fptr.setParam(1073, value_str);
                     break;
-                case KkmParamType.PaymentOperatorPhones1074:
+                case KkmParamType.PhoneOperatorPrijemaPlatej:
                     fptr.setParam(1074, value_str);
                     break;
-                case KkmParamType.TransferOperatorPhones1075:
+                case KkmParamType.PhoneOperatorDs:
                     fptr.setParam(1075, value_str);
                     break;
-                case KkmParamType.DopUserRequisiteBatch1084:
+                case KkmParamType.DopUserRequisite:
                     throw new SpanishInquisitionException(string.Format("Данный составной атрибут {0}({1}) передается через отдельный метод", (int) iParamType, iParamType.DescriptionAttr()));
-                case KkmParamType.OperatorEmailSenderCheck:
+                case KkmParamType.EmailSenderCheck:
                     fptr.setParam(1117, value_str);
                     break;
-                case KkmParamType.NomenclatureCode1162_StrokoyKodDanny:
+                case KkmParamType.CodeTovNomenkl:
                     throw new SpanishInquisitionException(string.Format("Данный составной атрибут {0}({1}) передается через отдельный метод", (int) iParamType, iParamType.DescriptionAttr()));
-                case KkmParamType.BaseDocumentType1173:
+                case KkmParamType.CorrectionType:
                     var value_Correct1173 = iValue as CorrectionType?;
                     fptr.setParam(1173, GetAtolCorrectionType(value_Correct1173));
                     break;
-                case KkmParamType.BaseDocumentTypeBatch1174:
+                case KkmParamType.OsnovanieCorrection:
                     throw new SpanishInquisitionException(string.Format("Данный составной атрибут {0}", (int)iParamType) + "(" + iParamType.DescriptionAttr() + ") передается через отдельный метод");
-                case KkmParamType.BaseDocumentName1177:
+                case KkmParamType.OsnovanieCorrectionName:
                     fptr.setParam(1177, value_str);
                     break;
-                case KkmParamType.BaseDocumentDate1178:
+                case KkmParamType.DateCorrectionRaschet:
                     fptr.setParam(1178, value_datetime.Value);
                     break;
-                case KkmParamType.BaseDocumentNumber1179:
+                case KkmParamType.NomerPredpisaniaNalogOrgana:
                     fptr.setParam(1179, value_str);
                     break;
-                case KkmParamType.PlaceRaschetov1187:
+                case KkmParamType.MestoRascheta:
                     fptr.setParam(1187, value_str);
                     break;
-                case KkmParamType.CheckRaschetyInInternet1192:
+                case KkmParamType.DopCheckRequisiteBso:
                     fptr.setParam(1192, value_str);
                     break;
-                case KkmParamType.PositionPredmetRasheta1212:
+                case KkmParamType.PredmetRascheta:
                     var value_PredmetRascheta1212 = iValue as PredmetRascheta?;
                     fptr.setParam(1212, GetAtolPredmetRascheta(value_PredmetRascheta1212));
                     break;
-                case KkmParamType.PositionRaschetFlag1214:
+                case KkmParamType.SposobRascheta:
                     var value_SposobRascheta1214 = iValue as SposobRascheta?;
                     fptr.setParam(1214, GetAtolSposobRascheta(value_SposobRascheta1214));
                     break;
-                case KkmParamType.PokupatelName1227:
+                case KkmParamType.Pokupatel:
                     fptr.setParam(1227, value_str);
                     break;
-                case KkmParamType.PokupatelInn1228:
+                case KkmParamType.InnPokupatela:
                     fptr.setParam(1228, value_str);
                     break;
-                case KkmParamType.KizQuantity1229:
+                case KkmParamType.Akciz:
                     fptr.setParam(1229, value_double.Value);
                     break;
-                case KkmParamType.ProverkaMarkMeasureQuantity1230:
+                case KkmParamType.KodStranyProishTovara:
                     fptr.setParam(1230, value_str);
                     break;
-                case KkmParamType.ProverkaMarkMeasurementResult1231:
+                case KkmParamType.NomerTamojDeclaration:
                     fptr.setParam(1231, value_str);
                     break;
-                case KkmParamType.KizString:
-                case KkmParamType.KizType:
-                case KkmParamType.KizGtin:
-                case KkmParamType.KizSerial:
-                case KkmParamType.DopUserRequisiteName1085:
-                case KkmParamType.DopUserRequisiteValue1086:
-                case KkmParamType.SupplierPhones1171:
-                case KkmParamType.SupplierName1225:
-                case KkmParamType.SupplierInn1226:
+                case KkmParamType.MarkBarCodePreparedData:
+                case KkmParamType.MarkType:
+                case KkmParamType.MarkGtin:
+                case KkmParamType.MarkSerialNumber:
+                case KkmParamType.DopUserRequisiteName:
+                case KkmParamType.DopUserRequisiteValue:
+                case KkmParamType.PhonePostavschika:
+                case KkmParamType.NamePostavschika:
+                case KkmParamType.InnPostavschika:
                     throw new SpanishInquisitionException(string.Format("Данный параметр {0}({1}) не является атрибутом или передается исключительно в составе другого атрибута на кассу", (int) iParamType, iParamType.DescriptionAttr()));
-                case KkmParamType.MessageForReceipt47:
+                case KkmParamType.DepartmentNumber:
                     // Attribute 47 is sent as the department number parameter, not as a tag.
                     fptr.setParam(Constants.LIBFPTR_PARAM_DEPARTMENT, value_int.Value);
                     break;
-                case KkmParamType.MeasurementUnitStandardCode1191:
+                case KkmParamType.DopPositionBso:
                     fptr.setParam(1191, value_str);
                     break;
-                case KkmParamType.ExcisableUnitCode1197:
+                case KkmParamType.EdIzmPredmetaRasch:
                     fptr.setParam(1197, value_str);
                     break;
-                case KkmParamType.SupplierDataBatch1224:
+                case KkmParamType.PostavschikDataPredmRasch:
                     throw new SpanishInquisitionException(string.Format("Данный составной атрибут {0}({1}) передается через отдельный метод", (int) iParamType, iParamType.DescriptionAttr()));
-                case KkmParamType.PriznakAgenta1222:
+                case KkmParamType.PriznakAgentaPredmRasch:
                     var value_PriznakAgenta1222 = iValue as PriznakAgenta?;
                     fptr.setParam(1222, GetAtolPriznakAgenta(value_PriznakAgenta1222));
                     break;
-                case KkmParamType.AgentDataBatch1223:
+                case KkmParamType.AgentDataPredmRasch:
                     throw new SpanishInquisitionException(string.Format("Данный составной атрибут {0}({1}) передается через отдельный метод", (int) iParamType, iParamType.DescriptionAttr()));
                 default:
                     throw new ArgumentOutOfRangeException("iParamType", iParamType, null);
@@ -471,29 +471,29 @@ namespace Open.Kkm.Atol
             if (iKkmCheck.IsCorrectionCheckType())
             {
                 WriteOsnovanieCorrection_1174(paramsList);
-                TryGetAndWriteAttribute<CorrectionType?>(paramsList, KkmParamType.BaseDocumentType1173);
+                TryGetAndWriteAttribute<CorrectionType?>(paramsList, KkmParamType.CorrectionType);
             }
 
-            TryGetAndWriteAttribute<TaxTypeSystem?>(paramsList, KkmParamType.CheckTaxSystem);
+            TryGetAndWriteAttribute<TaxTypeSystem?>(paramsList, KkmParamType.SnoType);
 
             // Buyer, operator INN, place and email attributes are sent only for ordinary checks.
             if (!iKkmCheck.IsCorrectionCheckType())
             {
-                TryGetAndWriteAttribute<string>(paramsList, KkmParamType.PlaceRaschetov1187);
-                TryGetAndWriteAttribute<string>(paramsList, KkmParamType.OperatorInn1008);
-                TryGetAndWriteAttribute<string>(paramsList, KkmParamType.OperatorEmailSenderCheck);
-                TryGetAndWriteAttribute<string>(paramsList, KkmParamType.PokupatelName1227);
-                TryGetAndWriteAttribute<string>(paramsList, KkmParamType.PokupatelInn1228);
+                TryGetAndWriteAttribute<string>(paramsList, KkmParamType.MestoRascheta);
+                TryGetAndWriteAttribute<string>(paramsList, KkmParamType.AddressClient);
+                TryGetAndWriteAttribute<string>(paramsList, KkmParamType.EmailSenderCheck);
+                TryGetAndWriteAttribute<string>(paramsList, KkmParamType.Pokupatel);
+                TryGetAndWriteAttribute<string>(paramsList, KkmParamType.InnPokupatela);
             }
 
             // 1192 is sent for every check under FFD 1.1. Under other versions it is sent only for
             // ordinary checks.
-            if (Status.FfdVersion == FfdVersion.FfdV110)
-                TryGetAndWriteAttribute<string>(paramsList, KkmParamType.CheckRaschetyInInternet1192);
+            if (Status.FfdVersion == FfdVersion.Ffd11)
+                TryGetAndWriteAttribute<string>(paramsList, KkmParamType.DopCheckRequisiteBso);
             else
             {
                 if (!iKkmCheck.IsCorrectionCheckType())
-                    TryGetAndWriteAttribute<string>(paramsList, KkmParamType.CheckRaschetyInInternet1192);
+                    TryGetAndWriteAttribute<string>(paramsList, KkmParamType.DopCheckRequisiteBso);
             }
             
             #region Установка типа чека
@@ -509,7 +509,7 @@ namespace Open.Kkm.Atol
             // partial document is left behind.
             if (iKkmCheck.IsOldNds)
             {
-                if (Status.KkmPlatform == KkmPlatform.V25)
+                if (Status.KkmPlatform == KkmPlatform.Atol25)
                     throw new NotSupportedException("Передача НДС 18% или 18/118 не поддерживается более на платформе 2.5 в соответствии с изменениями АТОЛ в прошивке (>=8541). По предложению АТОЛ следует переходить на новую платформу.");
 
                 fptr.setParam(65738, true);
@@ -519,7 +519,7 @@ namespace Open.Kkm.Atol
 
             // Check printing is switched for this receipt only when the option is set. It is not
             // restored after the receipt.
-            if (Options.ForceCheckPrinting != ForceYesNo.NotSet)
+            if (Options.ForceCheckPrinting != ForceYesNo.Default)
                 SetKkmCheckPrintingState(Options.ForceCheckPrinting == ForceYesNo.Yes);
 
             var res = fptr.openReceipt();
@@ -613,17 +613,17 @@ namespace Open.Kkm.Atol
             if (iPosition.HasMarkirovka1162())
                 WriteMarkingCode_1162(iPosition.DopParamsList);
             WritePostavschikDataInPosition_1224(iPosition.DopParamsList);
-            TryGetAndWriteAttribute<double?>(iPosition.DopParamsList, KkmParamType.KizQuantity1229);
-            TryGetAndWriteAttribute<string>(iPosition.DopParamsList, KkmParamType.ProverkaMarkMeasureQuantity1230);
-            TryGetAndWriteAttribute<string>(iPosition.DopParamsList, KkmParamType.ProverkaMarkMeasurementResult1231);
+            TryGetAndWriteAttribute<double?>(iPosition.DopParamsList, KkmParamType.Akciz);
+            TryGetAndWriteAttribute<string>(iPosition.DopParamsList, KkmParamType.KodStranyProishTovara);
+            TryGetAndWriteAttribute<string>(iPosition.DopParamsList, KkmParamType.NomerTamojDeclaration);
 
             int paramTaxTypeGroup = GetAtolTaxTypeGroup(iPosition.TaxType);
             fptr.setParam(Constants.LIBFPTR_PARAM_TAX_TYPE, paramTaxTypeGroup);
-            TryGetAndWriteAttribute<string>(iPosition.DopParamsList, KkmParamType.MeasurementUnitStandardCode1191);
-            TryGetAndWriteAttribute<string>(iPosition.DopParamsList, KkmParamType.ExcisableUnitCode1197);
-            TryGetAndWriteAttribute<int?>(iPosition.DopParamsList, KkmParamType.MessageForReceipt47);
-            TryGetAndWriteAttribute<PredmetRascheta?>(iPosition.DopParamsList, KkmParamType.PositionPredmetRasheta1212);
-            TryGetAndWriteAttribute<SposobRascheta?>(iPosition.DopParamsList, KkmParamType.PositionRaschetFlag1214);
+            TryGetAndWriteAttribute<string>(iPosition.DopParamsList, KkmParamType.DopPositionBso);
+            TryGetAndWriteAttribute<string>(iPosition.DopParamsList, KkmParamType.EdIzmPredmetaRasch);
+            TryGetAndWriteAttribute<int?>(iPosition.DopParamsList, KkmParamType.DepartmentNumber);
+            TryGetAndWriteAttribute<PredmetRascheta?>(iPosition.DopParamsList, KkmParamType.PredmetRascheta);
+            TryGetAndWriteAttribute<SposobRascheta?>(iPosition.DopParamsList, KkmParamType.SposobRascheta);
             
             fptr.setParam(Constants.LIBFPTR_PARAM_COMMODITY_NAME, iPosition.Name);
             fptr.setParam(Constants.LIBFPTR_PARAM_PRICE, iPosition.CalculatedPrice);
@@ -679,7 +679,7 @@ namespace Open.Kkm.Atol
             uint nomerSmena = fptr.getParamInt(Constants.LIBFPTR_PARAM_SHIFT_NUMBER);
 
             if (modeSmena.IsIn<uint>(Constants.LIBFPTR_SS_OPENED))
-                ki.SmenaState = SmenaState.Open;
+                ki.SmenaState = SmenaState.Opened;
 
             else if (modeSmena == Constants.LIBFPTR_SS_CLOSED)
                 ki.SmenaState = SmenaState.Closed;
@@ -917,21 +917,21 @@ namespace Open.Kkm.Atol
         {
             switch (Options.LastCheckContentPrintMode)
             {
-                case LastCheckPrintMode.ImitateRealCheck:
+                case LastCheckPrintMode.Print:
                     if (Options.ForceCheckPrinting == ForceYesNo.No ||     //если чек о было запрещено печатать
                         CntCheck.IsElectronicCheck)//если чек электронный 
                         return KkmTextPrintHelper.PrintCheck(this, CntCheck, 50);
 
                     else
-                        return KkmTextPrintHelper.PrintCheck(this, CntCheck, 50);
+                        return GetPrintCheckContent();
 
-                case LastCheckPrintMode.PrintCheckFromKkm:
+                case LastCheckPrintMode.Default:
                     return GetPrintCheckContent();
 
-                case LastCheckPrintMode.PrintFnDocument:
+                case LastCheckPrintMode.Virtual:
                     return KkmTextPrintHelper.PrintCheck(this, CntCheck, 50);
 
-                case LastCheckPrintMode.PrintFnLastReceipt:
+                case LastCheckPrintMode.TLV:
                     return GetFnDocumentContent(Status.LastFiscalDocumentNumber);
 
                 default:
@@ -977,46 +977,46 @@ namespace Open.Kkm.Atol
             // On platform 5.x, payment names come from device settings 240 to 248. On 2.5 they
             // come from table 12, rows 1 to 9. Empty names for types 2 to 5 fall back to the enum
             // description. Types 6 to 10 return the raw value, which may be empty or null.
-            if (Status.KkmPlatform == KkmPlatform.V50)
+            if (Status.KkmPlatform == KkmPlatform.Atol50)
             {
                 switch (iPaymentType)
                 {
-                    case PaymentType.Cash:
+                    case PaymentType.Nalichnimi:
                         return "Наличными";
 
-                    case PaymentType.ElectroPayment:
+                    case PaymentType.Beznalichnimi:
                         var name1 = GetSettingsValueOrDefaultInternal<string>(240);
                         return name1.IsNullOrEmpty() ? iPaymentType.DescriptionAttr() : name1;
 
-                    case PaymentType.PrePayment:
+                    case PaymentType.PredvOplata_Avans:
                         var name2 = GetSettingsValueOrDefaultInternal<string>(241);
                         return name2.IsNullOrEmpty() ? iPaymentType.DescriptionAttr() : name2;
 
-                    case PaymentType.PostPayment:
+                    case PaymentType.PostOplata_Credit:
                         var name3 = GetSettingsValueOrDefaultInternal<string>(242);
                         return name3.IsNullOrEmpty() ? iPaymentType.DescriptionAttr() : name3;
 
-                    case PaymentType.OtherPayment:
+                    case PaymentType.InayaFormaOplaty_VstrechnPredstavl:
                         var name4 = GetSettingsValueOrDefaultInternal<string>(243);
                         return name4.IsNullOrEmpty() ? iPaymentType.DescriptionAttr() : name4;
 
-                    case PaymentType.AutoPayment:
+                    case PaymentType.TipOplati6:
                         var name5 = GetSettingsValueOrDefaultInternal<string>(244);
                         return name5;
 
-                    case PaymentType.Alter:
+                    case PaymentType.TipOplati7:
                         var name6 = GetSettingsValueOrDefaultInternal<string>(245);
                         return name6;
 
-                    case PaymentType.Custom7:
+                    case PaymentType.TipOplati8:
                         var name7 = GetSettingsValueOrDefaultInternal<string>(246);
                         return name7;
 
-                    case PaymentType.Custom8:
+                    case PaymentType.TipOplati9:
                         var name8 = GetSettingsValueOrDefaultInternal<string>(247);
                         return name8;
 
-                    case PaymentType.Custom9:
+                    case PaymentType.TipOplati10:
                         var name9 = GetSettingsValueOrDefaultInternal<string>(248);
                         return name9;
 
@@ -1025,42 +1025,42 @@ namespace Open.Kkm.Atol
                 }
             }
 
-            if (Status.KkmPlatform == KkmPlatform.V25)
+            if (Status.KkmPlatform == KkmPlatform.Atol25)
             {
                 switch (iPaymentType)
                 {
-                    case PaymentType.Cash:
+                    case PaymentType.Nalichnimi:
                         return "Наличными";
 
-                    case PaymentType.ElectroPayment:
+                    case PaymentType.Beznalichnimi:
                         var name1 = GetTableValue<string>(12, 1, 1, TableFieldType.String);
                         return name1.IsNullOrEmpty() ? iPaymentType.DescriptionAttr() : name1;
 
-                    case PaymentType.PrePayment:
+                    case PaymentType.PredvOplata_Avans:
                         var name2 = GetTableValue<string>(12, 2, 1, TableFieldType.String);
                         return name2.IsNullOrEmpty() ? iPaymentType.DescriptionAttr() : name2;
 
-                    case PaymentType.PostPayment:
+                    case PaymentType.PostOplata_Credit:
                         var name3 = GetTableValue<string>(12, 3, 1, TableFieldType.String);
                         return name3.IsNullOrEmpty() ? iPaymentType.DescriptionAttr() : name3;
 
-                    case PaymentType.OtherPayment:
+                    case PaymentType.InayaFormaOplaty_VstrechnPredstavl:
                         var name4 = GetTableValue<string>(12, 4, 1, TableFieldType.String);
                         return name4.IsNullOrEmpty() ? iPaymentType.DescriptionAttr() : name4;
 
-                    case PaymentType.AutoPayment:
+                    case PaymentType.TipOplati6:
                         return GetTableValue<string>(12, 5, 1, TableFieldType.String);
 
-                    case PaymentType.Alter:
+                    case PaymentType.TipOplati7:
                         return GetTableValue<string>(12, 6, 1, TableFieldType.String);
 
-                    case PaymentType.Custom7:
+                    case PaymentType.TipOplati8:
                         return GetTableValue<string>(12, 7, 1, TableFieldType.String);
 
-                    case PaymentType.Custom8:
+                    case PaymentType.TipOplati9:
                         return GetTableValue<string>(12, 8, 1, TableFieldType.String);
 
-                    case PaymentType.Custom9:
+                    case PaymentType.TipOplati10:
                         return GetTableValue<string>(12, 9, 1, TableFieldType.String);
 
                     default:
@@ -1139,7 +1139,7 @@ namespace Open.Kkm.Atol
         {
             switch (iBarCode.BarCodeType)
             {
-                case BarCodeType.Qr:
+                case BarCodeType.QrCode:
                     fptr.setParam(Constants.LIBFPTR_PARAM_BARCODE_TYPE, Constants.LIBFPTR_BT_QR);
                 break;
 
@@ -1278,19 +1278,19 @@ namespace Open.Kkm.Atol
         }
 
         /// <summary>
-        /// The driver's field type codes do not follow the enum order. Binary is 2 and String is 3.
+        /// The driver's field type codes do not follow the enum order. Bin is 2 and String is 3.
         /// </summary>
         private int GetAtolTableFieldType(TableFieldType iTableFieldType)
         {
             switch (iTableFieldType)
             {
-                case TableFieldType.Number:
+                case TableFieldType.BCD:
                     return 0;
-                case TableFieldType.Integer:
+                case TableFieldType.Byte:
                     return 1;
                 case TableFieldType.String:
                     return 3;
-                case TableFieldType.Binary:
+                case TableFieldType.Bin:
                     return 2;
                 default:
                     throw new ArgumentOutOfRangeException("iTableFieldType", iTableFieldType, null);
@@ -1301,7 +1301,7 @@ namespace Open.Kkm.Atol
         {
             // Raw table access is used only on platform 2.5. On 5.x, device settings are used
             // instead.
-            if (Status.KkmPlatform == KkmPlatform.V50)
+            if (Status.KkmPlatform == KkmPlatform.Atol50)
                 throw new SpanishInquisitionException("Работа с таблицами не поддерживается на платформе 5.xx");
 
             int atolTableFieldType = GetAtolTableFieldType(iFieldType);
@@ -1337,7 +1337,7 @@ namespace Open.Kkm.Atol
 
         protected override void SetTableValueInternal<T>(int iTable, int iRow, int iField, TableFieldType iFieldType, T iValue)
         {
-            if (Status.KkmPlatform == KkmPlatform.V50)
+            if (Status.KkmPlatform == KkmPlatform.Atol50)
                 throw new SpanishInquisitionException("Работа с таблицами не поддерживается на платформе 5.xx");
 
             int atolTableFieldType = GetAtolTableFieldType(iFieldType);
@@ -1381,17 +1381,17 @@ namespace Open.Kkm.Atol
         /// </summary>
         private void LoginViaKassir(KkmParamsList iParamsList)
         {
-            var kassirName = iParamsList.GetParamValue<string>(KkmParamType.OperatorName);
-            var kassirInn = iParamsList.GetParamValue<string>(KkmParamType.OperatorInput1203);
+            var kassirName = iParamsList.GetParamValue<string>(KkmParamType.KassirName);
+            var kassirInn = iParamsList.GetParamValue<string>(KkmParamType.InnKassir);
 
             //1021 - основным является этот параметр
             if (kassirName.IsNotNullOrEmpty())
             {
-                WriteAttribute(KkmParamType.OperatorName, kassirName);
+                WriteAttribute(KkmParamType.KassirName, kassirName);
 
                 //не может быть без имени
                 if (kassirInn.IsNotNullOrEmpty())
-                    WriteAttribute(KkmParamType.OperatorInput1203, kassirInn);   
+                    WriteAttribute(KkmParamType.InnKassir, kassirInn);   
 
                 var res = fptr.operatorLogin();
                 if (res < 0)
@@ -1401,18 +1401,18 @@ namespace Open.Kkm.Atol
 
         private void WriteOsnovanieCorrection_1174(KkmParamsList iParamsList)
         {
-            var bdname = iParamsList.GetParamValue<string>(KkmParamType.BaseDocumentName1177);
-            var bddate = iParamsList.GetParamValue<DateTime?>(KkmParamType.BaseDocumentDate1178);
+            var bdname = iParamsList.GetParamValue<string>(KkmParamType.OsnovanieCorrectionName);
+            var bddate = iParamsList.GetParamValue<DateTime?>(KkmParamType.DateCorrectionRaschet);
             // A missing 1179 number becomes "нет данных", so the basis TLV always has a number.
             // The date is required: a null date throws at .Value.
-            var bdnumber = iParamsList.GetParamValue<string>(KkmParamType.BaseDocumentNumber1179, defaultValue:"нет данных");
+            var bdnumber = iParamsList.GetParamValue<string>(KkmParamType.NomerPredpisaniaNalogOrgana, iDefaultValue:"нет данных");
 
             fptr.setParam(1177, bdname);
             fptr.setParam(1178, bddate.Value);
             if (bdnumber != null)
                 fptr.setParam(1179, bdnumber);
 
-            Log.Info("Формирование составного атрибута " + KkmParamType.BaseDocumentTypeBatch1174.DescriptionAttr() + "(1174)");
+            Log.Info("Формирование составного атрибута " + KkmParamType.OsnovanieCorrection.DescriptionAttr() + "(1174)");
             // utilFormTlv packs the 1177/1178/1179 values set just above into the 1174 bytes. That
             // result is then set as tag 1174.
             var ret = fptr.utilFormTlv();
@@ -1420,38 +1420,38 @@ namespace Open.Kkm.Atol
                 throw new Exception(string.Format("Ошибка расчета атрибута 'Основание для коррекции' (1174).\r\n\r\n{0}", GetErrorDescription()));
 
             var tlvData = fptr.getParamByteArray(Constants.LIBFPTR_PARAM_TAG_VALUE);
-            Log.Info("Передача составного атрибута " + KkmParamType.BaseDocumentTypeBatch1174.DescriptionAttr() + "(1174)");
+            Log.Info("Передача составного атрибута " + KkmParamType.OsnovanieCorrection.DescriptionAttr() + "(1174)");
             fptr.setParam(1174, tlvData);
         }
 
         private void WriteMarkingCode_1162(KkmParamsList iParamsList)
         {
-            var markType = iParamsList.GetParamValue<MarkType?>(KkmParamType.KizType);
-            var markSendMethod = iParamsList.GetParamValue<MarkSendMethod?>(KkmParamType.KizSendMethod);
-            var productType = iParamsList.GetParamValue<MarkProductType?>(KkmParamType.KizProductType);
+            var markType = iParamsList.GetParamValue<MarkType?>(KkmParamType.MarkType);
+            var markSendMethod = iParamsList.GetParamValue<MarkSendMethod?>(KkmParamType.MarkSendMethod);
+            var productType = iParamsList.GetParamValue<MarkProductType?>(KkmParamType.MarkProductType);
 
             // Only the element-based and raw methods are handled below. The string-data method is
             // rejected here so that a missing or unsupported method fails before any parameter
             // reaches the driver.
-            if (markSendMethod == null || markSendMethod == MarkSendMethod.StrokoyKodDanny)
+            if (markSendMethod == null || markSendMethod == MarkSendMethod.Direct1162)
                 throw new SpanishInquisitionException("Недопустимый или пустой способ передачи маркировки");
 
-            if (markType == null || markType == MarkType.Undefined)
+            if (markType == null || markType == MarkType.AutoDetect)
                 throw new SpanishInquisitionException("Недопустимый или пустой тип маркировки");
 
             if (productType == null)
                 throw new SpanishInquisitionException("Пустой тип маркируемой продукции");
             
-            var gtin = iParamsList.GetParamValue<string>(KkmParamType.KizGtin);
-            var serialNumber = iParamsList.GetParamValue<string>(KkmParamType.KizSerial);
-            var rawStrokKodData = iParamsList.GetParamValue<string>(KkmParamType.KizFull);
+            var gtin = iParamsList.GetParamValue<string>(KkmParamType.MarkGtin);
+            var serialNumber = iParamsList.GetParamValue<string>(KkmParamType.MarkSerialNumber);
+            var rawStrokKodData = iParamsList.GetParamValue<string>(KkmParamType.MarkBarCodeRawData);
 
-            if (markSendMethod == MarkSendMethod.ElementyKodaMarkirovki)
+            if (markSendMethod == MarkSendMethod.Partial)
             {
                 switch (productType)
                 {
                     //Меховые изделия
-                    case MarkProductType.Fur:
+                    case MarkProductType.MehIzdelia:
                         // In this mode the product kind code sent to the driver determines which
                         // parts of the mark it expects. Fur takes only the serial number.
                         // Medicines, tobacco and shoes also need the GTIN.
@@ -1460,37 +1460,33 @@ namespace Open.Kkm.Atol
                         break;
 
                     //Лекарства
-                    case MarkProductType.Medicines:
+                    case MarkProductType.Lekarstva:
                         fptr.setParam(65695, 1);
                         fptr.setParam(65696, gtin);
                         fptr.setParam(Constants.LIBFPTR_PARAM_SERIAL_NUMBER, serialNumber);
                         break;
 
                     //Табачная продукция
-                    case MarkProductType.TobaccoProducts:
+                    case MarkProductType.Tabak:
                         fptr.setParam(65695, 2);
                         fptr.setParam(65696, gtin);
                         fptr.setParam(Constants.LIBFPTR_PARAM_SERIAL_NUMBER, serialNumber);
                         break;
 
                     //Обувные товары
-                    case MarkProductType.OuterShoesProducts:
+                    case MarkProductType.Obuv:
                         fptr.setParam(65695, 3);
                         fptr.setParam(65696, gtin);
                         fptr.setParam(Constants.LIBFPTR_PARAM_SERIAL_NUMBER, serialNumber);
                         break;
 
-                    case MarkProductType.NotSet:
                     case MarkProductType.MilkProducts:
-                    case MarkProductType.Photos:
-                    case MarkProductType.Perfumes:
-                    case MarkProductType.AlcoholProducts:
-                    case MarkProductType.AlcoholBottleProducts:
-                    case MarkProductType.Tyre:
-                    case MarkProductType.Linen:
-                    case MarkProductType.UsedTires:
-                    case MarkProductType.WaterBiologicalProducts:
-                    case MarkProductType.Jewelry:
+                    case MarkProductType.Photo:
+                    case MarkProductType.Parfume:
+                    case MarkProductType.Alcohol:
+                    case MarkProductType.Tires:
+                    case MarkProductType.Textile:
+                    case MarkProductType.PackagedWater:
                         throw new Open.Kkm.Base.Exceptions.NotSupportedByKkmException("Передача данных штрихкода на основе частично разобранной марки (GTIN, Serial и тп) для данного вида продукцииНЕ ПОДДЕРЖИВАЕТСЯ ДРАЙВЕРОМ ККМ НА ТЕКУЩИЙ МОМЕНТ (он поддерживает лишь этот способ передачи лишь для  МехИзделий, Лекарств, Табака, Обуви).РЕКОМЕНДУЕТСЯ ПЕРЕДАВАТЬ СЫРЫЕ ДАННЫЕ ШТРИХКОДА В ЭТОМ СЛУЧАЕ ДЛЯ ВАШЕГО ВИДА ПРОДУКЦИИ.  ");
                         
                     default:
@@ -1509,17 +1505,17 @@ namespace Open.Kkm.Atol
 
             }
 
-            else if (markSendMethod == MarkSendMethod.KizRaw)
+            else if (markSendMethod == MarkSendMethod.RawBarCode)
             {
                 uint atolMarkType;
 
                 switch (markType)
                 {
-                    case MarkType.DataMatrix:
-                    case MarkType.Ean8:
-                    case MarkType.Ean13:
+                    case MarkType.Gs1DataMatrix:
+                    case MarkType.Ean8UpcE:
+                    case MarkType.Ean13UpcA:
                     case MarkType.Itf14:
-                    case MarkType.Fur:
+                    case MarkType.MehIzdelia:
                         atolMarkType = 0u;
                         break;
 
@@ -1562,10 +1558,10 @@ namespace Open.Kkm.Atol
 
         private void WritePostavschikDataInPosition_1224(KkmParamsList iParamsList)
         {
-            var postavList = iParamsList.GetParamValue<string>(KkmParamType.SupplierName1225);
-            var innPostavshika = iParamsList.GetParamValue<string>(KkmParamType.SupplierInn1226);
-            var phonesList = iParamsList.GetMultiParamValues<string>(KkmParamType.SupplierPhones1171).EnsureStored();
-            var taxAgent = iParamsList.GetParamValue<PriznakAgenta?>(KkmParamType.PriznakAgenta1222);
+            var postavList = iParamsList.GetParamValue<string>(KkmParamType.NamePostavschika);
+            var innPostavshika = iParamsList.GetParamValue<string>(KkmParamType.InnPostavschika);
+            var phonesList = iParamsList.GetMultiParamValues<string>(KkmParamType.PhonePostavschika).EnsureStored();
+            var taxAgent = iParamsList.GetParamValue<PriznakAgenta?>(KkmParamType.PriznakAgentaPredmRasch);
 
             int innPostavshikaRet = 0;
 
@@ -1599,8 +1595,8 @@ namespace Open.Kkm.Atol
 
         private void WriteDopUserRequisite_1084(KkmParamsList iParamsList)
         {
-            var dopUsers = iParamsList.GetParamValue<string>(KkmParamType.DopUserRequisiteName1085);
-            var dopUserVals = iParamsList.GetParamValue<string>(KkmParamType.DopUserRequisiteValue1086);
+            var dopUsers = iParamsList.GetParamValue<string>(KkmParamType.DopUserRequisiteName);
+            var dopUserVals = iParamsList.GetParamValue<string>(KkmParamType.DopUserRequisiteValue);
 
             int dopUserRet = 0;
             // Without a name for 1085, the 1084 requisite is skipped entirely. A null value for
@@ -1608,7 +1604,7 @@ namespace Open.Kkm.Atol
             if (dopUsers.IsNullOrEmpty()) 
                 return;
             
-            Log.Info("Передача составного атрибута " + KkmParamType.DopUserRequisiteBatch1084.DescriptionAttr() + "(1084)");
+            Log.Info("Передача составного атрибута " + KkmParamType.DopUserRequisite.DescriptionAttr() + "(1084)");
             
             Log.Info("    Передача вложенного атрибута 1085=" + dopUsers);
             fptr.setParam(1085, dopUsers);
@@ -1661,13 +1657,13 @@ namespace Open.Kkm.Atol
             {
                 case TaxTypeSystem.Osn:
                     return 1;
-                case TaxTypeSystem.UsnIncome:
+                case TaxTypeSystem.Usn_Dohod:
                     return 2;
-                case TaxTypeSystem.UsnIncomeOutcome:
+                case TaxTypeSystem.Usn_Dohod_Rashod:
                     return 4;
                 case TaxTypeSystem.Envd:
                     return 8;
-                case TaxTypeSystem.Esn:
+                case TaxTypeSystem.Eshn:
                     return 16;
                 case TaxTypeSystem.Patent:
                     return 32;
@@ -1685,13 +1681,13 @@ namespace Open.Kkm.Atol
                 case 1:
                     return TaxTypeSystem.Osn;
                 case 2:
-                    return TaxTypeSystem.UsnIncome;
+                    return TaxTypeSystem.Usn_Dohod;
                 case 4:
-                    return TaxTypeSystem.UsnIncomeOutcome;
+                    return TaxTypeSystem.Usn_Dohod_Rashod;
                 case 8:
                     return TaxTypeSystem.Envd;
                 case 16:
-                    return TaxTypeSystem.Esn;
+                    return TaxTypeSystem.Eshn;
                 case 32:
                     return TaxTypeSystem.Patent;
                 default:
@@ -1708,19 +1704,19 @@ namespace Open.Kkm.Atol
             
             switch (iBaseKkm_PriznakAgenta)
             {
-                case PriznakAgenta.Bp:
+                case PriznakAgenta.BankPlatejAgent:
                     return 1;
-                case PriznakAgenta.Bs:
+                case PriznakAgenta.BankPlatejSubAgent:
                     return 2;
-                case PriznakAgenta.Payagent:
+                case PriznakAgenta.PlatejnAgent:
                     return 4;
-                case PriznakAgenta.Attorney:
+                case PriznakAgenta.PlatejnSubAgent:
                     return 8;
-                case PriznakAgenta.Concessionaire:
+                case PriznakAgenta.Poverenii:
                     return 16;
-                case PriznakAgenta.Anotheragent:
+                case PriznakAgenta.Comissioner:
                     return 32;
-                case PriznakAgenta.Dobp:
+                case PriznakAgenta.OtherAgentType:
                     return 64;
                 default:
                     throw new ArgumentOutOfRangeException("iBaseKkm_PriznakAgenta", iBaseKkm_PriznakAgenta, null);
@@ -1764,35 +1760,35 @@ namespace Open.Kkm.Atol
 
             switch (iBaseKkm_TaxTypeGroup)
             {
-                case TaxTypeGroup.WithoutVat:
+                case TaxTypeGroup.NoNalog:
                     // A configured tax number overrides the driver default for each VAT group.
-                    // NotSet keeps the built-in number.
-                    return Options.TaxTypeNumberNoNalog == TaxTypeNumber.NotSet ? 
+                    // Default keeps the built-in number.
+                    return Options.TaxTypeNumberNoNalog == TaxTypeNumber.Default ? 
                         6 : 
                         (int)Options.TaxTypeNumberNoNalog;
                 
-                case TaxTypeGroup.Vat10:
-                    return Options.TaxTypeNumberNds10 == TaxTypeNumber.NotSet ? 
+                case TaxTypeGroup.Nds10:
+                    return Options.TaxTypeNumberNds10 == TaxTypeNumber.Default ? 
                         Constants.LIBFPTR_TAX_VAT10 : 
                         (int)Options.TaxTypeNumberNds10;
                 
-                case TaxTypeGroup.Vat20_18:
-                    return Options.TaxTypeNumberNds20_18 == TaxTypeNumber.NotSet ? 
+                case TaxTypeGroup.Nds20_18:
+                    return Options.TaxTypeNumberNds20_18 == TaxTypeNumber.Default ? 
                         Constants.LIBFPTR_TAX_VAT20 : 
                         (int)Options.TaxTypeNumberNds20_18;
                 
-                case TaxTypeGroup.Vat0:
-                    return Options.TaxTypeNumberNds0 == TaxTypeNumber.NotSet ? 
+                case TaxTypeGroup.Nds0:
+                    return Options.TaxTypeNumberNds0 == TaxTypeNumber.Default ? 
                         5 : 
                         (int)Options.TaxTypeNumberNds0;
                 
-                case TaxTypeGroup.Vat10_110:
-                    return Options.TaxTypeNumberNds10110 == TaxTypeNumber.NotSet ? 
+                case TaxTypeGroup.Nds10110:
+                    return Options.TaxTypeNumberNds10110 == TaxTypeNumber.Default ? 
                         4 : 
                         (int)Options.TaxTypeNumberNds10110;
                 
-                case TaxTypeGroup.Vat20_118_18_118:
-                    return Options.TaxTypeNumberNds20_120_18118 == TaxTypeNumber.NotSet ? 
+                case TaxTypeGroup.Nds20120_18118:
+                    return Options.TaxTypeNumberNds20_120_18118 == TaxTypeNumber.Default ? 
                         8 : 
                         (int)Options.TaxTypeNumberNds20_120_18118;
 
@@ -1808,25 +1804,25 @@ namespace Open.Kkm.Atol
             
             switch (iBaseKkm_PaymentType)
             {
-                case PaymentType.Cash:
+                case PaymentType.Nalichnimi:
                     return Constants.LIBFPTR_PT_CASH;
-                case PaymentType.ElectroPayment:
+                case PaymentType.Beznalichnimi:
                     return Constants.LIBFPTR_PT_ELECTRONICALLY;
-                case PaymentType.PrePayment:
+                case PaymentType.PredvOplata_Avans:
                     return Constants.LIBFPTR_PT_PREPAID;
-                case PaymentType.PostPayment:
+                case PaymentType.PostOplata_Credit:
                     return Constants.LIBFPTR_PT_CREDIT;
-                case PaymentType.OtherPayment:
+                case PaymentType.InayaFormaOplaty_VstrechnPredstavl:
                     return Constants.LIBFPTR_PT_OTHER;
-                case PaymentType.AutoPayment:
+                case PaymentType.TipOplati6:
                     return Constants.LIBFPTR_PT_6;
-                case PaymentType.Alter:
+                case PaymentType.TipOplati7:
                     return Constants.LIBFPTR_PT_7;
-                case PaymentType.Custom7:
+                case PaymentType.TipOplati8:
                     return Constants.LIBFPTR_PT_8;
-                case PaymentType.Custom8:
+                case PaymentType.TipOplati9:
                     return Constants.LIBFPTR_PT_9;
-                case PaymentType.Custom9:
+                case PaymentType.TipOplati10:
                     return Constants.LIBFPTR_PT_10;
                 default:
                     throw new ArgumentOutOfRangeException("iBaseKkm_PaymentType", iBaseKkm_PaymentType, null);
@@ -1840,11 +1836,11 @@ namespace Open.Kkm.Atol
             
             switch (iBaseKkm_AlignType)
             {
-                case BarCodeAlign.TextAlignLeft:
+                case BarCodeAlign.Left:
                     return Constants.LIBFPTR_ALIGNMENT_LEFT;
-                case BarCodeAlign.TextAlignRight:
+                case BarCodeAlign.Right:
                     return Constants.LIBFPTR_ALIGNMENT_RIGHT;
-                case BarCodeAlign.TextAlignCenter:
+                case BarCodeAlign.Center:
                     return Constants.LIBFPTR_ALIGNMENT_CENTER;
                 default:
                     throw new ArgumentOutOfRangeException("iBaseKkm_AlignType", iBaseKkm_AlignType, null);
@@ -1858,11 +1854,11 @@ namespace Open.Kkm.Atol
 
             switch (iBaseKkm_AlignType)
             {
-                case NonFiscalTextAlign.TextAlignLeft:
+                case NonFiscalTextAlign.Left:
                     return Constants.LIBFPTR_ALIGNMENT_LEFT;
-                case NonFiscalTextAlign.TextAlignRight:
+                case NonFiscalTextAlign.Right:
                     return Constants.LIBFPTR_ALIGNMENT_RIGHT;
-                case NonFiscalTextAlign.TextAlignCenter:
+                case NonFiscalTextAlign.Center:
                     return Constants.LIBFPTR_ALIGNMENT_CENTER;
                 default:
                     throw new ArgumentOutOfRangeException("iBaseKkm_AlignType", iBaseKkm_AlignType, null);
@@ -1876,11 +1872,11 @@ namespace Open.Kkm.Atol
 
             switch (iBaseKkm_WrapKind)
             {
-                case NonFiscalTextWrapKind.NoWrap:
+                case NonFiscalTextWrapKind.None:
                     return 0;
-                case NonFiscalTextWrapKind.WordWrap:
+                case NonFiscalTextWrapKind.Words:
                     return 1;
-                case NonFiscalTextWrapKind.CharWrap:
+                case NonFiscalTextWrapKind.Chars:
                     return 2;
                 default:
                     throw new ArgumentOutOfRangeException("iBaseKkm_WrapKind", iBaseKkm_WrapKind, null);
@@ -1892,13 +1888,13 @@ namespace Open.Kkm.Atol
             switch (iAtolFfd)
             {
                 case 0:
-                    return FfdVersion.No;
+                    return FfdVersion.Unknown;
                 case 100:
-                    return FfdVersion.FfdV100;
+                    return FfdVersion.Ffd10;
                 case 105:
-                    return FfdVersion.FfdV105;
+                    return FfdVersion.Ffd105;
                 case 110:
-                    return FfdVersion.FfdV110;
+                    return FfdVersion.Ffd11;
                 default:
                     throw new ArgumentOutOfRangeException("iAtolFfd", iAtolFfd, null);
             }
@@ -1906,23 +1902,23 @@ namespace Open.Kkm.Atol
 
         bool GetKkmPrintReportState()
         {
-            if (Status.KkmPlatform == KkmPlatform.V50)
+            if (Status.KkmPlatform == KkmPlatform.Atol50)
             {
                 bool disableSetting = fptr.getParamBool(65749);
                 return !disableSetting;
             }
             
-            var x = GetTableValue<uint>(2, 1, 98, TableFieldType.Integer);
+            var x = GetTableValue<uint>(2, 1, 98, TableFieldType.Byte);
             return x == 1;
         }
 
         void SetKkmPrintReportState(bool iEnable)
         {
-            if (Status.KkmPlatform == KkmPlatform.V50)
+            if (Status.KkmPlatform == KkmPlatform.Atol50)
                 fptr.setParam(65749, !iEnable);
             
             else
-                SetTableValue<double>(2, 1, 98, TableFieldType.Integer, (iEnable? 1 : 2));
+                SetTableValue<double>(2, 1, 98, TableFieldType.Byte, (iEnable? 1 : 2));
         }
 
         private bool GetKkmCheckPrintingState()
@@ -1943,9 +1939,9 @@ namespace Open.Kkm.Atol
                 throw new SpanishInquisitionException("Ошибка получения информации о платформе - отсутствует информация о прошивке");
 
             if (iFirmwareVersion.StartsWith("5."))
-                return KkmPlatform.V50;
+                return KkmPlatform.Atol50;
 
-            return KkmPlatform.V25;
+            return KkmPlatform.Atol25;
         }
 
         private int ReadNextRecord(string iRecordsID)

@@ -10,10 +10,10 @@ namespace Open.Kkm.Atol.Enums
 		[Description("нет")]
 		No = 0,
 		
-		[Description("четность")]
+		[Description("нечетность")]
 		Odd = 1,
 		
-		[Description("нечетность")]
+		[Description("четность")]
 		Even = 2,
 		
 		[Description("установлена")]
