@@ -12,7 +12,6 @@ using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Open.Kkm.Atol.Enums;
-using JalviRa.Extensions;
 using JalviRa.Helpers;
 using Open.Kkm.Base.Exceptions;
 using Open.Kkm.Base.Helpers;
@@ -38,10 +37,10 @@ namespace Open.Kkm.Atol
             get
             {
                 if (CustomDriverDir.IsNullOrEmpty())
-                    return Path.Combine(Service.AppDir.AutoAddSlash(), "AtolDriver10_x86");
+                    return Path.Combine(Service.AppDir, "AtolDriver10_x86");
 
                 if (!Directory.Exists(CustomDriverDir.AutoAddSlash()))
-                    return Path.Combine(Service.AppDir.AutoAddSlash(), "AtolDriver10_x86");
+                    return Path.Combine(Service.AppDir, "AtolDriver10_x86");
 
                 return CustomDriverDir.AutoAddSlash();
             }
