@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Linq;
-using Garvanix.Extensions.ObjectExtensions;
+using static Garvanix.Extensions.ObjectExtensions;
 using Open.Kkm.Common.Enums;
 using JalviRa.Helpers;
 
