@@ -13,6 +13,11 @@ using Xunit;
 
 namespace KkmManager.Tests
 {
+	/// <summary>Windows Forms under Mono hang when forms of two threads run at once.</summary>
+	[CollectionDefinition("Updater", DisableParallelization = true)]
+	public class UpdaterCollection { }
+
+	[Collection("Updater")]
 	public class UpdaterTests : IDisposable
 	{
 		internal static readonly string[] OldFiles = { "a.txt=один", "b.txt=два", "c.txt=три" };
