@@ -1,0 +1,1048 @@
+// Stand-in for the DevExpress WinForms suite: grid control and grid view, built on a WinForms DataGridView.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Data.Filtering;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid
+{
+    public enum ColumnFilterMode { Value, DisplayText }
+
+    /// <summary>A DataGridView showing the rows of DataSource through MainView, with an optional caption and navigator.</summary>
+    public class GridControl : Control, ISupportInitialize
+    {
+        object dataSource;
+        BaseView mainView;
+        bool initializing, useNavigator;
+        internal readonly DataGridView Grid = new DataGridView();
+        internal readonly Label Caption = new Label();
+
+        public GridControl()
+        {
+            Grid.Dock = DockStyle.Fill;
+            Grid.AutoGenerateColumns = false;
+            Grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            Grid.MultiSelect = false;
+            Grid.AllowUserToAddRows = false;
+            Grid.AllowUserToDeleteRows = false;
+            Grid.RowHeadersWidth = 24;
+            Grid.BackgroundColor = SystemColors.Window;
+            Caption.Dock = DockStyle.Top;
+            Caption.TextAlign = ContentAlignment.MiddleCenter;
+            Caption.Visible = false;
+            EmbeddedNavigator = new ControlNavigator { Visible = false };
+            Controls.Add(Grid);
+            Controls.Add(Caption);
+            Controls.Add(EmbeddedNavigator);
+        }
+
+        public object DataSource
+        {
+            get { return dataSource; }
+            set { dataSource = value; Attach(); }
+        }
+
+        public BaseView MainView
+        {
+            get { return mainView; }
+            set
+            {
+                mainView = value;
+                if (value != null)
+                    value.GridControl = this;
+                Attach();
+            }
+        }
+
+        public ControlNavigator EmbeddedNavigator { get; }
+
+        public bool UseEmbeddedNavigator
+        {
+            get { return useNavigator; }
+            set { useNavigator = value; EmbeddedNavigator.Visible = value; }
+        }
+
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
+        public ViewRepositoryCollection Views => ViewCollection;
+
+        public void BeginInit()
+        {
+            initializing = true;
+        }
+
+        public void EndInit()
+        {
+            initializing = false;
+            Attach();
+        }
+
+        internal void Attach()
+        {
+            if (!initializing)
+                (mainView as ColumnView)?.Attach(this);
+        }
+    }
+
+    public class ViewRepositoryCollection
+    {
+        readonly List<BaseView> list = new List<BaseView>();
+
+        public void AddRange(BaseView[] views)
+        {
+            list.AddRange(views);
+        }
+
+        public BaseView this[int index] => list[index];
+    }
+
+    public class GridSummaryItem
+    {
+        public string FieldName { get; internal set; }
+        public object Tag { get; set; }
+        internal SummaryItemType SummaryType { get; set; }
+        internal string DisplayFormat { get; set; }
+
+        public void SetSummary(SummaryItemType summaryType, string displayFormat)
+        {
+            SummaryType = summaryType;
+            DisplayFormat = displayFormat;
+        }
+    }
+
+    public class GridColumnSummaryItem : GridSummaryItem { }
+
+    public class GridGroupSummaryItem : GridSummaryItem
+    {
+        public GridGroupSummaryItem(SummaryItemType summaryType, string fieldName, GridColumn showInGroupColumnFooter, string displayFormat)
+        {
+            SummaryType = summaryType;
+            FieldName = fieldName;
+            DisplayFormat = displayFormat;
+        }
+    }
+
+    public class GridGroupSummaryItemCollection : IEnumerable
+    {
+        readonly List<GridSummaryItem> list = new List<GridSummaryItem>();
+
+        public void AddRange(GridSummaryItem[] items)
+        {
+            list.AddRange(items);
+        }
+
+        public GridGroupSummaryItem Add(SummaryItemType summaryType, string fieldName)
+        {
+            var item = new GridGroupSummaryItem(summaryType, fieldName, null, "");
+            list.Add(item);
+            return item;
+        }
+
+        public void Remove(GridGroupSummaryItem item)
+        {
+            list.Remove(item);
+        }
+
+        public IEnumerator GetEnumerator() => list.GetEnumerator();
+    }
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public enum FilterPopupMode { List, CheckedList, Excel }
+    public enum ColumnFilterType { Value }
+
+    public class OptionsColumn
+    {
+        public bool AllowSize { get; set; } = true;
+        public bool FixedWidth { get; set; }
+        public bool ReadOnly { get; set; }
+    }
+
+    public class OptionsColumnFilter
+    {
+        public FilterPopupMode FilterPopupMode { get; set; }
+        public ExcelFilterNumericValuesTabFilterType PopupExcelFilterNumericValuesTabFilterType { get; set; }
+    }
+
+    public class GridColumnImageOptions
+    {
+        public int ImageIndex { get; set; } = -1;
+    }
+
+    public class ColumnFilterInfo
+    {
+        public ColumnFilterInfo(CriteriaOperator filterCriteria) { }
+        public ColumnFilterInfo(ColumnFilterType type, object value, string filterString) { }
+    }
+
+    /// <summary>A grid column: the field it shows, whether and where it is shown, its width and editor.</summary>
+    public class GridColumn
+    {
+        int visibleIndex = -1;
+        internal ColumnView View;
+
+        public RepositoryItem ColumnEdit { get; set; }
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+        public string FieldName { get; set; } = "";
+        public GridColumnImageOptions ImageOptions { get; } = new GridColumnImageOptions();
+        public int MaxWidth { get; set; }
+        public int MinWidth { get; set; }
+        public string Name { get; set; }
+        public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+        public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
+        public int Width { get; set; } = 75;
+        public string Caption { get; set; }
+        public object Tag { get; set; }
+        public string ToolTip { get; set; }
+        public ColumnFilterInfo FilterInfo { get; set; }
+        public ColumnFilterMode FilterMode { get; set; }
+        public bool ShowUnboundExpressionMenu { get; set; }
+        public UnboundColumnType UnboundType { get; set; }
+        public GridColumnSummaryItem SummaryItem { get; } = new GridColumnSummaryItem();
+
+        public bool Visible
+        {
+            get { return visibleIndex >= 0; }
+            set
+            {
+                if (value != Visible)
+                    VisibleIndex = value ? int.MaxValue : -1;
+            }
+        }
+
+        public int VisibleIndex
+        {
+            get { return visibleIndex; }
+            set { visibleIndex = value; View?.Rebuild(); }
+        }
+
+        public int AbsoluteIndex => View?.Columns.List.IndexOf(this) ?? -1;
+        public int ColumnHandle => AbsoluteIndex;
+        public Type ColumnType => View?.Property(FieldName)?.PropertyType ?? typeof(object);
+    }
+
+    public class GridColumnCollection : IEnumerable<GridColumn>
+    {
+        internal readonly List<GridColumn> List = new List<GridColumn>();
+        readonly ColumnView view;
+
+        internal GridColumnCollection(ColumnView view)
+        {
+            this.view = view;
+        }
+
+        /// <summary>The column bound to the given field.</summary>
+        public GridColumn this[string fieldName] => List.FirstOrDefault(x => x.FieldName == fieldName);
+
+        public int Count => List.Count;
+
+        public void Add(GridColumn column)
+        {
+            AddRange(new[] { column });
+        }
+
+        public void AddRange(GridColumn[] columns)
+        {
+            foreach (var column in columns)
+                column.View = view;
+            List.AddRange(columns);
+            view.Rebuild();
+        }
+
+        public IEnumerator<GridColumn> GetEnumerator() => List.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => List.GetEnumerator();
+    }
+
+    public class GridColumnSortInfo
+    {
+        public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder) { }
+    }
+
+    public class GridColumnSortInfoCollection
+    {
+        public void AddRange(GridColumnSortInfo[] infos) { }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public enum ColumnFilterPopupMode { Classic, Excel }
+
+    public class BaseViewInfo { }
+
+    public class ViewFilter
+    {
+        public void Clear() { }
+    }
+
+    public class ColumnViewOptionsFilter
+    {
+        public FilterEditorViewMode DefaultFilterEditorView { get; set; }
+        public bool UseNewCustomFilterDialog { get; set; }
+        public ColumnFilterPopupMode ColumnFilterPopupMode { get; set; }
+    }
+
+    public class FocusedRowChangedEventArgs : EventArgs
+    {
+        internal FocusedRowChangedEventArgs(int focusedRowHandle)
+        {
+            FocusedRowHandle = focusedRowHandle;
+        }
+
+        public int FocusedRowHandle { get; }
+    }
+
+    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
+
+    public class RowAllowEventArgs : EventArgs { }
+
+    public delegate void RowAllowEventHandler(object sender, RowAllowEventArgs e);
+
+    public class RowObjectEventArgs : EventArgs
+    {
+        internal RowObjectEventArgs(int rowHandle)
+        {
+            RowHandle = rowHandle;
+        }
+
+        public int RowHandle { get; }
+    }
+
+    public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
+
+    public class ValidateRowEventArgs : RowObjectEventArgs
+    {
+        internal ValidateRowEventArgs(int rowHandle) : base(rowHandle) { }
+
+        public bool Valid { get; set; } = true;
+        public string ErrorText { get; set; } = "";
+    }
+
+    public delegate void ValidateRowEventHandler(object sender, ValidateRowEventArgs e);
+
+    public class InvalidRowExceptionEventArgs : EventArgs
+    {
+        public ExceptionMode ExceptionMode { get; set; }
+    }
+
+    public delegate void InvalidRowExceptionEventHandler(object sender, InvalidRowExceptionEventArgs e);
+
+    public class InvalidValueExceptionEventArgs : EventArgs
+    {
+        public ExceptionMode ExceptionMode { get; set; }
+    }
+
+    public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
+
+    public class CustomColumnDataEventArgs : EventArgs
+    {
+        public GridColumn Column { get; internal set; }
+        public bool IsGetData { get; internal set; }
+        public object Row { get; internal set; }
+        public object Value { get; set; }
+    }
+
+    public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
+
+    public class BaseView : Component, ISupportInitialize
+    {
+        public GridControl GridControl { get; set; }
+        public string Name { get; set; }
+        public string ViewCaption { get; set; }
+        public BaseGridController DataController { get; } = new BaseGridController();
+
+        public virtual object GetRow(int rowHandle) => null;
+        public virtual int RowCount => 0;
+
+        public event InvalidValueExceptionEventHandler InvalidValueException;
+        public event KeyEventHandler KeyDown;
+
+        internal void OnKeyDown(KeyEventArgs e)
+        {
+            KeyDown?.Invoke(this, e);
+        }
+
+        public BaseViewInfo GetViewInfo() => new BaseViewInfo();
+
+        public void BeginUpdate() { }
+        public void EndUpdate() { }
+        public void ExportToCsv(string path) { }
+        public void ExportToHtml(string path) { }
+        public void ExportToMht(string path) { }
+        public void ExportToPdf(string path) { }
+        public void ExportToRtf(string path) { }
+        public void ExportToText(string path) { }
+        public void ExportToXls(string path) { }
+        public void ExportToXlsx(string path) { }
+
+        public virtual void BeginInit() { }
+        public virtual void EndInit() { }
+    }
+
+    /// <summary>
+    /// Rows of the grid's data source in a DataGridView. Row handles are list indexes; the empty
+    /// new-item row and "no row" have negative handles. Leaving a row raises BeforeLeaveRow and,
+    /// if the row was edited or added, ValidateRow; an invalid row keeps the focus and is handled
+    /// as InvalidRowException's ExceptionMode says. Focus changes raise FocusedRowChanged.
+    /// </summary>
+    public class ColumnView : BaseView
+    {
+        internal const int NewItemRowHandle = -2147483647;
+        internal const int InvalidRowHandle = -2147483648;
+        DataGridView grid;
+        int lastFocused = InvalidRowHandle;
+        bool rowDirty, quiet;
+
+        public ColumnView()
+        {
+            Columns = new GridColumnCollection(this);
+            DataController.List = () => List;
+        }
+
+        public GridColumnCollection Columns { get; }
+        public object Images { get; set; }
+        public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
+        public ViewFilter ActiveFilter { get; } = new ViewFilter();
+        public CriteriaOperator ActiveFilterCriteria { get; set; }
+        public GridColumn FocusedColumn { get; set; }
+
+        public event RowAllowEventHandler BeforeLeaveRow;
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+        public event InvalidRowExceptionEventHandler InvalidRowException;
+        public event RowObjectEventHandler RowUpdated;
+        public event ValidateRowEventHandler ValidateRow;
+        public event CustomColumnDataEventHandler CustomUnboundColumnData;
+
+        internal IList List => GridControl?.DataSource == null ? null : ListBindingHelper.GetList(GridControl.DataSource) as IList;
+
+        CurrencyManager Manager => (GridControl?.DataSource as ICurrencyManagerProvider)?.CurrencyManager
+                                   ?? (GridControl?.DataSource != null && grid?.BindingContext != null ? grid.BindingContext[GridControl.DataSource] as CurrencyManager : null);
+
+        internal PropertyDescriptor Property(string fieldName) =>
+            GridControl?.DataSource == null ? null : ListBindingHelper.GetListItemProperties(GridControl.DataSource).Find(fieldName, false);
+
+        public int FocusedRowHandle
+        {
+            get
+            {
+                var cell = grid?.CurrentCell;
+                if (cell != null)
+                    return grid.Rows[cell.RowIndex].IsNewRow ? NewItemRowHandle : cell.RowIndex;
+                var manager = Manager;
+                return manager != null && manager.Position >= 0 && manager.Position < manager.Count ? manager.Position : InvalidRowHandle;
+            }
+            set
+            {
+                if (value == FocusedRowHandle || !LeaveRow(false))
+                    return;
+                Quietly(() =>
+                {
+                    var column = grid?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Visible);
+                    if (column != null && value >= 0 && value < grid.Rows.Count)
+                        grid.CurrentCell = grid.Rows[value].Cells[column.Index];
+                    else if (Manager != null && value >= 0 && value < Manager.Count)
+                        Manager.Position = value;
+                });
+                OnFocusChanged();
+            }
+        }
+
+        public int SelectedRowsCount => GetSelectedRows().Length;
+
+        public int[] GetSelectedRows()
+        {
+            if (grid == null)
+                return new int[0];
+            return grid.SelectedRows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow).Select(x => x.Index).OrderBy(x => x).ToArray();
+        }
+
+        public override object GetRow(int rowHandle)
+        {
+            var list = List;
+            return list != null && rowHandle >= 0 && rowHandle < list.Count ? list[rowHandle] : null;
+        }
+
+        public override int RowCount => List?.Count ?? 0;
+        public int DataRowCount => RowCount;
+
+        /// <summary>Adds a new item to the data source and focuses it; it is validated when the focus leaves it.</summary>
+        public void AddNewRow()
+        {
+            var manager = Manager;
+            if (manager == null || !LeaveRow(false))
+                return;
+            Quietly(() => manager.AddNew());
+            rowDirty = true;
+            OnFocusChanged();
+        }
+
+        public void DeleteRow(int rowHandle)
+        {
+            var list = List;
+            if (list == null || rowHandle < 0 || rowHandle >= list.Count)
+                return;
+            rowDirty = false;
+            Quietly(() => list.RemoveAt(rowHandle));
+            OnFocusChanged();
+        }
+
+        /// <summary>Marks the column's cell of the focused row (or the row itself) with the error text.</summary>
+        public void SetColumnError(GridColumn column, string errorText)
+        {
+            var row = grid?.CurrentRow;
+            if (row == null)
+                return;
+            var cell = column == null ? null : row.Cells.Cast<DataGridViewCell>().FirstOrDefault(x => x.OwningColumn.Tag == column);
+            if (cell != null)
+                cell.ErrorText = errorText;
+            else
+                row.ErrorText = errorText;
+        }
+
+        public object GetRowCellValue(int rowHandle, GridColumn column)
+        {
+            var row = GetRow(rowHandle);
+            return row == null ? null : Property(column.FieldName)?.GetValue(row);
+        }
+
+        public string GetRowCellDisplayText(int rowHandle, string fieldName)
+        {
+            return Convert.ToString(GetRowCellValue(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName }));
+        }
+
+        public void SetRowCellValue(int rowHandle, string fieldName, object value)
+        {
+            var row = GetRow(rowHandle);
+            var property = Property(fieldName);
+            if (row == null || property == null)
+                return;
+            property.SetValue(row, value is string && property.PropertyType != typeof(string)
+                ? property.Converter.ConvertFromString((string)value) : value);
+            RefreshRow(rowHandle);
+        }
+
+        public object GetFocusedValue() => FocusedColumn == null ? null : GetRowCellValue(FocusedRowHandle, FocusedColumn);
+        public string GetFocusedDisplayText() => Convert.ToString(GetFocusedValue());
+
+        public void SetFocusedValue(object value)
+        {
+            if (FocusedColumn != null)
+                SetRowCellValue(FocusedRowHandle, FocusedColumn.FieldName, value);
+        }
+
+        public int GetVisibleRowHandle(int rowVisibleIndex) => rowVisibleIndex;
+        public int GetDataSourceRowIndex(int rowHandle) => rowHandle;
+
+        public void RefreshRow(int rowHandle)
+        {
+            if (grid != null && rowHandle >= 0 && rowHandle < grid.Rows.Count)
+                grid.InvalidateRow(rowHandle);
+        }
+
+        public void CloseEditor()
+        {
+            grid?.EndEdit();
+        }
+
+        public bool UpdateCurrentRow()
+        {
+            CloseEditor();
+            return ValidateFocusedRow(false);
+        }
+
+        internal void Quietly(Action action)
+        {
+            var was = quiet;
+            quiet = true;
+            try { action(); }
+            finally { quiet = was; }
+        }
+
+        internal bool LeaveRow(bool fromUser)
+        {
+            BeforeLeaveRow?.Invoke(this, new RowAllowEventArgs());
+            return ValidateFocusedRow(fromUser);
+        }
+
+        internal bool ValidateFocusedRow(bool fromUser)
+        {
+            if (!rowDirty && !(grid?.IsCurrentRowDirty ?? false))
+                return true;
+            var handle = FocusedRowHandle;
+            var args = new ValidateRowEventArgs(handle);
+            ClearErrors();
+            ValidateRow?.Invoke(this, args);
+            if (args.Valid)
+            {
+                rowDirty = false;
+                RowUpdated?.Invoke(this, new RowObjectEventArgs(handle));
+                return true;
+            }
+            var invalid = new InvalidRowExceptionEventArgs();
+            InvalidRowException?.Invoke(this, invalid);
+            switch (invalid.ExceptionMode)
+            {
+                case ExceptionMode.Ignore:
+                    rowDirty = false;
+                    return true;
+                case ExceptionMode.ThrowException:
+                    var error = new Exception(args.ErrorText);
+                    // A move the user started is refused first; the exception follows from the message loop.
+                    if (fromUser && grid.IsHandleCreated)
+                    {
+                        grid.BeginInvoke(new Action(() => { throw error; }));
+                        return false;
+                    }
+                    throw error;
+                default:
+                    MessageBox.Show(args.ErrorText, ViewCaption ?? "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+            }
+        }
+
+        void ClearErrors()
+        {
+            var row = grid?.CurrentRow;
+            if (row == null)
+                return;
+            row.ErrorText = "";
+            foreach (DataGridViewCell cell in row.Cells)
+                cell.ErrorText = "";
+        }
+
+        void OnFocusChanged()
+        {
+            if (quiet)
+                return;
+            var handle = FocusedRowHandle;
+            if (handle == lastFocused)
+                return;
+            lastFocused = handle;
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(handle));
+        }
+
+        /// <summary>Options that the DataGridView follows.</summary>
+        internal virtual void ApplyOptions(GridControl control) { }
+
+        internal virtual bool Editable(GridColumn column) => !column.OptionsColumn.ReadOnly;
+
+        internal void Rebuild()
+        {
+            if (GridControl != null && grid != null)
+                Attach(GridControl);
+        }
+
+        internal void Attach(GridControl control)
+        {
+            if (grid != control.Grid)
+            {
+                grid = control.Grid;
+                grid.CurrentCellChanged += (s, e) => OnFocusChanged();
+                grid.RowValidating += (s, e) =>
+                {
+                    if (!quiet && !LeaveRow(true))
+                        e.Cancel = true;
+                };
+                grid.CellValueChanged += (s, e) =>
+                {
+                    if (!quiet && e.RowIndex >= 0)
+                        rowDirty = true;
+                };
+                grid.UserAddedRow += (s, e) => rowDirty = true;
+                grid.CurrentCellDirtyStateChanged += (s, e) =>
+                {
+                    if (grid.IsCurrentCellDirty && (!(grid.CurrentCell is DataGridViewTextBoxCell) || grid.CurrentCell is ImageComboCell))
+                        grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                };
+                grid.DataError += (s, e) => e.ThrowException = false;
+                grid.KeyDown += (s, e) => OnKeyDown(e);
+                control.EmbeddedNavigator.StandardAction = OnNavigatorButton;
+            }
+            Quietly(() =>
+            {
+                grid.DataSource = null;
+                grid.Columns.Clear();
+                var properties = control.DataSource == null ? null : ListBindingHelper.GetListItemProperties(control.DataSource);
+                foreach (var column in Columns.List.Where(x => x.Visible).OrderBy(x => x.VisibleIndex))
+                    grid.Columns.Add(CreateColumn(column, properties?.Find(column.FieldName, false)));
+                ApplyOptions(control);
+                grid.DataSource = control.DataSource;
+            });
+            lastFocused = FocusedRowHandle;
+        }
+
+        DataGridViewColumn CreateColumn(GridColumn column, PropertyDescriptor property)
+        {
+            DataGridViewColumn result;
+            if (column.ColumnEdit is RepositoryItemImageComboBox combo)
+                result = new DataGridViewColumn(new ImageComboCell { Repository = combo });
+            else if (property != null && (property.PropertyType == typeof(bool) || property.PropertyType == typeof(bool?)))
+                result = new DataGridViewCheckBoxColumn();
+            else
+                result = new DataGridViewTextBoxColumn();
+            result.Name = column.FieldName;
+            result.DataPropertyName = column.FieldName;
+            result.HeaderText = column.Caption ?? property?.DisplayName ?? column.FieldName;
+            result.Width = Math.Max(column.Width, 5);
+            result.FillWeight = Math.Max(column.Width, 1);
+            result.MinimumWidth = Math.Max(column.MinWidth, 5);
+            result.ReadOnly = !Editable(column) || property == null || property.IsReadOnly;
+            var format = column.DisplayFormat.FormatString;
+            if (string.IsNullOrEmpty(format))
+                format = (column.ColumnEdit as RepositoryItemTextEdit)?.DisplayFormat.FormatString;
+            if (!string.IsNullOrEmpty(format))
+                result.DefaultCellStyle.Format = format;
+            result.Tag = column;
+            return result;
+        }
+
+        void OnNavigatorButton(NavigatorButton button)
+        {
+            var buttons = GridControl.EmbeddedNavigator.Buttons;
+            if (button == buttons.Append)
+                AddNewRow();
+            else if (button == buttons.Remove)
+                DeleteRow(FocusedRowHandle);
+            else if (button == buttons.Edit)
+                (this as GridView)?.ShowEditForm();
+            else if (button == buttons.EndEdit)
+                UpdateCurrentRow();
+            else if (button == buttons.CancelEdit)
+                grid.CancelEdit();
+        }
+
+        internal DataGridView Grid => grid;
+    }
+
+    /// <summary>A cell showing the description of its value's item and editing it through a drop-down of the items.</summary>
+    class ImageComboCell : DataGridViewTextBoxCell
+    {
+        internal RepositoryItemImageComboBox Repository;
+
+        public override object Clone()
+        {
+            var clone = (ImageComboCell)base.Clone();
+            clone.Repository = Repository;
+            return clone;
+        }
+
+        public override Type EditType => typeof(ImageComboEditingControl);
+        public override Type ValueType => typeof(object);
+
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle,
+            TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            return Repository?.Items.FindByValue(value)?.Description ?? Convert.ToString(value);
+        }
+
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+            TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            return Repository?.Items.List.OfType<ImageComboBoxItem>().FirstOrDefault(x => x.Description == formattedValue as string)?.Value;
+        }
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            var combo = (ImageComboEditingControl)DataGridView.EditingControl;
+            combo.Items.Clear();
+            combo.Items.AddRange(Repository.Items.List.ToArray());
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            combo.EditingControlFormattedValue = initialFormattedValue;
+        }
+    }
+
+    class ImageComboEditingControl : ComboBox, IDataGridViewEditingControl
+    {
+        public ImageComboEditingControl()
+        {
+            DropDownStyle = ComboBoxStyle.DropDownList;
+        }
+
+        public DataGridView EditingControlDataGridView { get; set; }
+
+        public object EditingControlFormattedValue
+        {
+            get { return (SelectedItem as ImageComboBoxItem)?.Description ?? ""; }
+            set { SelectedItem = Items.OfType<ImageComboBoxItem>().FirstOrDefault(x => x.Description == value as string); }
+        }
+
+        public int EditingControlRowIndex { get; set; }
+        public bool EditingControlValueChanged { get; set; }
+        public Cursor EditingPanelCursor => Cursors.Default;
+        public bool RepositionEditingControlOnValueChange => false;
+
+        public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            Font = dataGridViewCellStyle.Font;
+        }
+
+        public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
+        {
+            var key = keyData & Keys.KeyCode;
+            return key == Keys.Up || key == Keys.Down || key == Keys.F4 || !dataGridViewWantsInputKey;
+        }
+
+        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) => EditingControlFormattedValue;
+
+        public void PrepareEditingControlForEdit(bool selectAll) { }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            EditingControlValueChanged = true;
+            EditingControlDataGridView?.NotifyCurrentCellDirty(true);
+        }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum DrawFocusRectStyle { Default, None }
+    public enum GridEditingMode { Default, EditFormInplaceHideCurrentRow }
+    public enum GridMenuType { Column, Row }
+    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
+    public enum NewItemRowPosition { None, Bottom }
+    public enum DetailExpandButtonMode { CheckAllDetails }
+
+    public class GridOptionsBehavior
+    {
+        public DefaultBoolean AllowAddRows { get; set; }
+        public DefaultBoolean AllowDeleteRows { get; set; }
+        public DefaultBoolean AllowGroupExpandAnimation { get; set; }
+        public bool AutoExpandAllGroups { get; set; }
+        public GridEditingMode EditingMode { get; set; }
+        public EditorShowMode EditorShowMode { get; set; }
+    }
+
+    public class GridOptionsDetail
+    {
+        public bool EnableMasterViewMode { get; set; } = true;
+        public DetailExpandButtonMode SmartDetailExpandButtonMode { get; set; }
+    }
+
+    public class GridOptionsFind
+    {
+        public bool AlwaysVisible { get; set; }
+    }
+
+    public class GridOptionsMenu
+    {
+        public DefaultBoolean ShowAddNewSummaryItem { get; set; }
+        public bool ShowGroupSummaryEditorItem { get; set; }
+        public bool ShowConditionalFormattingItem { get; set; }
+    }
+
+    public class GridOptionsNavigation
+    {
+        public bool AutoFocusNewRow { get; set; }
+    }
+
+    public class GridOptionsSelection
+    {
+        bool multiSelect;
+        internal Action Changed = () => { };
+
+        public int CheckBoxSelectorColumnWidth { get; set; }
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+        public bool EnableAppearanceHideSelection { get; set; } = true;
+        public GridMultiSelectMode MultiSelectMode { get; set; }
+        public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
+        public DefaultBoolean ShowCheckBoxSelectorInGroupRow { get; set; }
+
+        public bool MultiSelect
+        {
+            get { return multiSelect; }
+            set { multiSelect = value; Changed(); }
+        }
+    }
+
+    public class GridOptionsView
+    {
+        public bool ColumnAutoWidth { get; set; } = true;
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+        public bool ShowFooter { get; set; }
+        public bool ShowGroupPanel { get; set; } = true;
+        public bool ShowViewCaption { get; set; }
+        public int BestFitMaxRowCount { get; set; }
+    }
+
+    public class GridViewAppearances
+    {
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
+    }
+
+    public class GridViewMenu : DXPopupMenu { }
+
+    public class PopupMenuShowingEventArgs : EventArgs
+    {
+        public GridHitInfo HitInfo { get; } = new GridHitInfo();
+        public GridViewMenu Menu { get; } = new GridViewMenu();
+        public GridMenuType MenuType { get; internal set; }
+    }
+
+    public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+
+    public class RowCellCustomDrawEventArgs : EventArgs
+    {
+        public object Cell { get; internal set; }
+        public object CellValue { get; internal set; }
+        public GridColumn Column { get; internal set; }
+        public string DisplayText { get; set; }
+        public int RowHandle { get; internal set; }
+    }
+
+    public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
+
+    public class RowClickEventArgs : MouseEventArgs
+    {
+        internal RowClickEventArgs(MouseEventArgs e, int rowHandle) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
+        {
+            RowHandle = rowHandle;
+        }
+
+        public GridHitInfo HitInfo { get; } = new GridHitInfo();
+        public int RowHandle { get; }
+    }
+
+    public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
+
+    public class RowStyleEventArgs : EventArgs
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public bool HighPriority { get; set; }
+        public int RowHandle { get; internal set; }
+    }
+
+    public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
+
+    public delegate void CustomSummaryEventHandler(object sender, CustomSummaryEventArgs e);
+
+    public class GridView : ColumnView
+    {
+        public GridView()
+        {
+            OptionsSelection.Changed = () =>
+            {
+                if (Grid != null)
+                    Grid.MultiSelect = OptionsSelection.MultiSelect;
+            };
+        }
+
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public int GroupCount { get; set; }
+        public string GroupFormat { get; set; }
+        public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
+        public object HtmlImages { get; set; }
+        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+        public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
+        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
+        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public GridViewAppearances PaintAppearance { get; } = new GridViewAppearances();
+
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event CustomSummaryEventHandler CustomSummaryCalculate;
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+        public event RowClickEventHandler RowClick;
+        public event RowStyleEventHandler RowStyle;
+
+        /// <summary>Opens the focused row for editing at its first editable cell.</summary>
+        public void ShowEditForm()
+        {
+            var row = Grid?.CurrentRow;
+            var cell = row?.Cells.Cast<DataGridViewCell>().FirstOrDefault(x => x.Visible && !x.ReadOnly);
+            if (cell == null)
+                return;
+            Quietly(() => Grid.CurrentCell = cell);
+            Grid.Focus();
+            Grid.BeginEdit(true);
+        }
+
+        internal override void ApplyOptions(GridControl control)
+        {
+            Grid.MultiSelect = OptionsSelection.MultiSelect;
+            Grid.AllowUserToAddRows = OptionsView.NewItemRowPosition != NewItemRowPosition.None && OptionsBehavior.AllowAddRows != DefaultBoolean.False;
+            Grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            control.Caption.Text = ViewCaption;
+            control.Caption.Visible = OptionsView.ShowViewCaption;
+        }
+
+        public void BestFitColumns()
+        {
+            Grid?.AutoResizeColumns();
+        }
+
+        public void CopyToClipboard()
+        {
+            var content = Grid?.GetClipboardContent();
+            if (content != null)
+                Clipboard.SetDataObject(content);
+        }
+
+        public void CollapseAllDetails() { }
+        public void ExpandAllGroups() { }
+        public int GetRelationCount(int rowHandle) => 0;
+        public bool IsMasterRowEmptyEx(int rowHandle, int relationIndex) => true;
+        public void SetMasterRowExpanded(int rowHandle, bool expanded) { }
+        public void ShowUnboundExpressionEditor(GridColumn column) { }
+
+        public override void EndInit()
+        {
+            Rebuild();
+        }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public enum GridHitTest { None, RowCell }
+
+    public class GridCellInfo
+    {
+        public Rectangle CellButtonRect { get; set; }
+    }
+
+    public class GridHitInfo
+    {
+        public GridColumn Column { get; internal set; }
+        public GridHitTest HitTest { get; internal set; }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.WinExplorer
+{
+    public class WinExplorerView : ColumnView { }
+}
+
+namespace DevExpress.XtraGrid.Views.WinExplorer.ViewInfo
+{
+    public class WinExplorerViewCalculator
+    {
+        public void ScrollToItem(int rowHandle) { }
+    }
+
+    public class WinExplorerViewInfo : BaseViewInfo
+    {
+        public WinExplorerViewCalculator Calculator { get; } = new WinExplorerViewCalculator();
+    }
+}
