@@ -383,7 +383,7 @@ namespace DrvFR
 
 			FnDocument document = receipt.Document;
 			document.Add(1020, total);
-			document.Add(1031, this.Summ1);
+			document.Add(1031, cash);
 			document.Add(1081, electronic);
 			if (this.Summ14 != 0) document.Add(1215, this.Summ14);
 			if (this.Summ15 != 0) document.Add(1216, this.Summ15);
