@@ -447,6 +447,8 @@ namespace DevExpress.XtraEditors
 
     public class HScrollBar : System.Windows.Forms.HScrollBar { }
 
+    public class FindPanel { }
+
     // ---- the grid's embedded navigator ----
 
     public class NavigatorButtonBase

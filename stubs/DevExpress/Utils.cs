@@ -159,7 +159,7 @@ namespace DevExpress.Utils.Menu
         public DXMenuItem(string caption) : this(caption, null) { }
 
         public bool BeginGroup { get; set; }
-        public string Caption { get; }
+        public string Caption { get; set; }
         public bool Enabled { get; set; } = true;
         public Image Image { get; set; }
         public object Tag { get; set; }
