@@ -291,16 +291,16 @@ namespace DrvFR
 		});
 
 		public int PrintDepartmentReport() => this.Execute(r => this.PrintSessionReport(r, "ОТЧЕТ ПО СЕКЦИЯМ",
-			x => x.Positions.Select(p => ("СЕКЦИЯ " + p.Department, p.Sum))));
+			x => x.Positions.Select(p => ("СЕКЦИЯ " + p.Department, p.Sum * x.Sign))));
 
 		public int PrintCashierReport() => this.Execute(r => this.PrintSessionReport(r, "ОТЧЕТ ПО КАССИРАМ",
-			x => x.Positions.Select(p => (x.Cashier, p.Sum))));
+			x => x.Positions.Select(p => (x.Cashier, p.Sum * x.Sign))));
 
 		public int PrintHourlyReport() => this.Execute(r => this.PrintSessionReport(r, "ОТЧЕТ ПО ЧАСАМ",
-			x => x.Positions.Select(p => ($"{x.Document.Date:HH}:00", p.Sum))));
+			x => x.Positions.Select(p => ($"{x.Document.Date:HH}:00", p.Sum * x.Sign))));
 
 		public int PrintWareReport() => this.Execute(r => this.PrintSessionReport(r, "ОТЧЕТ ПО ТОВАРАМ",
-			x => x.Positions.Select(p => (p.Name, p.Sum))));
+			x => x.Positions.Select(p => (p.Name, p.Sum * x.Sign))));
 
 		private void PrintSessionReport(FiscalRegister r, string iTitle, Func<Receipt, IEnumerable<(string, decimal)>> iRows)
 		{

@@ -93,6 +93,7 @@ namespace DrvFR
 		public FnDocument Document;
 		public List<ReceiptPosition> Positions = new List<ReceiptPosition>();
 		public decimal Total => this.Positions.Sum(x => x.Sum);
+		public int Sign => this.CheckType == 0 || this.CheckType == 3 ? 1 : -1; // приход денег в кассу или выдача
 		public string Cashier => this.Document.Tags.Where(x => x.Number == 1021).Select(x => x.Value).FirstOrDefault() ?? "";
 	}
 
