@@ -8,6 +8,8 @@ using Open.Kkm.Base.Helpers;
 using Open.Kkm.Base.TextKkm;
 using Open.Kkm.Common.Enums;
 using Open.Kkm.Common.Helpers;
+using Open.Kkm.Manager;
+using Open.Kkm.Manager.Properties;
 using Xunit;
 
 namespace KkmManager.Tests
@@ -18,18 +20,44 @@ namespace KkmManager.Tests
 	{
 		private const string Id = "Эмулятор ККМ";
 
-		// Эмулятор с чистым состоянием: файл состояния и документы прошлых запусков удаляются
+		// Эмулятор из фиксированного профиля менеджера ККМ, как его создают программа и COM-компонента;
+		// файл состояния и документы прошлых запусков удаляются
 		private static BaseKkm ConnectFreshEmulator()
 		{
-			var appDir = Service.AppDir.AutoRemoveSlash();
-			File.Delete(appDir + @"\Json\textkkm.json");
+			File.Delete(Service.AppDir.AutoRemoveSlash() + @"\Json\textkkm.json");
 			for (var i = 1; i <= 3; i++)
 				File.Delete(CheckJsonPath(i));
-			var settings = new TextKkmSettings();
-			settings.ResetToDefault(false);
-			var kkm = new TextKkm(null);
-			kkm.Connect(Id, settings.GetConnectionString());
+			var manager = Open.Kkm.Manager.KkmManager.Current;
+			var profile = manager.GetConnectionProfile(manager.GetDefaultEmulatorKkmProfile());
+			var kkm = manager.CreateKkm(profile);
+			Assert.IsType<TextKkm>(kkm);
+			kkm.Connect(profile.Name, profile.ConnectionString);
 			return kkm;
+		}
+
+		[Fact]
+		public void Profiles_keep_the_fixed_emulator_and_are_saved_in_the_settings_file()
+		{
+			var manager = Open.Kkm.Manager.KkmManager.Current;
+			var emulator = manager.GetConnectionProfile(Id);
+			Assert.True(emulator.IsFixed);
+			Assert.Equal(KkmType.TextKkm, emulator.KkmType);
+
+			var name = "Касса " + Guid.NewGuid();
+			manager.Profiles.Add(new ConnectionProfile { Name = name, KkmType = KkmType.TextKkm, ConnectionString = emulator.ConnectionString });
+			try
+			{
+				var file = Path.Combine(Open.Kkm.Manager.Helpers.Service.AppDirDotNet, "OpenKkm.settings");
+				Assert.Contains(name, File.ReadAllText(file));
+				// Новый экземпляр настроек читает профили из файла через KkmSettingsProvider
+				var loaded = (SettingsOpenKkm)SettingsOpenKkm.Default.Clone();
+				Assert.Contains(name, loaded.ConnectionProfilesXml);
+				Assert.Equal(KkmType.TextKkm, manager.GetKkmType(name));
+			}
+			finally
+			{
+				manager.Profiles.Remove(manager.Profiles.Single(x => x.Name == name));
+			}
 		}
 
 		// Путь, по которому BaseKkm сохраняет закрытый чек с номером ФД iFdNumber
