@@ -41,7 +41,7 @@ namespace Open.Kkm.Base.Helpers
 			// The title is printed before the status checks, so it appears on tape even when the
 			// refund is then rejected.
 			iKkm.PrintTilteString("Делаем возврат чека " + iSourceCheck.FiscalDocumentNumber + " ");
-			// Only a successfully printed source receipt can be refunded. Any other status throws
+			// Only a closed source receipt can be refunded. Any other status throws
 			// before any receipt is opened.
 			if (iSourceCheck.Status != CheckStatus.Closed)
 				throw new Exception("Возврат можно делать только для закрытого чека");
