@@ -13,7 +13,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraGrid.Views.Grid;
-using JalviRa.Model;
 using DevExpress.Utils.Imaging;
 using DevExpress.Images;
 using System.Collections.Generic;

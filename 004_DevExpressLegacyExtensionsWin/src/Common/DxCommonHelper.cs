@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using JalviRa.Linq;
 
 namespace DevExpress.Legacy.Extensions.Win.Common
 {

@@ -137,7 +137,7 @@ namespace DevExpress.Legacy.Extensions.Win.Grid
          // The view-level popup mode is set before the per-column modes so both follow the same
          // preference.
          iView.OptionsFilter.ColumnFilterPopupMode = iPreferExcel ? ColumnFilterPopupMode.Excel : ColumnFilterPopupMode.Classic;
-         iView.Columns.ForEach(x => SetOptimalColumnFilterMode(x, iPreferExcel));
+         iView.Columns.Invoke(x => SetOptimalColumnFilterMode(x, iPreferExcel));
       }
 
       /// <summary>

@@ -2,7 +2,6 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Garvanix.Extensions;
-using JalviRa.Extensions;
 using DevExpress.Legacy.Extensions.Win.Menu;
 
 namespace DevExpress.Legacy.Extensions.Win.Grid

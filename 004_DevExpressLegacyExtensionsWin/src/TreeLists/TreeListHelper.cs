@@ -19,7 +19,6 @@ using Garvanix;
 using Garvanix.Extensions;
 using JalviRa;
 using JalviRa.Helpers;
-using JalviRa.Interfaces;
 
 namespace DevExpress.Legacy.Extensions.Win.TreeLists
 {
@@ -476,7 +475,7 @@ namespace DevExpress.Legacy.Extensions.Win.TreeLists
             iTreeList.OptionsFilter.ColumnFilterPopupMode = iPreferedMode;
 
             iTreeList.Columns
-                .ForEach(x => x.SetOptimalColumnFilterMode(iPreferedMode == ColumnFilterPopupMode.Excel ? FilterPopupMode.CheckedList : FilterPopupMode.Default));
+                .Invoke(x => x.SetOptimalColumnFilterMode(iPreferedMode == ColumnFilterPopupMode.Excel ? FilterPopupMode.CheckedList : FilterPopupMode.Default));
         }
 
 

@@ -4,7 +4,6 @@ using DevExpress.XtraTreeList.Nodes;
 using Garvanix;
 using Garvanix.Extensions;
 using JalviRa;
-using JalviRa.Interfaces;
 
 namespace DevExpress.Legacy.Extensions.Win.TreeLists
 {

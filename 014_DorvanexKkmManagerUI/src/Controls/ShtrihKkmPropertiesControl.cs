@@ -35,29 +35,29 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
       switch (ConnectionTypeImageComboBoxEdit.EditValue as Shtrih_ConnectionType?)
       {
         case Shtrih_ConnectionType.Com:
-          // SetVisible with no argument shows the group.
-          groupCom.SetVisible();
+          // SetVisible(true) shows the group.
+          groupCom.SetVisible(true);
           groupTcpIp.SetVisible(false);
           break;
         case Shtrih_ConnectionType.Tcp:
-          groupCom.SetVisible();
-          groupTcpIp.SetVisible();
+          groupCom.SetVisible(true);
+          groupTcpIp.SetVisible(true);
           break;
         case Shtrih_ConnectionType.Dcom:
-          groupCom.SetVisible();
-          groupTcpIp.SetVisible();
+          groupCom.SetVisible(true);
+          groupTcpIp.SetVisible(true);
           break;
         case Shtrih_ConnectionType.Escape:
-          groupCom.SetVisible();
-          groupTcpIp.SetVisible();
+          groupCom.SetVisible(true);
+          groupTcpIp.SetVisible(true);
           break;
         case Shtrih_ConnectionType.FpEmulation:
           groupCom.SetVisible(false);
           groupTcpIp.SetVisible(false);
           break;
         case Shtrih_ConnectionType.TcpSocket:
-          groupCom.SetVisible();
-          groupTcpIp.SetVisible();
+          groupCom.SetVisible(true);
+          groupTcpIp.SetVisible(true);
           break;
         case null:
           groupCom.SetVisible(false);
