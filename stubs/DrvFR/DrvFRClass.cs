@@ -291,16 +291,16 @@ namespace DrvFR
 		});
 
 		public int PrintDepartmentReport() => this.Execute(r => this.PrintSessionReport(r, "ОТЧЕТ ПО СЕКЦИЯМ",
-			x => x.Positions.Select(p => ("СЕКЦИЯ " + p.Department, p.Sum))));
+			x => x.Positions.Select(p => ("СЕКЦИЯ " + p.Department, p.Sum * x.Sign))));
 
 		public int PrintCashierReport() => this.Execute(r => this.PrintSessionReport(r, "ОТЧЕТ ПО КАССИРАМ",
-			x => x.Positions.Select(p => (x.Cashier, p.Sum))));
+			x => x.Positions.Select(p => (x.Cashier, p.Sum * x.Sign))));
 
 		public int PrintHourlyReport() => this.Execute(r => this.PrintSessionReport(r, "ОТЧЕТ ПО ЧАСАМ",
-			x => x.Positions.Select(p => ($"{x.Document.Date:HH}:00", p.Sum))));
+			x => x.Positions.Select(p => ($"{x.Document.Date:HH}:00", p.Sum * x.Sign))));
 
 		public int PrintWareReport() => this.Execute(r => this.PrintSessionReport(r, "ОТЧЕТ ПО ТОВАРАМ",
-			x => x.Positions.Select(p => (p.Name, p.Sum))));
+			x => x.Positions.Select(p => (p.Name, p.Sum * x.Sign))));
 
 		private void PrintSessionReport(FiscalRegister r, string iTitle, Func<Receipt, IEnumerable<(string, decimal)>> iRows)
 		{
@@ -383,7 +383,7 @@ namespace DrvFR
 
 			FnDocument document = receipt.Document;
 			document.Add(1020, total);
-			document.Add(1031, this.Summ1);
+			document.Add(1031, cash);
 			document.Add(1081, electronic);
 			if (this.Summ14 != 0) document.Add(1215, this.Summ14);
 			if (this.Summ15 != 0) document.Add(1216, this.Summ15);
