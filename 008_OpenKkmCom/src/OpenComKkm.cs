@@ -8,6 +8,7 @@ using Open.Kkm.Common;
 using Open.Kkm.Common.Enums;
 using Open.Kkm.Common.Helpers;
 using Open.Kkm.Manager;
+using AssemblyHelper = Open.Kkm.Manager.Helpers.AssemblyHelper;
 
 using Open.Kkm.Base.Helpers;
 
@@ -461,7 +462,7 @@ namespace Open.Kkm.Com
         {
             try
             {
-                Kkm?.SetParam(iTarget, iParamType, iValue, iLongTerm, iReplaceExisting);
+                Kkm?.SetParam(iTarget, iParamType, iValue, iLongTerm, iReplaceExisting, null);
             }
             catch (Exception ex)
             {
@@ -617,7 +618,7 @@ namespace Open.Kkm.Com
         /// Платформа ККМ
         /// </summary>
         public KkmPlatform KkmPlatform => Kkm?.Status == null || !Kkm.Status.KkmPlatform.HasValue
-            ? KkmPlatform.ShtrihOld
+            ? KkmPlatform.ShtrihM4
             : Kkm.Status.KkmPlatform.Value;
 
         /// <summary>
@@ -790,7 +791,7 @@ namespace Open.Kkm.Com
         /// Система налогообложения организации. Заполняется в ФН при регистрации и хранится в ФН
         /// </summary>
         public TaxTypeSystem TaxSystem => Kkm?.Status == null || !Kkm.Status.TaxSystem.HasValue
-            ? TaxTypeSystem.OSN
+            ? TaxTypeSystem.Osn
             : Kkm.Status.TaxSystem.Value;
 
         /// <summary>

@@ -6,6 +6,7 @@ using Open.Kkm.Common.Enums;
 using Open.Kkm.Common.Helpers;
 
 using Open.Kkm.Manager;
+using AssemblyHelper = Open.Kkm.Manager.Helpers.AssemblyHelper;
 
 namespace Open.Kkm.Com
 {

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
+using Core.Legacy.Service.Api;
 using Garvanix.Extensions;
 using JalviRa.Helpers;
 using Open.Kkm.Base;
@@ -274,6 +275,23 @@ namespace Open.Kkm.Manager
       string exePath = GetKkmManagerExePath();
       // Starts the process without waiting for it or checking its exit code.
       Process.Start(exePath, iArguments);
+    }
+
+    /// <summary>Запуск обновления Менеджера ККМ</summary>
+    public void RunUpdate(bool iSilent)
+    {
+      CreateUpdater().RunUpdate(iSilent);
+    }
+
+    /// <summary>Проверка наличия новой версии Менеджера ККМ</summary>
+    public bool HasUpdates()
+    {
+      return CreateUpdater().HasUpdates();
+    }
+
+    private static Updater CreateUpdater()
+    {
+      return new Updater("update.gz", Properties.OptionsKkm.Default.UpdateRepository, "Менеджер ККМ", null);
     }
   }
 }

@@ -48,6 +48,22 @@ namespace Open.Kkm.Manager.Properties
             }
         }
 
+        [global::System.Configuration.SettingsProvider(typeof(KkmSettingsProvider))]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCode()]
+        [global::System.Configuration.DefaultSettingValue("")]
+        public global::System.String UpdateRepository
+        {
+            get
+            {
+                return ((global::System.String)(this["UpdateRepository"]));
+            }
+            set
+            {
+                this["UpdateRepository"] = value;
+            }
+        }
+
         public void ResetSettingsToDefault()
         {
         }
