@@ -94,7 +94,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
 			// case before it can be selected.
 			switch (ConnectionTypeImageComboBoxEdit.EditValue as Atol_ConnectionType?)
 			{
-				case Atol_ConnectionType.Com:
+				case Atol_ConnectionType.ComVcom:
 					LayoutHelper.SetVisible(groupCom, true);
 					LayoutHelper.SetVisible(groupTcpIp, false);
 					LayoutHelper.SetVisible(groupBluetooth, false);
@@ -106,7 +106,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
 					LayoutHelper.SetVisible(groupTcpIp, false);
 					LayoutHelper.SetVisible(groupBluetooth, false);
 					break;
-				case Atol_ConnectionType.Tcp:
+				case Atol_ConnectionType.TcpIp:
 					LayoutHelper.SetVisible(groupCom, false);
 					LayoutHelper.SetVisible(groupTcpIp, true);
 					LayoutHelper.SetVisible(groupBluetooth, false);
@@ -273,9 +273,9 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
 			this.ConnectionTypeImageComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
 			this.ConnectionTypeImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("COM/VCOM", Open.Kkm.Atol.Enums.Atol_ConnectionType.Com, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("COM/VCOM", Open.Kkm.Atol.Enums.Atol_ConnectionType.ComVcom, 0),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("USB", Open.Kkm.Atol.Enums.Atol_ConnectionType.Usb, 1),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("TCP/IP", Open.Kkm.Atol.Enums.Atol_ConnectionType.Tcp, 2),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("TCP/IP", Open.Kkm.Atol.Enums.Atol_ConnectionType.TcpIp, 2),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Bluetooth", Open.Kkm.Atol.Enums.Atol_ConnectionType.Bluetooth, 3)});
 			this.ConnectionTypeImageComboBoxEdit.Properties.UseCtrlScroll = true;
 			this.ConnectionTypeImageComboBoxEdit.Size = new System.Drawing.Size(341, 20);
@@ -319,17 +319,17 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
 			this.ComSpeedImageComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
 			this.ComSpeedImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("1200 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Bod_1200, 0),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("2400 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Bod_2400, 1),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("4800 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Bod_4800, 2),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("9600 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Bod_9600, 3),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("19200 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Bod_19200, 4),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("38400 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Bod_38400, 5),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("57600 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Bod_57600, 6),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("115200 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Bod_115200, 7),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("230400 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Bod_230400, 8),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("460800 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Bod_460800, 9),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("921600 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Bod_921600, 10)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("1200 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Speed1200, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("2400 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Speed2400, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("4800 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Speed4800, 2),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("9600 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Speed9600, 3),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("19200 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Speed19200, 4),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("38400 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Speed38400, 5),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("57600 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Speed57600, 6),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("115200 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Speed115200, 7),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("230400 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Speed230400, 8),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("460800 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Speed460800, 9),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("921600 бод", Open.Kkm.Atol.Enums.Atol_ComSpeed.Speed921600, 10)});
 			this.ComSpeedImageComboBoxEdit.Properties.UseCtrlScroll = true;
 			this.ComSpeedImageComboBoxEdit.Size = new System.Drawing.Size(341, 20);
 			this.ComSpeedImageComboBoxEdit.StyleController = this.dataLayoutControl1;
@@ -404,8 +404,8 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
 			this.OfdChannelImageComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
 			this.OfdChannelImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Через транспортный протокол ККТ (EoT)", Open.Kkm.Atol.Enums.Atol_OfdChannel.Eot, 0),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Через внешнюю службу Ethernet over USB (EoU)", Open.Kkm.Atol.Enums.Atol_OfdChannel.Eou, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Через транспортный протокол ККТ (EoT)", Open.Kkm.Atol.Enums.Atol_OfdChannel.EoT, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Через внешнюю службу Ethernet over USB (EoU)", Open.Kkm.Atol.Enums.Atol_OfdChannel.EoU, 1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Ethernet (для ККТ, подключенных к сети)", Open.Kkm.Atol.Enums.Atol_OfdChannel.Ethernet, 2),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Wi-Fi (для ККТ, подключенных к сети ч/з Wi-Fi)", Open.Kkm.Atol.Enums.Atol_OfdChannel.WiFi, 3),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("GSM-модем (для ККТ с SIM-картой)", Open.Kkm.Atol.Enums.Atol_OfdChannel.Gsm, 4)});
@@ -425,8 +425,8 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
 			this.ComBitInByteImageComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
 			this.ComBitInByteImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("7 бит", Open.Kkm.Atol.Enums.Atol_ComBitInByte.Bit_7, 0),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("8 бит", Open.Kkm.Atol.Enums.Atol_ComBitInByte.Bit_8, 1)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("7 бит", Open.Kkm.Atol.Enums.Atol_ComBitInByte.Bit7, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("8 бит", Open.Kkm.Atol.Enums.Atol_ComBitInByte.Bit8, 1)});
 			this.ComBitInByteImageComboBoxEdit.Properties.UseCtrlScroll = true;
 			this.ComBitInByteImageComboBoxEdit.Size = new System.Drawing.Size(341, 20);
 			this.ComBitInByteImageComboBoxEdit.StyleController = this.dataLayoutControl1;
@@ -446,8 +446,8 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("нет", Open.Kkm.Atol.Enums.Atol_ComParity.No, 0),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("четность", Open.Kkm.Atol.Enums.Atol_ComParity.Even, 1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("нечетность", Open.Kkm.Atol.Enums.Atol_ComParity.Odd, 2),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("установлена", Open.Kkm.Atol.Enums.Atol_ComParity.Set, 3),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("сброшена", Open.Kkm.Atol.Enums.Atol_ComParity.Reset, 4)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("установлена", Open.Kkm.Atol.Enums.Atol_ComParity.Mark, 3),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("сброшена", Open.Kkm.Atol.Enums.Atol_ComParity.Space, 4)});
 			this.ComParityImageComboBoxEdit.Properties.UseCtrlScroll = true;
 			this.ComParityImageComboBoxEdit.Size = new System.Drawing.Size(341, 20);
 			this.ComParityImageComboBoxEdit.StyleController = this.dataLayoutControl1;
@@ -464,9 +464,9 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
 			this.ComStopBitImageComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
 			this.ComStopBitImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("1 бит", Open.Kkm.Atol.Enums.Atol_ComStopBit.Bit_1, 0),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("1.5 бита", Open.Kkm.Atol.Enums.Atol_ComStopBit.Bit_1half, 1),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("2 бита", Open.Kkm.Atol.Enums.Atol_ComStopBit.Bit_2, 2)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("1 бит", Open.Kkm.Atol.Enums.Atol_ComStopBit.SBit1, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("1.5 бита", Open.Kkm.Atol.Enums.Atol_ComStopBit.SBit15, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("2 бита", Open.Kkm.Atol.Enums.Atol_ComStopBit.SBit2, 2)});
 			this.ComStopBitImageComboBoxEdit.Properties.UseCtrlScroll = true;
 			this.ComStopBitImageComboBoxEdit.Size = new System.Drawing.Size(341, 20);
 			this.ComStopBitImageComboBoxEdit.StyleController = this.dataLayoutControl1;

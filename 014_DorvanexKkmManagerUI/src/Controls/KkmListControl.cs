@@ -32,7 +32,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
 
             // Emulator is not offered in the type list, so only the fixed profile, which
             // validation requires to be Emulator, can hold that type.
-            riComboKkmType.Items.Remove(KkmType.Emulator);
+            riComboKkmType.Items.Remove(KkmType.TextKkm);
         }
 
         /// <summary>
@@ -165,14 +165,14 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
             }
 
             // A fixed profile must stay Emulator, so any other type on a fixed row is rejected.
-            if (cntProfile.IsFixed && cntProfile.KkmType != KkmType.Emulator)
+            if (cntProfile.IsFixed && cntProfile.KkmType != KkmType.TextKkm)
             {
                 e.Valid = false;
                 e.ErrorText = "Запрещено изменять тип у фиксированной ККМ";
                 gridView.SetColumnError(gridView.Columns["KkmType"], e.ErrorText);
             }
 
-            if (cntProfile.IsFixed && cntProfile.KkmType == KkmType.Emulator
+            if (cntProfile.IsFixed && cntProfile.KkmType == KkmType.TextKkm
                 && cntProfile.Name != "Эмулятор ККМ")
             {
                 e.Valid = false;

@@ -224,7 +224,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
             this.TaxTypeNumberNds10ImageComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.TaxTypeNumberNds10ImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (как на кассе)", Open.Kkm.Common.Enums.TaxTypeNumber.NotSet, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (как на кассе)", Open.Kkm.Common.Enums.TaxTypeNumber.Default, 0),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№1", Open.Kkm.Common.Enums.TaxTypeNumber.Number1, 1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№2", Open.Kkm.Common.Enums.TaxTypeNumber.Number2, 2),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№3", Open.Kkm.Common.Enums.TaxTypeNumber.Number3, 3),
@@ -248,7 +248,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
             this.TaxTypeNumberNds20_18ImageComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.TaxTypeNumberNds20_18ImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (как на кассе)", Open.Kkm.Common.Enums.TaxTypeNumber.NotSet, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (как на кассе)", Open.Kkm.Common.Enums.TaxTypeNumber.Default, 0),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№1", Open.Kkm.Common.Enums.TaxTypeNumber.Number1, 1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№2", Open.Kkm.Common.Enums.TaxTypeNumber.Number2, 2),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№3", Open.Kkm.Common.Enums.TaxTypeNumber.Number3, 3),
@@ -272,7 +272,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
             this.TaxTypeNumberNoNalogImageComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.TaxTypeNumberNoNalogImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (как на кассе)", Open.Kkm.Common.Enums.TaxTypeNumber.NotSet, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (как на кассе)", Open.Kkm.Common.Enums.TaxTypeNumber.Default, 0),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№1", Open.Kkm.Common.Enums.TaxTypeNumber.Number1, 1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№2", Open.Kkm.Common.Enums.TaxTypeNumber.Number2, 2),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№3", Open.Kkm.Common.Enums.TaxTypeNumber.Number3, 3),
@@ -296,7 +296,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
             this.TaxTypeNumberNds10110ImageComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.TaxTypeNumberNds10110ImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (как на кассе)", Open.Kkm.Common.Enums.TaxTypeNumber.NotSet, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (как на кассе)", Open.Kkm.Common.Enums.TaxTypeNumber.Default, 0),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№1", Open.Kkm.Common.Enums.TaxTypeNumber.Number1, 1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№2", Open.Kkm.Common.Enums.TaxTypeNumber.Number2, 2),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№3", Open.Kkm.Common.Enums.TaxTypeNumber.Number3, 3),
@@ -320,7 +320,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
             this.TaxTypeNumberNds20_120_18118ImageComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.TaxTypeNumberNds20_120_18118ImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (как на кассе)", Open.Kkm.Common.Enums.TaxTypeNumber.NotSet, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (как на кассе)", Open.Kkm.Common.Enums.TaxTypeNumber.Default, 0),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№1", Open.Kkm.Common.Enums.TaxTypeNumber.Number1, 1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№2", Open.Kkm.Common.Enums.TaxTypeNumber.Number2, 2),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№3", Open.Kkm.Common.Enums.TaxTypeNumber.Number3, 3),
@@ -381,9 +381,9 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.LastCheckContentPrintModeImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (ККМ)", Open.Kkm.Common.Enums.LastCheckPrintMode.Default, 0),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Виртуальный чек", Open.Kkm.Common.Enums.LastCheckPrintMode.VirtualCheck, 1),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Дерево TLV-атрибутов", Open.Kkm.Common.Enums.LastCheckPrintMode.TlvTree, 2),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Печатный чек или виртуальный чек", Open.Kkm.Common.Enums.LastCheckPrintMode.PrintedOrVirtualCheck, 3)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Виртуальный чек", Open.Kkm.Common.Enums.LastCheckPrintMode.Virtual, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Дерево TLV-атрибутов", Open.Kkm.Common.Enums.LastCheckPrintMode.TLV, 2),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Печатный чек или виртуальный чек", Open.Kkm.Common.Enums.LastCheckPrintMode.Print, 3)});
             this.LastCheckContentPrintModeImageComboBoxEdit.Properties.UseCtrlScroll = true;
             this.LastCheckContentPrintModeImageComboBoxEdit.Size = new System.Drawing.Size(269, 20);
             this.LastCheckContentPrintModeImageComboBoxEdit.StyleController = this.dataLayoutControl;
@@ -426,7 +426,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
             this.TaxTypeNumberNds0SpinEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.TaxTypeNumberNds0SpinEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (как на кассе)", Open.Kkm.Common.Enums.TaxTypeNumber.NotSet, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("По-умолчанию (как на кассе)", Open.Kkm.Common.Enums.TaxTypeNumber.Default, 0),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№1", Open.Kkm.Common.Enums.TaxTypeNumber.Number1, 1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№2", Open.Kkm.Common.Enums.TaxTypeNumber.Number2, 2),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("№3", Open.Kkm.Common.Enums.TaxTypeNumber.Number3, 3),

@@ -69,7 +69,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
             CurrentItem = iProfile;
             switch (iProfile?.KkmType)
             {
-                case KkmType.ATOL:
+                case KkmType.Atol10:
 
                     // The subclass must match the KkmType so the cast passed to the sub-control
                     // succeeds.
@@ -86,7 +86,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
 
 
                     break;
-                case KkmType.SHTRIH:
+                case KkmType.ShtrihM:
                     _connectionParams = iProfile.ConnectionString.IsNullOrEmpty()
                         ? BaseKkmSettings.GetDefaultSettings<ShtrihSettings>()
                         : JsonConvert.DeserializeObject<ShtrihSettings>(iProfile.ConnectionString,
@@ -96,7 +96,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
                     textKkmPropertiesControl1.ResetDataSource();
 
                     break;
-                case KkmType.TEXT:
+                case KkmType.TextKkm:
 
                     _connectionParams = iProfile.ConnectionString.IsNullOrEmpty()
                         ? BaseKkmSettings.GetDefaultSettings<TextKkmSettings>()
@@ -155,21 +155,21 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
         {
             switch (iKkmType)
             {
-                case KkmType.ATOL:
+                case KkmType.Atol10:
                     tabAtolKkmParams.SetVisible(true);
                     tabShtrihKkmParams.SetVisible(false);
                     tabCommonKkmParams.SetVisible(true);
                     tabTextKkmParams.SetVisible(false);
                     tabbedControlGroup1.SelectedTabPage = tabAtolKkmParams;
                     break;
-                case KkmType.SHTRIH:
+                case KkmType.ShtrihM:
                     tabAtolKkmParams.SetVisible(false);
                     tabTextKkmParams.SetVisible(false);
                     tabShtrihKkmParams.SetVisible(true);
                     tabCommonKkmParams.SetVisible(true);
                     tabbedControlGroup1.SelectedTabPage = tabShtrihKkmParams;
                     break;
-                case KkmType.TEXT:
+                case KkmType.TextKkm:
                     tabAtolKkmParams.SetVisible(false);
                     tabTextKkmParams.SetVisible(false);
                     tabShtrihKkmParams.SetVisible(false);
@@ -222,12 +222,12 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
         /// </summary>
         private void layoutControlGroup3_CustomButtonClick(object sender, DevExpress.XtraBars.Docking2010.BaseButtonEventArgs e)
         {
-            _connectionParams.TaxTypeNumberNds0 = TaxTypeNumber.NotSet;
-            _connectionParams.TaxTypeNumberNds10 = TaxTypeNumber.NotSet;
-            _connectionParams.TaxTypeNumberNds10110 = TaxTypeNumber.NotSet;
-            _connectionParams.TaxTypeNumberNds20_120_18118 = TaxTypeNumber.NotSet;
-            _connectionParams.TaxTypeNumberNds20_18 = TaxTypeNumber.NotSet;
-            _connectionParams.TaxTypeNumberNoNalog = TaxTypeNumber.NotSet;
+            _connectionParams.TaxTypeNumberNds0 = TaxTypeNumber.Default;
+            _connectionParams.TaxTypeNumberNds10 = TaxTypeNumber.Default;
+            _connectionParams.TaxTypeNumberNds10110 = TaxTypeNumber.Default;
+            _connectionParams.TaxTypeNumberNds20_120_18118 = TaxTypeNumber.Default;
+            _connectionParams.TaxTypeNumberNds20_18 = TaxTypeNumber.Default;
+            _connectionParams.TaxTypeNumberNoNalog = TaxTypeNumber.Default;
             // Makes the bound editors reread the values assigned directly above.
             bsParams.ResetCurrentItem();
         }

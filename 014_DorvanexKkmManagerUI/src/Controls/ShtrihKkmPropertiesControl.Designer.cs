@@ -206,12 +206,12 @@ namespace Dorvanex.Kkm.Manager.UI.Controls {
             this.ConnectionTypeImageComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.ConnectionTypeImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Локально/COM/VCOM/USB", Open.Kkm.Shtrih.Enums.Shtrih_ConnectionType.Com, 0),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Сервер ККМ (TCP) ", Open.Kkm.Shtrih.Enums.Shtrih_ConnectionType.Tcp, 1),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Сервер ККМ (DCOM) ", Open.Kkm.Shtrih.Enums.Shtrih_ConnectionType.Dcom, 2),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("ESCAPE", Open.Kkm.Shtrih.Enums.Shtrih_ConnectionType.Escape, 3),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Эмулятор ФР", Open.Kkm.Shtrih.Enums.Shtrih_ConnectionType.FpEmulation, 4),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Подключение через ТСР-сокет ", Open.Kkm.Shtrih.Enums.Shtrih_ConnectionType.TcpSocket, 5)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Локально/COM/VCOM/USB", Open.Kkm.Shtrih.Enums.Shtrih_ConnectionType.LocalComVcom, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Сервер ККМ (TCP) ", Open.Kkm.Shtrih.Enums.Shtrih_ConnectionType.TcpIpServerFr, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Сервер ККМ (DCOM) ", Open.Kkm.Shtrih.Enums.Shtrih_ConnectionType.Dcom_ServerFr, 2),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("ESCAPE", Open.Kkm.Shtrih.Enums.Shtrih_ConnectionType.ESCAPE, 3),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Эмулятор ФР", Open.Kkm.Shtrih.Enums.Shtrih_ConnectionType.EmulatorFr, 4),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Подключение через ТСР-сокет ", Open.Kkm.Shtrih.Enums.Shtrih_ConnectionType.TcpIpSocket, 5)});
             this.ConnectionTypeImageComboBoxEdit.Properties.UseCtrlScroll = true;
             this.ConnectionTypeImageComboBoxEdit.Size = new System.Drawing.Size(344, 20);
             this.ConnectionTypeImageComboBoxEdit.StyleController = this.dataLayoutControl1;

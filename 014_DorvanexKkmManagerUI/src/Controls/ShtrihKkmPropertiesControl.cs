@@ -34,30 +34,29 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
       // default branch and throws.
       switch (ConnectionTypeImageComboBoxEdit.EditValue as Shtrih_ConnectionType?)
       {
-        case Shtrih_ConnectionType.Com:
-          // SetVisible with no argument shows the group.
-          groupCom.SetVisible();
+        case Shtrih_ConnectionType.LocalComVcom:
+          groupCom.SetVisible(true);
           groupTcpIp.SetVisible(false);
           break;
-        case Shtrih_ConnectionType.Tcp:
-          groupCom.SetVisible();
-          groupTcpIp.SetVisible();
+        case Shtrih_ConnectionType.TcpIpServerFr:
+          groupCom.SetVisible(true);
+          groupTcpIp.SetVisible(true);
           break;
-        case Shtrih_ConnectionType.Dcom:
-          groupCom.SetVisible();
-          groupTcpIp.SetVisible();
+        case Shtrih_ConnectionType.Dcom_ServerFr:
+          groupCom.SetVisible(true);
+          groupTcpIp.SetVisible(true);
           break;
-        case Shtrih_ConnectionType.Escape:
-          groupCom.SetVisible();
-          groupTcpIp.SetVisible();
+        case Shtrih_ConnectionType.ESCAPE:
+          groupCom.SetVisible(true);
+          groupTcpIp.SetVisible(true);
           break;
-        case Shtrih_ConnectionType.FpEmulation:
+        case Shtrih_ConnectionType.EmulatorFr:
           groupCom.SetVisible(false);
           groupTcpIp.SetVisible(false);
           break;
-        case Shtrih_ConnectionType.TcpSocket:
-          groupCom.SetVisible();
-          groupTcpIp.SetVisible();
+        case Shtrih_ConnectionType.TcpIpSocket:
+          groupCom.SetVisible(true);
+          groupTcpIp.SetVisible(true);
           break;
         case null:
           groupCom.SetVisible(false);

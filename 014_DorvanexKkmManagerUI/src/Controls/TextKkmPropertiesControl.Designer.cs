@@ -256,11 +256,11 @@ namespace Dorvanex.Kkm.Manager.UI.Controls {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.TaxSystemImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Общая (ОСН) / Традиционная", Open.Kkm.Common.Enums.TaxTypeSystem.Osn, 0),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Упрощенная Доход (УСН доход)", Open.Kkm.Common.Enums.TaxTypeSystem.UsnDohod, 1),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Упрощенная Доход-Расход (УСН доход-расход)", Open.Kkm.Common.Enums.TaxTypeSystem.UsnDohodRashod, 2),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Упрощенная Доход (УСН доход)", Open.Kkm.Common.Enums.TaxTypeSystem.Usn_Dohod, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Упрощенная Доход-Расход (УСН доход-расход)", Open.Kkm.Common.Enums.TaxTypeSystem.Usn_Dohod_Rashod, 2),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Единый налог на вмененный доход (ЕНВД)", Open.Kkm.Common.Enums.TaxTypeSystem.Envd, 3),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Единый сельскохозяйственный налог (ЕСН)", Open.Kkm.Common.Enums.TaxTypeSystem.Esn, 4),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Патентная (ПСН)", Open.Kkm.Common.Enums.TaxTypeSystem.Psn, 5)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Единый сельскохозяйственный налог (ЕСН)", Open.Kkm.Common.Enums.TaxTypeSystem.Eshn, 4),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Патентная (ПСН)", Open.Kkm.Common.Enums.TaxTypeSystem.Patent, 5)});
             this.TaxSystemImageComboBoxEdit.Properties.UseCtrlScroll = true;
             this.TaxSystemImageComboBoxEdit.Size = new System.Drawing.Size(409, 20);
             this.TaxSystemImageComboBoxEdit.StyleController = this.dataLayoutControl1;

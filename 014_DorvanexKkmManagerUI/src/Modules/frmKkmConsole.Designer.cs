@@ -725,12 +725,12 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
       this.TaxTypeImageComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
       this.TaxTypeImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Без налога/без НДС", Open.Kkm.Common.Enums.TaxTypeGroup.NoTax, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Без налога/без НДС", Open.Kkm.Common.Enums.TaxTypeGroup.NoNalog, 0),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("НДС 10%", Open.Kkm.Common.Enums.TaxTypeGroup.Nds10, 1),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("НДС 20% / НДС 18%", Open.Kkm.Common.Enums.TaxTypeGroup.Nds20, 2),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("НДС 20% / НДС 18%", Open.Kkm.Common.Enums.TaxTypeGroup.Nds20_18, 2),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("НДС 0%", Open.Kkm.Common.Enums.TaxTypeGroup.Nds0, 3),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("НДС 10/110", Open.Kkm.Common.Enums.TaxTypeGroup.Nds10_110, 4),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("НДС 20/120 / НДС 18/118", Open.Kkm.Common.Enums.TaxTypeGroup.Nds20_120, 5)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("НДС 10/110", Open.Kkm.Common.Enums.TaxTypeGroup.Nds10110, 4),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("НДС 20/120 / НДС 18/118", Open.Kkm.Common.Enums.TaxTypeGroup.Nds20120_18118, 5)});
       this.TaxTypeImageComboBoxEdit.Properties.UseCtrlScroll = true;
       this.TaxTypeImageComboBoxEdit.Size = new System.Drawing.Size(203, 20);
       this.TaxTypeImageComboBoxEdit.StyleController = this.dataLayoutControlNewPosition;
@@ -765,12 +765,12 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
       this.SposobRaschetaImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("1 - Предоплата 100%", Open.Kkm.Common.Enums.SposobRascheta.Predoplata100, 0),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("2 - Предоплата (частичная)", Open.Kkm.Common.Enums.SposobRascheta.PredoplataChastichnaya, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("2 - Предоплата (частичная)", Open.Kkm.Common.Enums.SposobRascheta.PartPredoplata, 1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("3 - Аванс", Open.Kkm.Common.Enums.SposobRascheta.Avans, 2),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("4 - Полный расчет", Open.Kkm.Common.Enums.SposobRascheta.PolnyiRaschet, 3),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("5 - Частичный расчет и кредит", Open.Kkm.Common.Enums.SposobRascheta.ChastichnyiRaschetIKredit, 4),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("6 - Передача в кредит", Open.Kkm.Common.Enums.SposobRascheta.PeredachaVKredit, 5),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("7 - Оплата кредита", Open.Kkm.Common.Enums.SposobRascheta.OplataKredita, 6)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("4 - Полный расчет", Open.Kkm.Common.Enums.SposobRascheta.RaschetFull, 3),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("5 - Частичный расчет и кредит", Open.Kkm.Common.Enums.SposobRascheta.RaschetPartAndCredit, 4),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("6 - Передача в кредит", Open.Kkm.Common.Enums.SposobRascheta.PeredachaVCredit, 5),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("7 - Оплата кредита", Open.Kkm.Common.Enums.SposobRascheta.OplataCredita, 6)});
       this.SposobRaschetaImageComboBoxEdit.Properties.UseCtrlScroll = true;
       this.SposobRaschetaImageComboBoxEdit.Size = new System.Drawing.Size(203, 20);
       this.SposobRaschetaImageComboBoxEdit.StyleController = this.dataLayoutControlNewPosition;
@@ -789,31 +789,31 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
       this.PredmetRaschetaImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("1 - Товар", Open.Kkm.Common.Enums.PredmetRascheta.Tovar, 0),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("2 - Подакцизный товар", Open.Kkm.Common.Enums.PredmetRascheta.PodakciznyiTovar, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("2 - Подакцизный товар", Open.Kkm.Common.Enums.PredmetRascheta.PodakziznTovar, 1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("3 - Работа", Open.Kkm.Common.Enums.PredmetRascheta.Rabota, 2),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("4 - Услуга", Open.Kkm.Common.Enums.PredmetRascheta.Usluga, 3),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("5 - Ставка азартной игры", Open.Kkm.Common.Enums.PredmetRascheta.StavkaAzartnoiIgry, 4),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("6 - Выигрыш азартной игры", Open.Kkm.Common.Enums.PredmetRascheta.VyigryshAzartnoiIgry, 5),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("7 - Лотерейный билет / Ставка лотереи", Open.Kkm.Common.Enums.PredmetRascheta.LotereinyiBilet, 6),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("8 - Выигрыш лотереи", Open.Kkm.Common.Enums.PredmetRascheta.VyigryshLoterei, 7),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("5 - Ставка азартной игры", Open.Kkm.Common.Enums.PredmetRascheta.StavkaAzartnGame, 4),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("6 - Выигрыш азартной игры", Open.Kkm.Common.Enums.PredmetRascheta.WinInAzartGame, 5),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("7 - Лотерейный билет / Ставка лотереи", Open.Kkm.Common.Enums.PredmetRascheta.StavkaInLottery, 6),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("8 - Выигрыш лотереи", Open.Kkm.Common.Enums.PredmetRascheta.WinInLottery, 7),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("9 - Предоставление РИД", Open.Kkm.Common.Enums.PredmetRascheta.PredostavlenieRid, 8),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("10 - Платеж (аванс, предоплата, кредит)", Open.Kkm.Common.Enums.PredmetRascheta.Platezh, 9),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("11 - Агентское вознаграждение", Open.Kkm.Common.Enums.PredmetRascheta.AgentskoeVoznagrazhdenie, 10),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("12 - Составной предмет расчета", Open.Kkm.Common.Enums.PredmetRascheta.SostavnoiPredmetRascheta, 11),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("13 - Иной предмет расчета", Open.Kkm.Common.Enums.PredmetRascheta.InoiPredmetRascheta, 12),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("14 - Имущественное право", Open.Kkm.Common.Enums.PredmetRascheta.ImushchestvennoePravo, 13),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("15 - Внереализационный доход", Open.Kkm.Common.Enums.PredmetRascheta.VnerealizacionnyiDohod, 14),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("16 - Страховые взносы", Open.Kkm.Common.Enums.PredmetRascheta.StrahovyeVznosy, 15),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("17 - Торговый сбор", Open.Kkm.Common.Enums.PredmetRascheta.TorgovyiSbor, 16),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("18 - Курортный сбор", Open.Kkm.Common.Enums.PredmetRascheta.KurortnyiSbor, 17),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("10 - Платеж (аванс, предоплата, кредит)", Open.Kkm.Common.Enums.PredmetRascheta.Platej, 9),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("11 - Агентское вознаграждение", Open.Kkm.Common.Enums.PredmetRascheta.AgentVoznagrajd, 10),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("12 - Составной предмет расчета", Open.Kkm.Common.Enums.PredmetRascheta.ComplexPredmet, 11),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("13 - Иной предмет расчета", Open.Kkm.Common.Enums.PredmetRascheta.OtherPredmet, 12),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("14 - Имущественное право", Open.Kkm.Common.Enums.PredmetRascheta.ImushestvPravo, 13),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("15 - Внереализационный доход", Open.Kkm.Common.Enums.PredmetRascheta.VnerealizDohod, 14),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("16 - Страховые взносы", Open.Kkm.Common.Enums.PredmetRascheta.StrahovVznos, 15),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("17 - Торговый сбор", Open.Kkm.Common.Enums.PredmetRascheta.TorgSbor, 16),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("18 - Курортный сбор", Open.Kkm.Common.Enums.PredmetRascheta.KurortSbor, 17),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("19 - Залог", Open.Kkm.Common.Enums.PredmetRascheta.Zalog, 18),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("20 - Расход", Open.Kkm.Common.Enums.PredmetRascheta.Rashod, 19),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("21 - Взносы на ОПС ИП", Open.Kkm.Common.Enums.PredmetRascheta.VznosyOpsIp, 20),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("22 - Взносы на ОПС", Open.Kkm.Common.Enums.PredmetRascheta.VznosyOps, 21),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("23 - Взносы на ОМС ИП", Open.Kkm.Common.Enums.PredmetRascheta.VznosyOmsIp, 22),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("24 - Взносы на ОМС", Open.Kkm.Common.Enums.PredmetRascheta.VznosyOms, 23),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("25 - Взносы на ОСС", Open.Kkm.Common.Enums.PredmetRascheta.VznosyOss, 24),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("26 - Платеж казино", Open.Kkm.Common.Enums.PredmetRascheta.PlatezhKazino, 25)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("21 - Взносы на ОПС ИП", Open.Kkm.Common.Enums.PredmetRascheta.Vznosi_OPS_IP, 20),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("22 - Взносы на ОПС", Open.Kkm.Common.Enums.PredmetRascheta.Vznosi_OPS, 21),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("23 - Взносы на ОМС ИП", Open.Kkm.Common.Enums.PredmetRascheta.Vznosi_OMS_IP, 22),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("24 - Взносы на ОМС", Open.Kkm.Common.Enums.PredmetRascheta.Vznosi_OMS, 23),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("25 - Взносы на ОСС", Open.Kkm.Common.Enums.PredmetRascheta.Vznosi_OSS, 24),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("26 - Платеж казино", Open.Kkm.Common.Enums.PredmetRascheta.PlatejKazino, 25)});
       this.PredmetRaschetaImageComboBoxEdit.Properties.UseCtrlScroll = true;
       this.PredmetRaschetaImageComboBoxEdit.Size = new System.Drawing.Size(203, 20);
       this.PredmetRaschetaImageComboBoxEdit.StyleController = this.dataLayoutControlNewPosition;
@@ -968,16 +968,16 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
       this.imageComboBoxEdit1.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
       this.imageComboBoxEdit1.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Наличными", Open.Kkm.Common.Enums.PaymentType.Cash, 0),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Безналичными", Open.Kkm.Common.Enums.PaymentType.Electronic, 1),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Предварительная оплата (аванс)", Open.Kkm.Common.Enums.PaymentType.Prepayment, 2),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Последующая оплата (кредит)", Open.Kkm.Common.Enums.PaymentType.Credit, 3),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Иная формат оплаты (встречное представление)", Open.Kkm.Common.Enums.PaymentType.Other, 4),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Тип оплаты 6", Open.Kkm.Common.Enums.PaymentType.Type6, 5),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Тип оплаты 7", Open.Kkm.Common.Enums.PaymentType.Type7, 6),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Тип оплаты 8", Open.Kkm.Common.Enums.PaymentType.Type8, 7),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Тип оплаты 9", Open.Kkm.Common.Enums.PaymentType.Type9, 8),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Тип оплаты 10", Open.Kkm.Common.Enums.PaymentType.Type10, 9)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Наличными", Open.Kkm.Common.Enums.PaymentType.Nalichnimi, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Безналичными", Open.Kkm.Common.Enums.PaymentType.Beznalichnimi, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Предварительная оплата (аванс)", Open.Kkm.Common.Enums.PaymentType.PredvOplata_Avans, 2),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Последующая оплата (кредит)", Open.Kkm.Common.Enums.PaymentType.PostOplata_Credit, 3),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Иная формат оплаты (встречное представление)", Open.Kkm.Common.Enums.PaymentType.InayaFormaOplaty_VstrechnPredstavl, 4),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Тип оплаты 6", Open.Kkm.Common.Enums.PaymentType.TipOplati6, 5),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Тип оплаты 7", Open.Kkm.Common.Enums.PaymentType.TipOplati7, 6),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Тип оплаты 8", Open.Kkm.Common.Enums.PaymentType.TipOplati8, 7),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Тип оплаты 9", Open.Kkm.Common.Enums.PaymentType.TipOplati9, 8),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Тип оплаты 10", Open.Kkm.Common.Enums.PaymentType.TipOplati10, 9)});
       this.imageComboBoxEdit1.Properties.UseCtrlScroll = true;
       this.imageComboBoxEdit1.Size = new System.Drawing.Size(255, 20);
       this.imageComboBoxEdit1.StyleController = this.dataLayoutControlNewPayment;

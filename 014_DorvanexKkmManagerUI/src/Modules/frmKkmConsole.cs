@@ -670,7 +670,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
       // A missing payment type falls back to Cash, so ApplyPayment always gets a type when it
       // comes from this reset.
       if (clkmCheckPayment.PaymentType == null)
-        clkmCheckPayment.PaymentType = Enums.PaymentType.Cash;
+        clkmCheckPayment.PaymentType = Enums.PaymentType.Nalichnimi;
       bsNewKkmCheckPayment.DataSource = clkmCheckPayment;
     }
 

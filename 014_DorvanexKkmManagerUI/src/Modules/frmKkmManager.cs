@@ -177,7 +177,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
             ConnectionProfile profile = this.kkmListControl.GetCurrentItemOrDefault();
             // A custom driver directory from the profile's JSON connection string overrides the
             // default, but only for a selected Atol profile. Other profiles keep the bundled path.
-            if (profile != null && profile.KkmType == KkmType.Atol)
+            if (profile != null && profile.KkmType == KkmType.Atol10)
             {
                 var settings = JsonConvert.DeserializeObject<BaseKkmSettings>(profile.ConnectionString, JsonHelper.DefaultSettings());
                 if (settings != null && settings.CustomDriverDir.IsNotNullOrEmpty()) filePath = Path.Combine(settings.CustomDriverDir.AutoAddSlash(), "fptr10_t.exe");
@@ -197,7 +197,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
             ConnectionProfile profile = this.kkmListControl.GetCurrentItemOrDefault();
             // As for Atol, a custom driver directory is honoured only when the selected profile is
             // of type Shtrih.
-            if (profile != null && profile.KkmType == KkmType.Shtrih)
+            if (profile != null && profile.KkmType == KkmType.ShtrihM)
             {
                 var settings = JsonConvert.DeserializeObject<BaseKkmSettings>(profile.ConnectionString, JsonHelper.DefaultSettings());
                 if (settings != null && settings.CustomDriverDir.IsNotNullOrEmpty()) filePath = Path.Combine(settings.CustomDriverDir.AutoAddSlash(), "DrvFRTst.exe");
@@ -212,8 +212,8 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
         {
             // The newer driver version is tried first, then the older one. Null is returned unless
             // an install directory exists and contains Bin\DrvFRTst.exe.
-            string installPath = InstallHelper.GetInstallPath("ШТРИХ-М: Драйвер ФР 4.15\"");
-            if (installPath.IsNullOrEmpty()) installPath = InstallHelper.GetInstallPath("ШТРИХ-М: Драйвер ФР 4.14\"");
+            string installPath = InstallHelper.GetInstallPath("ШТРИХ-М: Драйвер ФР 4.15");
+            if (installPath.IsNullOrEmpty()) installPath = InstallHelper.GetInstallPath("ШТРИХ-М: Драйвер ФР 4.14");
             if (installPath.IsNotNullOrEmpty() && Directory.Exists(installPath))
             {
                 string filePath = Path.Combine(installPath.AutoAddSlash(), "Bin".AutoAddSlash(), "DrvFRTst.exe");
