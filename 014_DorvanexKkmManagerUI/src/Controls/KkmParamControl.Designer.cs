@@ -270,14 +270,14 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.TargetImageComboBoxEdit.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Общие параметры", Open.Kkm.Common.Enums.KkmParamTarget.Common, 0),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Параметры открытия смены", Open.Kkm.Common.Enums.KkmParamTarget.OpenShift, 1),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Параметры закрытия смены", Open.Kkm.Common.Enums.KkmParamTarget.CloseShift, 2),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Параметры открытия смены", Open.Kkm.Common.Enums.KkmParamTarget.OpenSmena, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Параметры закрытия смены", Open.Kkm.Common.Enums.KkmParamTarget.CloseSmena, 2),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Параметры отчета", Open.Kkm.Common.Enums.KkmParamTarget.Report, 3),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Параметры открытия чека", Open.Kkm.Common.Enums.KkmParamTarget.OpenCheck, 4),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Параметры закрытия чека", Open.Kkm.Common.Enums.KkmParamTarget.CloseCheck, 5),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Параметры позициии", Open.Kkm.Common.Enums.KkmParamTarget.Item, 6),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Параметры позициии", Open.Kkm.Common.Enums.KkmParamTarget.Position, 6),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Параметры печати нефискального текста", Open.Kkm.Common.Enums.KkmParamTarget.NonFiscalText, 7),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Параметры печати штрихкода", Open.Kkm.Common.Enums.KkmParamTarget.Barcode, 8)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Параметры печати штрихкода", Open.Kkm.Common.Enums.KkmParamTarget.BarCode, 8)});
             this.TargetImageComboBoxEdit.Properties.UseCtrlScroll = true;
             this.TargetImageComboBoxEdit.Size = new System.Drawing.Size(258, 20);
             this.TargetImageComboBoxEdit.StyleController = this.dataLayoutControl1;

@@ -476,7 +476,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
     /// <param name="e">Параметры события</param>
     private void iOpenCheckPrihod_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
-      OpenCheck(Enums.CheckType.Prihod);
+      OpenCheck(Enums.CheckType.Sell);
     }
 
     /// <summary>
@@ -486,7 +486,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
     /// <param name="e">Параметры события</param>
     private void iOpenCheckVozvratPrihod_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
-      OpenCheck(Enums.CheckType.VozvratPrihod);
+      OpenCheck(Enums.CheckType.Return);
     }
 
     /// <summary>
@@ -496,7 +496,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
     /// <param name="e">Параметры события</param>
     private void iOpenCheckRashod_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
-      OpenCheck(Enums.CheckType.Rashod);
+      OpenCheck(Enums.CheckType.Buy);
     }
 
     /// <summary>
@@ -506,7 +506,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
     /// <param name="e">Параметры события</param>
     private void iOpenCheckVozvratRashod_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
-      OpenCheck(Enums.CheckType.VozvratRashod);
+      OpenCheck(Enums.CheckType.BuyReturn);
     }
 
     /// <summary>
@@ -516,7 +516,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
     /// <param name="e">Параметры события</param>
     private void iOpenCheckCorrectionPrihod_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
-      OpenCheck(Enums.CheckType.CorrectionPrihod);
+      OpenCheck(Enums.CheckType.SellCorrection);
     }
 
     /// <summary>
@@ -526,7 +526,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
     /// <param name="e">Параметры события</param>
     private void iOpenCheckCorrectionVozratPrihod_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
-      OpenCheck(Enums.CheckType.CorrectionVozratPrihod);
+      OpenCheck(Enums.CheckType.ReturnCorrection);
     }
 
     /// <summary>
@@ -536,7 +536,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
     /// <param name="e">Параметры события</param>
     private void iOpenCheckCorrectionRashod_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
-      OpenCheck(Enums.CheckType.CorrectionRashod);
+      OpenCheck(Enums.CheckType.BuyCorrection);
     }
 
     /// <summary>
@@ -546,7 +546,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
     /// <param name="e">Параметры события</param>
     private void iOpenCheckCorrectionVozratRashod_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
-      OpenCheck(Enums.CheckType.CorrectionVozratRashod);
+      OpenCheck(Enums.CheckType.BuyReturnCorrection);
     }
 
     /// <summary>

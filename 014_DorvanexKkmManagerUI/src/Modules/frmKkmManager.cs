@@ -154,7 +154,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
             // A fresh driver instance is connected and immediately disconnected; success is
             // reported only if Connect did not throw.
             BaseKkm kkm = KkmManager.Current.CreateKkm(current);
-            kkm.Connect(current.Name, current.ConnectionString, ForceYesNo.None);
+            kkm.Connect(current.Name, current.ConnectionString, ForceYesNo.Default);
             kkm.Disconnect();
             Service.ShowMessage(StatusType.OperationCompleted, $"Соединение с ККМ '{current}' типа '{current.KkmType.DescriptionAttr()}' успешно проверено!", true, true);
         }

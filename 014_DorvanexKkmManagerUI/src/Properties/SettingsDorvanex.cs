@@ -1,11 +1,13 @@
 using System.Configuration;
 using System.Net;
+using JalviRa.Classes;
 
 namespace Dorvanex.Kkm.Manager.Properties
 {
 	/// <summary>
-	/// Настройки программы: отладка и обновление
+	/// Настройки программы: отладка и обновление (в файле рядом с программой)
 	/// </summary>
+	[SettingsProvider(typeof(PortableSettingsProvider))]
 	public sealed class SettingsDorvanex : ApplicationSettingsBase
 	{
 		private static readonly SettingsDorvanex defaultInstance = (SettingsDorvanex)Synchronized(new SettingsDorvanex());
@@ -24,7 +26,7 @@ namespace Dorvanex.Kkm.Manager.Properties
 		/// Адрес (URL) папки обновлений программы
 		/// </summary>
 		[UserScopedSetting]
-		[DefaultSettingValue("")]
+		[DefaultSettingValue("http://127.0.0.1:8080/")]
 		public string UpdateRepository
 		{
 			get => (string)this["UpdateRepository"];
