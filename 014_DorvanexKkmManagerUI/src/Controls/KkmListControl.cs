@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Core.Legacy.Base.Extensions;
 using DevExpress.Legacy.Extensions.Win.Editors;
 using DevExpress.Legacy.Extensions.Win.Grid;
 using DevExpress.XtraEditors;
@@ -51,7 +50,9 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
         /// <summary>
         /// Текущая запись грида или NULL
         /// </summary>
-        private ConnectionProfile CurrentItem => bsProfiles.Current as ConnectionProfile;
+        // Mono raises PositionChanged with Position -1 while a new list is being bound; Current
+        // throws then.
+        private ConnectionProfile CurrentItem => bsProfiles.Position < 0 ? null : bsProfiles.Current as ConnectionProfile;
 
         private void RefreshCntProperties()
         {

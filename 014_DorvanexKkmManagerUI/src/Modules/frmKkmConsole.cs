@@ -256,7 +256,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
     /// </summary>
     private void Test()
     {
-      RunTest(Enums.ReportType.YourPaperIsAlmostGone);
+      RunTest(Enums.ReportType.DebugTest);
       kkmCheckControl1.SetDataSource(Kkm.CntCheck);
     }
 

@@ -172,7 +172,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
         private void iShowAtol10Test_ItemClick(object sender, ItemClickEventArgs e)
         {
             // Default location is the bundled x86 driver folder under the application directory.
-            string filePath = Path.Combine(Service.AppDir.AutoAddSlash(), "AtolDriver10_x86".AutoAddSlash(), "fptr10_t.exe");
+            string filePath = Path.Combine(Service.AppDir, "AtolDriver10_x86", "fptr10_t.exe");
 
             ConnectionProfile profile = this.kkmListControl.GetCurrentItemOrDefault();
             // A custom driver directory from the profile's JSON connection string overrides the
@@ -216,7 +216,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
             if (installPath.IsNullOrEmpty()) installPath = InstallHelper.GetInstallPath("ШТРИХ-М: Драйвер ФР 4.14");
             if (installPath.IsNotNullOrEmpty() && Directory.Exists(installPath))
             {
-                string filePath = Path.Combine(installPath.AutoAddSlash(), "Bin".AutoAddSlash(), "DrvFRTst.exe");
+                string filePath = Path.Combine(installPath, "Bin", "DrvFRTst.exe");
                 return File.Exists(filePath) ? filePath : null;
             }
 

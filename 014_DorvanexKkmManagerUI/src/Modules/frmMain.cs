@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Core.Legacy.Base.Dialogs;
 using Core.Legacy.Service.Api;
-using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using Dorvanex.Kkm.Manager.Api;
 using Dorvanex.Kkm.Manager.UI.Modules;
@@ -15,18 +14,15 @@ namespace Dorvanex.Kkm.Manager.UI
 	public class frmMain : RibbonForm
 	{
 		private readonly RibbonControl ribbon = new RibbonControl();
-		private readonly RibbonStatusBar ribbonStatusBar = new RibbonStatusBar();
-		private readonly BarStaticItem iStatus = new BarStaticItem();
+		private readonly StatusStrip statusBar = new StatusStrip();
+		private readonly ToolStripStatusLabel labelStatus = new ToolStripStatusLabel();
 
 		public frmMain()
 		{
-			ribbon.Items.Add(iStatus);
-			ribbonStatusBar.Ribbon = ribbon;
-			ribbonStatusBar.ItemLinks.Add(iStatus);
-			Controls.Add(ribbonStatusBar);
+			statusBar.Items.Add(labelStatus);
+			Controls.Add(statusBar);
 			Controls.Add(ribbon);
 			Ribbon = ribbon;
-			StatusBar = ribbonStatusBar;
 			IsMdiContainer = true;
 			Text = TitleBuilder.MakeKkmManagerModuleTitle() + " " + Service.Version;
 			ClientSize = new System.Drawing.Size(1106, 768);
@@ -39,7 +35,7 @@ namespace Dorvanex.Kkm.Manager.UI
 
 		public void SetStatus(StatusType iType, string iText)
 		{
-			iStatus.Caption = iText;
+			labelStatus.Text = iText;
 		}
 	}
 }
