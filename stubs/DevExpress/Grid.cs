@@ -497,7 +497,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (list == null || rowHandle < 0 || rowHandle >= list.Count)
                 return;
             rowDirty = false;
-            Quietly(() => list.RemoveAt(rowHandle));
+            // The current cell is let go first: Mono's grid otherwise leaves it on the removed row.
+            Quietly(() => { if (grid != null) grid.CurrentCell = null; list.RemoveAt(rowHandle); });
             OnFocusChanged();
         }
 
@@ -653,6 +654,8 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 grid = control.Grid;
                 grid.CurrentCellChanged += (s, e) => OnFocusChanged();
+                // Binding on handle creation passes the focus through the new-item row; the row it settles on is reported after.
+                grid.HandleCreated += (s, e) => grid.BeginInvoke(new Action(OnFocusChanged));
                 grid.RowValidating += (s, e) =>
                 {
                     if (!quiet && !LeaveRow(true))
