@@ -34,28 +34,27 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
       // default branch and throws.
       switch (ConnectionTypeImageComboBoxEdit.EditValue as Shtrih_ConnectionType?)
       {
-        case Shtrih_ConnectionType.Com:
-          // SetVisible(true) shows the group.
+        case Shtrih_ConnectionType.LocalComVcom:
           groupCom.SetVisible(true);
           groupTcpIp.SetVisible(false);
           break;
-        case Shtrih_ConnectionType.Tcp:
+        case Shtrih_ConnectionType.TcpIpServerFr:
           groupCom.SetVisible(true);
           groupTcpIp.SetVisible(true);
           break;
-        case Shtrih_ConnectionType.Dcom:
+        case Shtrih_ConnectionType.Dcom_ServerFr:
           groupCom.SetVisible(true);
           groupTcpIp.SetVisible(true);
           break;
-        case Shtrih_ConnectionType.Escape:
+        case Shtrih_ConnectionType.ESCAPE:
           groupCom.SetVisible(true);
           groupTcpIp.SetVisible(true);
           break;
-        case Shtrih_ConnectionType.FpEmulation:
+        case Shtrih_ConnectionType.EmulatorFr:
           groupCom.SetVisible(false);
           groupTcpIp.SetVisible(false);
           break;
-        case Shtrih_ConnectionType.TcpSocket:
+        case Shtrih_ConnectionType.TcpIpSocket:
           groupCom.SetVisible(true);
           groupTcpIp.SetVisible(true);
           break;
