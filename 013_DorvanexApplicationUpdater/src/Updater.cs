@@ -8,7 +8,7 @@ namespace Core.Legacy.Service.Api
 {
     /// <summary>
     /// The program's updater: checks the repository for a newer release, installs it into the
-    /// application's folder and schedules the program's restart.
+    /// program's folder and schedules the program's restart.
     /// </summary>
     public sealed class Updater
     {
@@ -21,9 +21,10 @@ namespace Core.Legacy.Service.Api
 
         public Updater(string updateFile, string repository, string appTitle, IWebProxy proxy)
         {
-            // UpdateConfig appends ".gz" itself, so "update.gz" is passed as "update".
+            // UpdateConfig appends ".gz" itself, so "update.gz" is passed as "update". The files are
+            // those of the folder this assembly stands in, also when a COM client loads it.
             var config = new UpdateConfig(appTitle, new Uri(repository), Path.GetFileNameWithoutExtension(updateFile),
-                AppDomain.CurrentDomain.BaseDirectory);
+                Path.GetDirectoryName(typeof(Updater).Assembly.Location));
             config.Proxy = proxy;
             _updater = new AppUpdater(config);
         }
