@@ -347,10 +347,20 @@ namespace DevExpress.XtraBars.Ribbon
         public string ApplicationCaption { get; set; }
         public string ApplicationDocumentCaption { get; set; }
 
+        bool built;
+
         public void BeginInit() { }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (!built)
+                EndInit();
+        }
 
         public void EndInit()
         {
+            built = true;
             base.Items.Clear();
             foreach (var group in Pages.List.SelectMany(x => x.Groups.List))
             {

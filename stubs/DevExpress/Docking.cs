@@ -128,7 +128,7 @@ namespace DevExpress.XtraBars.Docking
         DockingStyle dock;
         DockPanel activeChild;
         bool tabbed;
-        readonly Panel header = new Panel { Height = 24, Dock = DockStyle.Top, Padding = new System.Windows.Forms.Padding(1) };
+        readonly Panel header = new Panel { Height = 24, Dock = DockStyle.Top, Padding = new System.Windows.Forms.Padding(1), BackColor = SystemColors.ControlLight };
         readonly Label caption = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft };
         readonly FlowLayoutPanel tabs = new FlowLayoutPanel { Height = 26, Dock = DockStyle.Bottom, Visible = false };
 

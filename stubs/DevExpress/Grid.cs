@@ -28,7 +28,7 @@ namespace DevExpress.XtraGrid
         object dataSource;
         BaseView mainView;
         bool initializing, useNavigator;
-        internal readonly DataGridView Grid = new DataGridView();
+        internal readonly DataGridView Grid = new ViewGrid();
         internal readonly Label Caption = new Label();
 
         public GridControl()
@@ -448,7 +448,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             set
             {
-                if (value == FocusedRowHandle || !LeaveRow(false))
+                if (value == FocusedRowHandle || !LeaveRow())
                     return;
                 Quietly(() =>
                 {
@@ -484,7 +484,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public void AddNewRow()
         {
             var manager = Manager;
-            if (manager == null || !LeaveRow(false))
+            if (manager == null || !LeaveRow())
                 return;
             Quietly(() => manager.AddNew());
             rowDirty = true;
@@ -562,7 +562,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool UpdateCurrentRow()
         {
             CloseEditor();
-            return ValidateFocusedRow(false);
+            return ValidateFocusedRow();
         }
 
         internal void Quietly(Action action)
@@ -573,13 +573,13 @@ namespace DevExpress.XtraGrid.Views.Base
             finally { quiet = was; }
         }
 
-        internal bool LeaveRow(bool fromUser)
+        internal bool LeaveRow()
         {
             BeforeLeaveRow?.Invoke(this, new RowAllowEventArgs());
-            return ValidateFocusedRow(fromUser);
+            return ValidateFocusedRow();
         }
 
-        internal bool ValidateFocusedRow(bool fromUser)
+        internal bool ValidateFocusedRow()
         {
             if (!rowDirty && !(grid?.IsCurrentRowDirty ?? false))
                 return true;
@@ -601,14 +601,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     rowDirty = false;
                     return true;
                 case ExceptionMode.ThrowException:
-                    var error = new Exception(args.ErrorText);
-                    // A move the user started is refused first; the exception follows from the message loop.
-                    if (fromUser && grid.IsHandleCreated)
-                    {
-                        grid.BeginInvoke(new Action(() => { throw error; }));
-                        return false;
-                    }
-                    throw error;
+                    throw new Exception(args.ErrorText);
                 default:
                     MessageBox.Show(args.ErrorText, ViewCaption ?? "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
@@ -653,11 +646,9 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 grid = control.Grid;
                 grid.CurrentCellChanged += (s, e) => OnFocusChanged();
-                grid.RowValidating += (s, e) =>
-                {
-                    if (!quiet && !LeaveRow(true))
-                        e.Cancel = true;
-                };
+                // A move the user makes (the binding's position still on the old row) leaves the row first.
+                ((ViewGrid)grid).CanEnterRow = row => quiet || row < 0 || grid.CurrentCellAddress.Y < 0 || row == grid.CurrentCellAddress.Y
+                                                      || Manager?.Position == row || LeaveRow();
                 grid.CellValueChanged += (s, e) =>
                 {
                     if (!quiet && e.RowIndex >= 0)
@@ -666,7 +657,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 grid.UserAddedRow += (s, e) => rowDirty = true;
                 grid.CurrentCellDirtyStateChanged += (s, e) =>
                 {
-                    if (grid.IsCurrentCellDirty && (!(grid.CurrentCell is DataGridViewTextBoxCell) || grid.CurrentCell is ImageComboCell))
+                    if (grid.IsCurrentCellDirty && !(grid.CurrentCell is DataGridViewTextBoxCell))
                         grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 };
                 grid.DataError += (s, e) => e.ThrowException = false;
@@ -729,8 +720,8 @@ namespace DevExpress.XtraGrid.Views.Base
         internal DataGridView Grid => grid;
     }
 
-    /// <summary>A cell showing the description of its value's item and editing it through a drop-down of the items.</summary>
-    class ImageComboCell : DataGridViewTextBoxCell
+    /// <summary>A cell showing the description of its value's item and editing it through a drop-down of the item descriptions.</summary>
+    class ImageComboCell : DataGridViewComboBoxCell
     {
         internal RepositoryItemImageComboBox Repository;
 
@@ -741,7 +732,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return clone;
         }
 
-        public override Type EditType => typeof(ImageComboEditingControl);
         public override Type ValueType => typeof(object);
 
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle,
@@ -758,54 +748,20 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            var combo = (ImageComboEditingControl)DataGridView.EditingControl;
-            combo.Items.Clear();
-            combo.Items.AddRange(Repository.Items.List.ToArray());
+            Items.Clear();
+            Items.AddRange(Repository.Items.List.OfType<ImageComboBoxItem>().Select(x => (object)x.Description).ToArray());
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            combo.EditingControlFormattedValue = initialFormattedValue;
         }
     }
 
-    class ImageComboEditingControl : ComboBox, IDataGridViewEditingControl
+    /// <summary>A DataGridView that asks before the current row changes to another one.</summary>
+    class ViewGrid : DataGridView
     {
-        public ImageComboEditingControl()
+        internal Func<int, bool> CanEnterRow = row => true;
+
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
-            DropDownStyle = ComboBoxStyle.DropDownList;
-        }
-
-        public DataGridView EditingControlDataGridView { get; set; }
-
-        public object EditingControlFormattedValue
-        {
-            get { return (SelectedItem as ImageComboBoxItem)?.Description ?? ""; }
-            set { SelectedItem = Items.OfType<ImageComboBoxItem>().FirstOrDefault(x => x.Description == value as string); }
-        }
-
-        public int EditingControlRowIndex { get; set; }
-        public bool EditingControlValueChanged { get; set; }
-        public Cursor EditingPanelCursor => Cursors.Default;
-        public bool RepositionEditingControlOnValueChange => false;
-
-        public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle)
-        {
-            Font = dataGridViewCellStyle.Font;
-        }
-
-        public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
-        {
-            var key = keyData & Keys.KeyCode;
-            return key == Keys.Up || key == Keys.Down || key == Keys.F4 || !dataGridViewWantsInputKey;
-        }
-
-        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) => EditingControlFormattedValue;
-
-        public void PrepareEditingControlForEdit(bool selectAll) { }
-
-        protected override void OnSelectedIndexChanged(EventArgs e)
-        {
-            base.OnSelectedIndexChanged(e);
-            EditingControlValueChanged = true;
-            EditingControlDataGridView?.NotifyCurrentCellDirty(true);
+            return CanEnterRow(rowIndex) && base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
         }
     }
 }
