@@ -36,7 +36,7 @@ namespace KkmManager.Tests
 			};
 			onSaveDialog.Tick += (s, e) =>
 			{
-				var saveDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x != dialog);
+				var saveDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x != dialog && All(x).Any(c => c.Text.StartsWith("errorInfo_")));
 				if (saveDialog == null)
 					return;
 				onSaveDialog.Stop();
