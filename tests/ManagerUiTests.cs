@@ -90,11 +90,13 @@ namespace KkmManager.Tests
 
 		private static ConnectionProfile Emulator => ProfileManager.Current.Profiles.Single(x => x.IsFixed);
 
-		// Закрывает главное окно и убирает добавленные тестом профили
+		// Закрывает главное окно и ленту эмулятора, убирает добавленные тестом профили
 		private static void Stop(frmMain iMain)
 		{
 			iMain.Close();
 			iMain.Dispose();
+			foreach (var tape in Application.OpenForms.OfType<Open.Kkm.Base.frmTape>().ToList())
+				tape.Close();
 			LoadProfiles();
 			foreach (var profile in ProfileManager.Current.Profiles.Where(x => !x.IsFixed).ToList())
 				ProfileManager.Current.Profiles.Remove(profile);
@@ -220,20 +222,19 @@ namespace KkmManager.Tests
 
 				var profile = AddProfile(manager, KkmType.Atol10);
 				// Вопрос "Удалить текущую ККМ?" задают лента и затем список: ответ "Да" на оба
-				var asked = 0;
+				var asked = new System.Collections.Generic.HashSet<Form>();
 				using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
 				{
 					answer.Tick += (s, e) =>
 					{
 						var question = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal);
-						if (question == null) return;
-						asked++;
-						question.DialogResult = DialogResult.Yes;
+						if (question != null && asked.Add(question))
+							question.DialogResult = DialogResult.Yes;
 					};
 					answer.Start();
 					Click(manager, "iRemoveKkm");
 				}
-				Assert.Equal(2, asked);
+				Assert.Equal(2, asked.Count);
 				Assert.DoesNotContain(profile, ProfileManager.Current.Profiles);
 				Assert.Contains(Emulator, ProfileManager.Current.Profiles);
 			}
@@ -271,7 +272,7 @@ namespace KkmManager.Tests
 				Assert.Contains("не найден", Assert.Throws<Exception>(() => Click(manager, "iShowShtrih4Test")).Message);
 
 				File.WriteAllText(exe, "#!/bin/sh\ntouch " + marker + "\n");
-				Process.Start("chmod", "+x " + exe).WaitForExit();
+				Process.Start("chmod", "+x \"" + exe + "\"").WaitForExit();
 				Click(manager, "iShowAtol10Test");
 				for (var i = 0; i < 50 && !File.Exists(marker); i++) Thread.Sleep(100);
 				Assert.True(File.Exists(marker));
