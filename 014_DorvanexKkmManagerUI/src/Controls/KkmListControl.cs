@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Core.Legacy.Base.Extensions;
 using DevExpress.Legacy.Extensions.Win.Editors;
 using DevExpress.Legacy.Extensions.Win.Grid;
 using DevExpress.XtraEditors;
@@ -32,7 +31,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
 
             // Emulator is not offered in the type list, so only the fixed profile, which
             // validation requires to be Emulator, can hold that type.
-            riComboKkmType.Items.Remove(KkmType.Emulator);
+            riComboKkmType.Items.Remove(KkmType.TextKkm);
         }
 
         /// <summary>
@@ -51,7 +50,9 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
         /// <summary>
         /// Текущая запись грида или NULL
         /// </summary>
-        private ConnectionProfile CurrentItem => bsProfiles.Current as ConnectionProfile;
+        // Mono raises PositionChanged with Position -1 while a new list is being bound; Current
+        // throws then.
+        private ConnectionProfile CurrentItem => bsProfiles.Position < 0 ? null : bsProfiles.Current as ConnectionProfile;
 
         private void RefreshCntProperties()
         {
@@ -165,14 +166,14 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
             }
 
             // A fixed profile must stay Emulator, so any other type on a fixed row is rejected.
-            if (cntProfile.IsFixed && cntProfile.KkmType != KkmType.Emulator)
+            if (cntProfile.IsFixed && cntProfile.KkmType != KkmType.TextKkm)
             {
                 e.Valid = false;
                 e.ErrorText = "Запрещено изменять тип у фиксированной ККМ";
                 gridView.SetColumnError(gridView.Columns["KkmType"], e.ErrorText);
             }
 
-            if (cntProfile.IsFixed && cntProfile.KkmType == KkmType.Emulator
+            if (cntProfile.IsFixed && cntProfile.KkmType == KkmType.TextKkm
                 && cntProfile.Name != "Эмулятор ККМ")
             {
                 e.Valid = false;

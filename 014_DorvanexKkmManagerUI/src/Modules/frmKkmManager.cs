@@ -154,7 +154,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
             // A fresh driver instance is connected and immediately disconnected; success is
             // reported only if Connect did not throw.
             BaseKkm kkm = KkmManager.Current.CreateKkm(current);
-            kkm.Connect(current.Name, current.ConnectionString, ForceYesNo.None);
+            kkm.Connect(current.Name, current.ConnectionString, ForceYesNo.Default);
             kkm.Disconnect();
             Service.ShowMessage(StatusType.OperationCompleted, $"Соединение с ККМ '{current}' типа '{current.KkmType.DescriptionAttr()}' успешно проверено!", true, true);
         }
@@ -172,12 +172,12 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
         private void iShowAtol10Test_ItemClick(object sender, ItemClickEventArgs e)
         {
             // Default location is the bundled x86 driver folder under the application directory.
-            string filePath = Path.Combine(Service.AppDir.AutoAddSlash(), "AtolDriver10_x86".AutoAddSlash(), "fptr10_t.exe");
+            string filePath = Path.Combine(Service.AppDir, "AtolDriver10_x86", "fptr10_t.exe");
 
             ConnectionProfile profile = this.kkmListControl.GetCurrentItemOrDefault();
             // A custom driver directory from the profile's JSON connection string overrides the
             // default, but only for a selected Atol profile. Other profiles keep the bundled path.
-            if (profile != null && profile.KkmType == KkmType.Atol)
+            if (profile != null && profile.KkmType == KkmType.Atol10)
             {
                 var settings = JsonConvert.DeserializeObject<BaseKkmSettings>(profile.ConnectionString, JsonHelper.DefaultSettings());
                 if (settings != null && settings.CustomDriverDir.IsNotNullOrEmpty()) filePath = Path.Combine(settings.CustomDriverDir.AutoAddSlash(), "fptr10_t.exe");
@@ -197,7 +197,7 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
             ConnectionProfile profile = this.kkmListControl.GetCurrentItemOrDefault();
             // As for Atol, a custom driver directory is honoured only when the selected profile is
             // of type Shtrih.
-            if (profile != null && profile.KkmType == KkmType.Shtrih)
+            if (profile != null && profile.KkmType == KkmType.ShtrihM)
             {
                 var settings = JsonConvert.DeserializeObject<BaseKkmSettings>(profile.ConnectionString, JsonHelper.DefaultSettings());
                 if (settings != null && settings.CustomDriverDir.IsNotNullOrEmpty()) filePath = Path.Combine(settings.CustomDriverDir.AutoAddSlash(), "DrvFRTst.exe");
@@ -212,11 +212,11 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
         {
             // The newer driver version is tried first, then the older one. Null is returned unless
             // an install directory exists and contains Bin\DrvFRTst.exe.
-            string installPath = InstallHelper.GetInstallPath("ШТРИХ-М: Драйвер ФР 4.15\"");
-            if (installPath.IsNullOrEmpty()) installPath = InstallHelper.GetInstallPath("ШТРИХ-М: Драйвер ФР 4.14\"");
+            string installPath = InstallHelper.GetInstallPath("ШТРИХ-М: Драйвер ФР 4.15");
+            if (installPath.IsNullOrEmpty()) installPath = InstallHelper.GetInstallPath("ШТРИХ-М: Драйвер ФР 4.14");
             if (installPath.IsNotNullOrEmpty() && Directory.Exists(installPath))
             {
-                string filePath = Path.Combine(installPath.AutoAddSlash(), "Bin".AutoAddSlash(), "DrvFRTst.exe");
+                string filePath = Path.Combine(installPath, "Bin", "DrvFRTst.exe");
                 return File.Exists(filePath) ? filePath : null;
             }
 
