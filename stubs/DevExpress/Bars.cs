@@ -85,10 +85,7 @@ namespace DevExpress.XtraBars
         {
             item.Image = large ? ImageOptions.LargeImage ?? ImageOptions.Image : ImageOptions.Image;
             if (large)
-            {
                 item.TextImageRelation = TextImageRelation.ImageAboveText;
-                item.ImageScaling = ToolStripItemImageScaling.None;
-            }
             Shown.Add(item);
             Apply(item);
             return item;
@@ -351,6 +348,12 @@ namespace DevExpress.XtraBars.Ribbon
 
         public void BeginInit() { }
 
+        // The designer's ribbon height is not kept: the strip is as high as its buttons.
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, width, built ? StripHeight() : height, specified);
+        }
+
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
@@ -362,6 +365,7 @@ namespace DevExpress.XtraBars.Ribbon
         {
             built = true;
             base.Items.Clear();
+            ImageScalingSize = new Size(32, 32);
             foreach (var group in Pages.List.SelectMany(x => x.Groups.List))
             {
                 if (base.Items.Count > 0)
@@ -373,6 +377,13 @@ namespace DevExpress.XtraBars.Ribbon
                     base.Items.Add(link.Item.CreateShown(true));
                 }
             }
+            Height = StripHeight();
+        }
+
+        int StripHeight()
+        {
+            var items = base.Items.Cast<ToolStripItem>().ToList();
+            return (items.Count == 0 ? 20 : items.Max(x => x.GetPreferredSize(Size.Empty).Height)) + Padding.Vertical + 4;
         }
     }
 

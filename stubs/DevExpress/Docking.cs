@@ -128,8 +128,9 @@ namespace DevExpress.XtraBars.Docking
         DockingStyle dock;
         DockPanel activeChild;
         bool tabbed;
-        readonly Panel header = new Panel { Height = 24, Dock = DockStyle.Top, Padding = new System.Windows.Forms.Padding(1), BackColor = SystemColors.ControlLight };
-        readonly Label caption = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft };
+        // The caption, then the header buttons; they wrap to another line when the panel is narrow.
+        readonly FlowLayoutPanel header = new FlowLayoutPanel { AutoSize = true, Dock = DockStyle.Top, BackColor = SystemColors.ControlLight };
+        readonly Label caption = new Label { AutoSize = true, Padding = new System.Windows.Forms.Padding(0, 6, 6, 0) };
         readonly FlowLayoutPanel tabs = new FlowLayoutPanel { Height = 26, Dock = DockStyle.Bottom, Visible = false };
 
         public DockPanel()
@@ -204,15 +205,14 @@ namespace DevExpress.XtraBars.Docking
         {
             foreach (var old in header.Controls.OfType<Button>().ToList())
                 header.Controls.Remove(old);
-            foreach (var headerButton in CustomHeaderButtons.List.OfType<CustomHeaderButton>().Reverse())
+            foreach (var headerButton in CustomHeaderButtons.List.OfType<CustomHeaderButton>())
             {
                 var current = headerButton;
-                var button = new Button { Text = current.Caption, AutoSize = true, Dock = DockStyle.Right, Visible = current.Visible, Enabled = current.Enabled };
+                var button = new Button { Text = current.Caption, AutoSize = true, Visible = current.Visible, Enabled = current.Enabled };
                 new ToolTip().SetToolTip(button, current.ToolTip);
                 button.Click += (s, e) => CustomButtonClick?.Invoke(this, new ButtonEventArgs(current));
                 header.Controls.Add(button);
             }
-            caption.SendToBack();
         }
 
         protected override void OnLayout(LayoutEventArgs levent)

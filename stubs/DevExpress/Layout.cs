@@ -330,7 +330,9 @@ namespace DevExpress.XtraLayout
                 }
                 painters.Add(g => DrawText(g, item, item.Text, label));
             }
-            item.Control.Bounds = new Rectangle(inner.Location, new Size(Math.Max(inner.Width, 10), Math.Max(inner.Height, 10)));
+            // A single-line editor sits at the top of a taller item.
+            var controlHeight = CanGrow(item) ? inner.Height : Math.Min(inner.Height, 24);
+            item.Control.Bounds = new Rectangle(inner.Location, new Size(Math.Max(inner.Width, 10), Math.Max(controlHeight, 10)));
             item.Control.Visible = true;
         }
 
@@ -406,9 +408,16 @@ namespace DevExpress.XtraLayout
             {
                 var d = item.DesignBounds;
                 var width = d.Width + (d.Right == designWidth ? dx : 0);
-                var height = heights[item] + (tops[item] + heights[item] == bottom ? dy : 0);
+                var height = heights[item] + (tops[item] + heights[item] == bottom && CanGrow(item) ? dy : 0);
                 Arrange(item, new Rectangle(content.X + d.X, content.Y + tops[item], Math.Max(width, 10), Math.Max(height, 0)));
             }
+        }
+
+        /// <summary>Single-line editors keep their height; groups, empty space and other controls take the height left over.</summary>
+        static bool CanGrow(BaseLayoutItem item)
+        {
+            var control = (item as LayoutControlItem)?.Control;
+            return !(item is SimpleLabelItem) && (control == null || !(control is BaseEdit) || control is MemoEdit);
         }
 
         /// <summary>The top of an item once the hidden items above it have given up their height.</summary>
