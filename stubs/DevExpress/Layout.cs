@@ -17,20 +17,10 @@ namespace DevExpress.XtraLayout.Utils
 {
     public enum LayoutVisibility { Always, Never }
 
+    /// <summary>Inner margins of a layout element (no effect here: margins come from the design sizes).</summary>
     public struct Padding
     {
-        public Padding(int left, int right, int top, int bottom)
-        {
-            Left = left;
-            Right = right;
-            Top = top;
-            Bottom = bottom;
-        }
-
-        public int Left { get; }
-        public int Right { get; }
-        public int Top { get; }
-        public int Bottom { get; }
+        public Padding(int left, int right, int top, int bottom) { }
     }
 }
 

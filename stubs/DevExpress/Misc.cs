@@ -390,8 +390,8 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public TreeListNodes(XtraTreeList.TreeList treeList) { }
 
-        public int Count => list.Count;
-        public TreeListNode this[int index] => list[index];
+        internal int Count => list.Count;
+        internal TreeListNode this[int index] => list[index];
 
         public int Add(TreeListNode node)
         {

@@ -156,7 +156,7 @@ namespace DevExpress.Utils.Menu
             this.click = click;
         }
 
-        public DXMenuItem(string caption) : this(caption, null) { }
+        internal DXMenuItem(string caption) : this(caption, null) { }
 
         public bool BeginGroup { get; set; }
         public string Caption { get; set; }
@@ -191,7 +191,7 @@ namespace DevExpress.Utils.Menu
 
     public class DXPopupMenu : DXSubMenuItem
     {
-        public DXPopupMenu() : base("") { }
+        internal DXPopupMenu() : base("") { }
     }
 
     public class DXMenuItemCollection : IEnumerable<DXMenuItem>
