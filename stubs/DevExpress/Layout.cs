@@ -17,20 +17,10 @@ namespace DevExpress.XtraLayout.Utils
 {
     public enum LayoutVisibility { Always, Never }
 
+    /// <summary>Inner margins of a layout element (no effect here: margins come from the design sizes).</summary>
     public struct Padding
     {
-        public Padding(int left, int right, int top, int bottom)
-        {
-            Left = left;
-            Right = right;
-            Top = top;
-            Bottom = bottom;
-        }
-
-        public int Left { get; }
-        public int Right { get; }
-        public int Top { get; }
-        public int Bottom { get; }
+        public Padding(int left, int right, int top, int bottom) { }
     }
 }
 
@@ -330,7 +320,9 @@ namespace DevExpress.XtraLayout
                 }
                 painters.Add(g => DrawText(g, item, item.Text, label));
             }
-            item.Control.Bounds = new Rectangle(inner.Location, new Size(Math.Max(inner.Width, 10), Math.Max(inner.Height, 10)));
+            // A single-line editor sits at the top of a taller item.
+            var controlHeight = CanGrow(item) ? inner.Height : Math.Min(inner.Height, 24);
+            item.Control.Bounds = new Rectangle(inner.Location, new Size(Math.Max(inner.Width, 10), Math.Max(controlHeight, 10)));
             item.Control.Visible = true;
         }
 
@@ -406,9 +398,16 @@ namespace DevExpress.XtraLayout
             {
                 var d = item.DesignBounds;
                 var width = d.Width + (d.Right == designWidth ? dx : 0);
-                var height = heights[item] + (tops[item] + heights[item] == bottom ? dy : 0);
+                var height = heights[item] + (tops[item] + heights[item] == bottom && CanGrow(item) ? dy : 0);
                 Arrange(item, new Rectangle(content.X + d.X, content.Y + tops[item], Math.Max(width, 10), Math.Max(height, 0)));
             }
+        }
+
+        /// <summary>Single-line editors keep their height; groups, empty space and other controls take the height left over.</summary>
+        static bool CanGrow(BaseLayoutItem item)
+        {
+            var control = (item as LayoutControlItem)?.Control;
+            return !(item is SimpleLabelItem) && (control == null || !(control is BaseEdit) || control is MemoEdit);
         }
 
         /// <summary>The top of an item once the hidden items above it have given up their height.</summary>
