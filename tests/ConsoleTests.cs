@@ -181,8 +181,9 @@ namespace KkmManager.Tests
 			var console = Open();
 			try
 			{
-				Click(console, "iOpenSmena");
 				var reports = Menu(console, "iReports");
+				Assert.Throws<ClosedSmenaException>(() => reports.Single(x => x.Caption.StartsWith("Z-отчет")).PerformClick());
+				Click(console, "iOpenSmena");
 				Assert.Equal(EnumHelper.GetValues<ReportType>().Count(x => x < ReportType.DebugTest), reports.Count);
 				foreach (var report in reports.OrderBy(x => x.Caption.StartsWith("Z-отчет")))
 				{
