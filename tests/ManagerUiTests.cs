@@ -196,6 +196,23 @@ namespace KkmManager.Tests
 		}
 
 		[Fact]
+		public void Closing_the_main_window_with_another_window_in_front_saves_the_focused_profile()
+		{
+			var manager = Start(out var main);
+			try
+			{
+				var profile = AddProfile(manager, KkmType.Atol10);
+				Service.OpenNewFormSession(new Form(), "");
+				Application.DoEvents();
+				// Менеджер позади другого окна; при закрытии главного окна он сохраняет профили
+				main.Close();
+				LoadProfiles();
+				Assert.Contains(ProfileManager.Current.Profiles, x => x.Name == profile.Name);
+			}
+			finally { Stop(main); }
+		}
+
+		[Fact]
 		public void Set_as_main_moves_the_main_mark_to_the_focused_profile()
 		{
 			var manager = Start(out var main);

@@ -764,7 +764,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
-            return CanEnterRow(rowIndex) && base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            if (!CanEnterRow(rowIndex) || !base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick))
+                return false;
+            // Mono's grid then scrolls to the row; with no room for a row (its form behind another MDI child) it reads row -1.
+            // The row is current already: false skips that scroll.
+            return rowIndex <= 0 || DisplayedRowCount(false) > 0;
         }
     }
 }
