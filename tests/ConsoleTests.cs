@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Core.Legacy.Service.Api;
@@ -21,6 +20,7 @@ using Open.Kkm.Common.Enums;
 using Open.Kkm.Manager;
 using Open.Kkm.Manager.Properties;
 using Xunit;
+using static KkmManager.Tests.UiTestHelpers;
 using ProfileManager = Open.Kkm.Manager.KkmManager;
 
 namespace KkmManager.Tests
@@ -29,11 +29,6 @@ namespace KkmManager.Tests
 	[Collection("TextKkm")]
 	public class ConsoleTests
 	{
-		private static T Get<T>(object iObject, string iField)
-		{
-			return (T)iObject.GetType().GetField(iField, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(iObject);
-		}
-
 		private static frmMain main;
 		private static CultureInfo[] cultures;
 
@@ -44,11 +39,7 @@ namespace KkmManager.Tests
 			cultures = new[] { Thread.CurrentThread.CurrentCulture, Thread.CurrentThread.CurrentUICulture, CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture };
 			RegionalHelper.SetRegionalSettings();
 			File.Delete(global::Open.Kkm.Common.Helpers.Service.AppDir.AutoRemoveSlash() + @"\Json\textkkm.json");
-			OptionsKkm.Default.Reload();
-			ProfileManager.Current = (ProfileManager)Activator.CreateInstance(typeof(ProfileManager), true);
-			main = new frmMain();
-			main.Show();
-			Application.DoEvents();
+			main = StartMain();
 			if (iProfile == null)
 				Get<BarItem>(main.MdiChildren.OfType<frmKkmManager>().Single(), "iOpenKkmConsole").PerformClick();
 			else
@@ -63,9 +54,8 @@ namespace KkmManager.Tests
 
 		private static void Close()
 		{
-			main.Close();
-			main.Dispose();
-			foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x is frmTape || x.GetType() == typeof(Form)).ToList())
+			CloseMain(main);
+			foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x.GetType() == typeof(Form)).ToList())
 				form.Close();
 			Thread.CurrentThread.CurrentCulture = cultures[0];
 			Thread.CurrentThread.CurrentUICulture = cultures[1];
@@ -76,12 +66,6 @@ namespace KkmManager.Tests
 		private static string Status => Get<ToolStripStatusLabel>(main, "labelStatus").Text;
 
 		private static BaseKkm Kkm(frmKkmConsole iConsole) => Get<BaseKkm>(iConsole, "Kkm");
-
-		private static void Click(frmKkmConsole iConsole, string iItem)
-		{
-			Get<BarItem>(iConsole, iItem).PerformClick();
-			Application.DoEvents();
-		}
 
 		// Пункты подменю ("Отчеты", "Тесты", "Диалоги ККМ"), заполненные консолью при создании
 		private static List<BarItem> Menu(frmKkmConsole iConsole, string iSubItem) =>
@@ -104,25 +88,6 @@ namespace KkmManager.Tests
 		}
 
 		private static void Edit(frmKkmConsole iConsole, string iEditor, object iValue) => Get<BaseEdit>(iConsole, iEditor).EditValue = iValue;
-
-		// Модальные окна, открытые во время iAction, получают iAnswer (окно видно тесту)
-		private static List<Form> Answering(Action iAction, Action<Form> iAnswer)
-		{
-			var seen = new List<Form>();
-			using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
-			{
-				timer.Tick += (s, e) =>
-				{
-					var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && !seen.Contains(x));
-					if (dialog == null) return;
-					seen.Add(dialog);
-					iAnswer(dialog);
-				};
-				timer.Start();
-				iAction();
-			}
-			return seen;
-		}
 
 		private static void EnterMoney(frmKkmConsole iConsole, string iItem, string iValue) =>
 			Assert.Single(Answering(() => Click(iConsole, iItem), x => { Get<TextEdit>(x, "textValue").EditValue = iValue; x.DialogResult = DialogResult.OK; }));

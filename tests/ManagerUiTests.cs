@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Core.Legacy.Service.Api;
@@ -20,6 +19,7 @@ using Open.Kkm.Manager.Properties;
 using Open.Kkm.Atol.Enums;
 using Open.Kkm.Shtrih.Enums;
 using Xunit;
+using static KkmManager.Tests.UiTestHelpers;
 using ProfileManager = Open.Kkm.Manager.KkmManager;
 
 namespace KkmManager.Tests
@@ -29,31 +29,10 @@ namespace KkmManager.Tests
 	[Collection("TextKkm")]
 	public class ManagerUiTests
 	{
-		private static T Get<T>(object iObject, string iField)
-		{
-			return (T)iObject.GetType().GetField(iField, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(iObject);
-		}
-
-		private static void Click(frmKkmManager iManager, string iItem)
-		{
-			Get<BarItem>(iManager, iItem).PerformClick();
-			Application.DoEvents();
-		}
-
-		// Профили, как их читает программа при запуске: из файла настроек
-		private static void LoadProfiles()
-		{
-			OptionsKkm.Default.Reload();
-			ProfileManager.Current = (ProfileManager)Activator.CreateInstance(typeof(ProfileManager), true);
-		}
-
 		// Запуск: главное окно, как его открывает Program.Main, и модуль "Менеджер ККМ" в нем
 		private static frmKkmManager Start(out frmMain oMain)
 		{
-			LoadProfiles();
-			oMain = new frmMain();
-			oMain.Show();
-			Application.DoEvents();
+			oMain = StartMain();
 			return oMain.MdiChildren.OfType<frmKkmManager>().Single();
 		}
 
@@ -93,10 +72,7 @@ namespace KkmManager.Tests
 		// Закрывает главное окно и ленту эмулятора, убирает добавленные тестом профили
 		private static void Stop(frmMain iMain)
 		{
-			iMain.Close();
-			iMain.Dispose();
-			foreach (var tape in Application.OpenForms.OfType<Open.Kkm.Base.frmTape>().ToList())
-				tape.Close();
+			CloseMain(iMain);
 			LoadProfiles();
 			foreach (var profile in ProfileManager.Current.Profiles.Where(x => !x.IsFixed).ToList())
 				ProfileManager.Current.Profiles.Remove(profile);
@@ -239,18 +215,7 @@ namespace KkmManager.Tests
 
 				var profile = AddProfile(manager, KkmType.Atol10);
 				// Вопрос "Удалить текущую ККМ?" задают лента и затем список: ответ "Да" на оба
-				var asked = new System.Collections.Generic.HashSet<Form>();
-				using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
-				{
-					answer.Tick += (s, e) =>
-					{
-						var question = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal);
-						if (question != null && asked.Add(question))
-							question.DialogResult = DialogResult.Yes;
-					};
-					answer.Start();
-					Click(manager, "iRemoveKkm");
-				}
+				var asked = Answering(() => Click(manager, "iRemoveKkm"), x => x.DialogResult = DialogResult.Yes);
 				Assert.Equal(2, asked.Count);
 				Assert.DoesNotContain(profile, ProfileManager.Current.Profiles);
 				Assert.Contains(Emulator, ProfileManager.Current.Profiles);
