@@ -32,12 +32,7 @@ namespace KkmManager.Tests
 			kkm.OpenSmena();
 			Assert.Equal(SmenaState.Opened, kkm.Status.SmenaState);
 
-			kkm.OpenCheck(CheckType.Sell);
-			kkm.RegisterPosition(new KkmCheckPosition("Кофе в зернах", 2, 150.5, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.RaschetFull));
-			kkm.RegisterPosition(new KkmCheckPosition("Молоко", 1, 99, TaxTypeGroup.Nds10, PredmetRascheta.Tovar, SposobRascheta.RaschetFull));
-			kkm.ApplyPayment(PaymentType.Nalichnimi, 300);
-			kkm.ApplyPayment(PaymentType.Beznalichnimi, 100);
-			kkm.CloseCheck();
+			KkmTests.SellCoffeeAndMilk(kkm);
 			Assert.Equal(kkm.Status.LastFiscalDocumentNumber, kkm.CntCheck.FiscalDocumentNumber);
 			Assert.Contains("Кофе в зернах", kkm.Status.LastClosedCheckContent);
 			Assert.Equal(cash + 300, kkm.Status.MoneyBalance);

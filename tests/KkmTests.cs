@@ -67,6 +67,17 @@ namespace KkmManager.Tests
 			return jsonDir.AutoRemoveSlash() + "\\" + iFdNumber + ".json";
 		}
 
+		// Чек продажи, общий для дня на каждой кассе: кофе 2 x 150,50 и молоко 99, оплата 300 наличными и 100 безналичными
+		internal static void SellCoffeeAndMilk(BaseKkm iKkm)
+		{
+			iKkm.OpenCheck(CheckType.Sell);
+			iKkm.RegisterPosition(new KkmCheckPosition("Кофе в зернах", 2, 150.5, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.RaschetFull));
+			iKkm.RegisterPosition(new KkmCheckPosition("Молоко", 1, 99, TaxTypeGroup.Nds10, PredmetRascheta.Tovar, SposobRascheta.RaschetFull));
+			iKkm.ApplyPayment(PaymentType.Nalichnimi, 300);
+			iKkm.ApplyPayment(PaymentType.Beznalichnimi, 100);
+			iKkm.CloseCheck();
+		}
+
 		[Fact]
 		public void A_day_on_the_emulator_sells_reports_moves_cash_and_refunds()
 		{
@@ -74,12 +85,7 @@ namespace KkmManager.Tests
 			kkm.OpenSmena();
 			Assert.Equal(SmenaState.Opened, kkm.Status.SmenaState);
 
-			kkm.OpenCheck(CheckType.Sell);
-			kkm.RegisterPosition(new KkmCheckPosition("Кофе в зернах", 2, 150.5, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.RaschetFull));
-			kkm.RegisterPosition(new KkmCheckPosition("Молоко", 1, 99, TaxTypeGroup.Nds10, PredmetRascheta.Tovar, SposobRascheta.RaschetFull));
-			kkm.ApplyPayment(PaymentType.Nalichnimi, 300);
-			kkm.ApplyPayment(PaymentType.Beznalichnimi, 100);
-			kkm.CloseCheck();
+			SellCoffeeAndMilk(kkm);
 			var sale = kkm.CntCheck;
 			Assert.Equal("1", sale.FiscalDocumentNumber);
 			Assert.Equal(10400, kkm.Status.MoneyBalance);

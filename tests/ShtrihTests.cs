@@ -33,12 +33,7 @@ namespace KkmManager.Tests
 			Assert.Equal(SmenaState.Opened, kkm.Status.SmenaState);
 			Assert.Equal(1, kkm.Status.SmenaShiftNumber);
 
-			kkm.OpenCheck(CheckType.Sell);
-			kkm.RegisterPosition(new KkmCheckPosition("Кофе в зернах", 2, 150.5, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.RaschetFull));
-			kkm.RegisterPosition(new KkmCheckPosition("Молоко", 1, 99, TaxTypeGroup.Nds10, PredmetRascheta.Tovar, SposobRascheta.RaschetFull));
-			kkm.ApplyPayment(PaymentType.Nalichnimi, 300);
-			kkm.ApplyPayment(PaymentType.Beznalichnimi, 100);
-			kkm.CloseCheck();
+			KkmTests.SellCoffeeAndMilk(kkm);
 			Assert.Equal("3", kkm.CntCheck.FiscalDocumentNumber);
 			Assert.Equal(300, kkm.Status.MoneyBalance);
 			var document = kkm.GetFnDocumentContent("3");
