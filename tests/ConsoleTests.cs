@@ -89,8 +89,22 @@ namespace KkmManager.Tests
 
 		private static void Edit(frmKkmConsole iConsole, string iEditor, object iValue) => Get<BaseEdit>(iConsole, iEditor).EditValue = iValue;
 
-		private static void EnterMoney(frmKkmConsole iConsole, string iItem, string iValue) =>
-			Assert.Single(Answering(() => Click(iConsole, iItem), x => { Get<TextEdit>(x, "textValue").EditValue = iValue; x.DialogResult = DialogResult.OK; }));
+		// Сумма набирается в поле диалога и подтверждается кнопкой "ОК" там, где она видна, или клавишей iKey (Enter, Escape),
+		// которая проходит предобработку клавиш, как из очереди сообщений; не закрытый так диалог закрывается отменой
+		private static void EnterMoney(frmKkmConsole iConsole, string iItem, string iValue, Keys iKey = Keys.None) =>
+			Assert.Single(Answering(() => Click(iConsole, iItem), x =>
+			{
+				var box = Get<TextEdit>(x, "textValue").MaskBox;
+				var ok = Get<SimpleButton>(x, "btnOk");
+				box.Text = iValue;
+				var key = Message.Create(box.Handle, 0x100, (IntPtr)iKey, IntPtr.Zero);
+				if (iKey != Keys.None)
+					box.PreProcessMessage(ref key);
+				else
+					(x.GetChildAtPoint(new System.Drawing.Point(ok.Left + ok.Width / 2, ok.Top + ok.Height / 2)) as Button)?.PerformClick();
+				if (x.DialogResult == DialogResult.None)
+					x.DialogResult = DialogResult.Cancel;
+			}));
 
 		[Fact]
 		public void The_console_connects_shows_status_and_tape_and_disconnects()
@@ -284,11 +298,14 @@ namespace KkmManager.Tests
 			{
 				Click(console, "iOpenSmena");
 				var balance = (double)Kkm(console).Status.MoneyBalance;
-				EnterMoney(console, "iAddMoneyToKkm", "150,5");
-				Assert.Equal("Внесено 150,50 р. на кассу!", Status);
-				EnterMoney(console, "iRemoveMoney4Kkm", "50");
-				Assert.Equal("Выплачено 50,00 р. из кассы!", Status);
-				Assert.Equal(balance + 100.5, (double)Kkm(console).Status.MoneyBalance, 2);
+				EnterMoney(console, "iAddMoneyToKkm", "1500,50");
+				Assert.Equal($"Внесено {1500.5:N2} р. на кассу!", Status);
+				EnterMoney(console, "iRemoveMoney4Kkm", "250", Keys.Enter);
+				Assert.Equal("Выплачено 250,00 р. из кассы!", Status);
+				EnterMoney(console, "iRemoveMoney4Kkm", "100", Keys.Escape);
+				Assert.Equal("Выплачено 250,00 р. из кассы!", Status);
+				Assert.Equal(balance + 1250.5, (double)Kkm(console).Status.MoneyBalance, 2);
+				Assert.Matches(@" 1500,50 р\. в кассу\s+ВЫПЛАТА 250,00 р\. из кассы\s*$", Get<MemoEdit>(console, "memoTape").Text);
 			}
 			finally { Close(); }
 		}

@@ -9,7 +9,7 @@ namespace Core.Legacy.Components.Dialogs
 	/// </summary>
 	public class frmEnterValueDialog : DialogForm
 	{
-		private readonly TextEdit textValue = new TextEdit { Dock = DockStyle.Top };
+		private readonly TextEdit textValue = new TextEdit { Dock = DockStyle.Top, Height = 20 };
 		private readonly SimpleButton btnOk = new SimpleButton { Text = "ОК", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
 		private readonly SimpleButton btnCancel = new SimpleButton { Text = "Отмена", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
 
@@ -21,6 +21,8 @@ namespace Core.Legacy.Components.Dialogs
 			Controls.AddRange(new Control[] { textValue, btnOk, btnCancel });
 			AcceptButton = btnOk;
 			CancelButton = btnCancel;
+			// Enter подтверждает значение, а не переходит к следующему полю
+			EnterAsTAB = false;
 		}
 
 		/// <summary>
