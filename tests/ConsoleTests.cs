@@ -233,6 +233,17 @@ namespace KkmManager.Tests
 				Assert.Equal("Выполнено открытие чека типа 'Приход'!", Status);
 				Click(console, "iOpenCheckRashod");
 				Assert.Equal("На кассе уже имеется открытый чек!", Status);
+				// "Текущий чек" перерисовывается после каждой позиции и оплаты с итогом и остатком чека
+				var grid = Get<PropertyGrid>(Get<KkmCheckControl>(console, "kkmCheckControl1"), "propertyGridCheck");
+				var redrawn = false;
+				grid.Invalidated += (s, e) => redrawn = true;
+				void Shows(double iTotal, double iRemaining)
+				{
+					var items = grid.SelectedGridItem.Parent.Parent.GridItems.Cast<GridItem>().SelectMany(x => x.GridItems.Cast<GridItem>()).ToDictionary(x => x.Label, x => x.Value);
+					Assert.True(redrawn);
+					Assert.Equal(new object[] { iTotal, iRemaining }, new[] { items["Итоговая сумма к оплате"], items["Остаток для внесения"] });
+					redrawn = false;
+				}
 
 				Edit(console, "NameTextEdit", "Хлеб");
 				Edit(console, "CountTextEdit", "2");
@@ -242,15 +253,19 @@ namespace KkmManager.Tests
 				Edit(console, "PredmetRaschetaImageComboBoxEdit", PredmetRascheta.Tovar);
 				Header(console, "dockPanelNewPosition", "Добавить позицию");
 				Assert.Equal("Позиция 'Хлеб' 45,50 x 2 = 91,00 добавлена в открытый чек!", Status);
+				Shows(91, 91);
 				Header(console, "dockPanelNewPosition", "Сгенерировать тестовые данные");
 				Header(console, "dockPanelNewPosition", "Добавить позицию");
+				Shows(191, 191);
 
 				Edit(console, "calcEdit1", 50.0);
 				Header(console, "dockPanelNewPayment", "Внести оплату");
 				Assert.Equal("Оплата 'Наличными', сумма=50,00 внесена в открытый чек!", Status);
+				Shows(191, 141);
 				Edit(console, "imageComboBoxEdit1", PaymentType.Beznalichnimi);
 				Header(console, "dockPanelNewPayment", "Оплата остатка");
 				Assert.Equal("Оплата 'Безналичными', сумма=141,00 внесена по остатку в открытый чек!", Status);
+				Shows(191, 0);
 
 				var check = Kkm(console).CntCheck;
 				Assert.Same(check, Get<PropertyGrid>(Get<KkmCheckControl>(console, "kkmCheckControl1"), "propertyGridCheck").SelectedObject);

@@ -19,6 +19,8 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
 		public void SetDataSource(KkmCheck iCheck)
 		{
 			propertyGridCheck.SelectedObject = iCheck;
+			// Тот же чек приходит снова после каждой позиции и оплаты: сетка перечитывает его свойства
+			propertyGridCheck.Refresh();
 		}
 	}
 }
