@@ -8,12 +8,10 @@ using Dorvanex.Kkm.Manager.UI.Modules;
 namespace Dorvanex.Kkm.Manager.UI
 {
 	/// <summary>
-	/// Главное окно: общая лента (ленты модулей сливаются в нее), модули как дочерние окна,
-	/// строка состояния для Service.SetStatus.
+	/// Главное окно: модули как дочерние окна, каждый со своей лентой, строка состояния для Service.SetStatus.
 	/// </summary>
 	public class frmMain : RibbonForm
 	{
-		private readonly RibbonControl ribbon = new RibbonControl();
 		private readonly StatusStrip statusBar = new StatusStrip();
 		private readonly ToolStripStatusLabel labelStatus = new ToolStripStatusLabel();
 
@@ -21,8 +19,6 @@ namespace Dorvanex.Kkm.Manager.UI
 		{
 			statusBar.Items.Add(labelStatus);
 			Controls.Add(statusBar);
-			Controls.Add(ribbon);
-			Ribbon = ribbon;
 			IsMdiContainer = true;
 			Text = TitleBuilder.MakeKkmManagerModuleTitle() + " " + Service.Version;
 			ClientSize = new System.Drawing.Size(1106, 768);
