@@ -89,8 +89,22 @@ namespace KkmManager.Tests
 
 		private static void Edit(frmKkmConsole iConsole, string iEditor, object iValue) => Get<BaseEdit>(iConsole, iEditor).EditValue = iValue;
 
-		private static void EnterMoney(frmKkmConsole iConsole, string iItem, string iValue) =>
-			Assert.Single(Answering(() => Click(iConsole, iItem), x => { Get<TextEdit>(x, "textValue").EditValue = iValue; x.DialogResult = DialogResult.OK; }));
+		// Сумма набирается в поле диалога и подтверждается кнопкой "ОК" там, где она видна, или клавишей iKey (Enter, Escape),
+		// которая проходит предобработку клавиш, как из очереди сообщений; не закрытый так диалог закрывается отменой
+		private static void EnterMoney(frmKkmConsole iConsole, string iItem, string iValue, Keys iKey = Keys.None) =>
+			Assert.Single(Answering(() => Click(iConsole, iItem), x =>
+			{
+				var box = Get<TextEdit>(x, "textValue").MaskBox;
+				var ok = Get<SimpleButton>(x, "btnOk");
+				box.Text = iValue;
+				var key = Message.Create(box.Handle, 0x100, (IntPtr)iKey, IntPtr.Zero);
+				if (iKey != Keys.None)
+					box.PreProcessMessage(ref key);
+				else
+					(x.GetChildAtPoint(new System.Drawing.Point(ok.Left + ok.Width / 2, ok.Top + ok.Height / 2)) as Button)?.PerformClick();
+				if (x.DialogResult == DialogResult.None)
+					x.DialogResult = DialogResult.Cancel;
+			}));
 
 		[Fact]
 		public void The_console_connects_shows_status_and_tape_and_disconnects()
@@ -219,6 +233,17 @@ namespace KkmManager.Tests
 				Assert.Equal("Выполнено открытие чека типа 'Приход'!", Status);
 				Click(console, "iOpenCheckRashod");
 				Assert.Equal("На кассе уже имеется открытый чек!", Status);
+				// "Текущий чек" перерисовывается после каждой позиции и оплаты с итогом и остатком чека
+				var grid = Get<PropertyGrid>(Get<KkmCheckControl>(console, "kkmCheckControl1"), "propertyGridCheck");
+				var redrawn = false;
+				grid.Invalidated += (s, e) => redrawn = true;
+				void Shows(double iTotal, double iRemaining)
+				{
+					var items = grid.SelectedGridItem.Parent.Parent.GridItems.Cast<GridItem>().SelectMany(x => x.GridItems.Cast<GridItem>()).ToDictionary(x => x.Label, x => x.Value);
+					Assert.True(redrawn);
+					Assert.Equal(new object[] { iTotal, iRemaining }, new[] { items["Итоговая сумма к оплате"], items["Остаток для внесения"] });
+					redrawn = false;
+				}
 
 				Edit(console, "NameTextEdit", "Хлеб");
 				Edit(console, "CountTextEdit", "2");
@@ -228,15 +253,19 @@ namespace KkmManager.Tests
 				Edit(console, "PredmetRaschetaImageComboBoxEdit", PredmetRascheta.Tovar);
 				Header(console, "dockPanelNewPosition", "Добавить позицию");
 				Assert.Equal("Позиция 'Хлеб' 45,50 x 2 = 91,00 добавлена в открытый чек!", Status);
+				Shows(91, 91);
 				Header(console, "dockPanelNewPosition", "Сгенерировать тестовые данные");
 				Header(console, "dockPanelNewPosition", "Добавить позицию");
+				Shows(191, 191);
 
 				Edit(console, "calcEdit1", 50.0);
 				Header(console, "dockPanelNewPayment", "Внести оплату");
 				Assert.Equal("Оплата 'Наличными', сумма=50,00 внесена в открытый чек!", Status);
+				Shows(191, 141);
 				Edit(console, "imageComboBoxEdit1", PaymentType.Beznalichnimi);
 				Header(console, "dockPanelNewPayment", "Оплата остатка");
 				Assert.Equal("Оплата 'Безналичными', сумма=141,00 внесена по остатку в открытый чек!", Status);
+				Shows(191, 0);
 
 				var check = Kkm(console).CntCheck;
 				Assert.Same(check, Get<PropertyGrid>(Get<KkmCheckControl>(console, "kkmCheckControl1"), "propertyGridCheck").SelectedObject);
@@ -284,11 +313,14 @@ namespace KkmManager.Tests
 			{
 				Click(console, "iOpenSmena");
 				var balance = (double)Kkm(console).Status.MoneyBalance;
-				EnterMoney(console, "iAddMoneyToKkm", "150,5");
-				Assert.Equal("Внесено 150,50 р. на кассу!", Status);
-				EnterMoney(console, "iRemoveMoney4Kkm", "50");
-				Assert.Equal("Выплачено 50,00 р. из кассы!", Status);
-				Assert.Equal(balance + 100.5, (double)Kkm(console).Status.MoneyBalance, 2);
+				EnterMoney(console, "iAddMoneyToKkm", "1500,50");
+				Assert.Equal($"Внесено {1500.5:N2} р. на кассу!", Status);
+				EnterMoney(console, "iRemoveMoney4Kkm", "250", Keys.Enter);
+				Assert.Equal("Выплачено 250,00 р. из кассы!", Status);
+				EnterMoney(console, "iRemoveMoney4Kkm", "100", Keys.Escape);
+				Assert.Equal("Выплачено 250,00 р. из кассы!", Status);
+				Assert.Equal(balance + 1250.5, (double)Kkm(console).Status.MoneyBalance, 2);
+				Assert.Matches(@" 1500,50 р\. в кассу\s+ВЫПЛАТА 250,00 р\. из кассы\s*$", Get<MemoEdit>(console, "memoTape").Text);
 			}
 			finally { Close(); }
 		}
