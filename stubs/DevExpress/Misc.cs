@@ -138,6 +138,14 @@ namespace DevExpress.XtraTreeList
     {
         readonly List<TreeListColumn> list = new List<TreeListColumn>();
         public int Count => list.Count;
+
+        public TreeListColumn AddField(string fieldName)
+        {
+            var column = new TreeListColumn { FieldName = fieldName, AbsoluteIndex = list.Count, Visible = true, VisibleIndex = list.Count };
+            list.Add(column);
+            return column;
+        }
+
         public IEnumerator<TreeListColumn> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
     }
