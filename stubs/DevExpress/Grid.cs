@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -30,6 +31,8 @@ namespace DevExpress.XtraGrid
         bool initializing, useNavigator;
         internal readonly DataGridView Grid = new ViewGrid();
         internal readonly Label Caption = new Label();
+        internal readonly Panel Footer = new Panel { Dock = DockStyle.Bottom, Height = 22, Visible = false };
+        internal readonly LinkLabel FilterBar = new LinkLabel { Dock = DockStyle.Bottom, Text = "Включен фильтр. Показать все строки", Visible = false };
 
         public GridControl()
         {
@@ -48,6 +51,11 @@ namespace DevExpress.XtraGrid
             Controls.Add(Grid);
             Controls.Add(Caption);
             Controls.Add(EmbeddedNavigator);
+            Controls.Add(Footer);
+            Controls.Add(FilterBar);
+            FilterBar.LinkClicked += (s, e) => (mainView as ColumnView)?.ActiveFilter.Clear();
+            Footer.Paint += (s, e) => (mainView as GridView)?.PaintFooter(e.Graphics);
+            Grid.Paint += (s, e) => Footer.Invalidate();
         }
 
         public object DataSource
@@ -63,7 +71,10 @@ namespace DevExpress.XtraGrid
             {
                 mainView = value;
                 if (value != null)
+                {
                     value.GridControl = this;
+                    ViewCollection.AddRange(new[] { value });
+                }
                 Attach();
             }
         }
@@ -104,7 +115,7 @@ namespace DevExpress.XtraGrid
 
         public void AddRange(BaseView[] views)
         {
-            list.AddRange(views);
+            list.AddRange(views.Where(x => !list.Contains(x)));
         }
 
         public BaseView this[int index] => list[index];
@@ -116,11 +127,15 @@ namespace DevExpress.XtraGrid
         public object Tag { get; set; }
         internal SummaryItemType SummaryType { get; set; }
         internal string DisplayFormat { get; set; }
+        internal bool Shown;
+        internal Action Changed = () => { };
 
         public void SetSummary(SummaryItemType summaryType, string displayFormat)
         {
             SummaryType = summaryType;
             DisplayFormat = displayFormat;
+            Shown = true;
+            Changed();
         }
     }
 
@@ -184,17 +199,37 @@ namespace DevExpress.XtraGrid.Columns
         public int ImageIndex { get; set; } = -1;
     }
 
+    /// <summary>A column's filter: a condition, or the column's value equal to the given one.</summary>
     public class ColumnFilterInfo
     {
-        public ColumnFilterInfo(CriteriaOperator filterCriteria) { }
-        public ColumnFilterInfo(ColumnFilterType type, object value, string filterString) { }
+        readonly CriteriaOperator criteria;
+        readonly object value;
+
+        public ColumnFilterInfo(CriteriaOperator filterCriteria)
+        {
+            criteria = filterCriteria;
+        }
+
+        public ColumnFilterInfo(ColumnFilterType type, object value, string filterString)
+        {
+            this.value = value;
+        }
+
+        internal bool Fits(GridColumn column, Func<string, object> values) =>
+            (criteria ?? new BinaryOperator(column.FieldName, value)).Fits(values);
     }
 
     /// <summary>A grid column: the field it shows, whether and where it is shown, its width and editor.</summary>
     public class GridColumn
     {
-        int visibleIndex = -1;
+        int visibleIndex = -1, width = 75;
+        ColumnFilterInfo filterInfo;
         internal ColumnView View;
+
+        public GridColumn()
+        {
+            SummaryItem.Changed = () => View?.GridControl?.Footer.Invalidate();
+        }
 
         public RepositoryItem ColumnEdit { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
@@ -205,14 +240,26 @@ namespace DevExpress.XtraGrid.Columns
         public string Name { get; set; }
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
-        public int Width { get; set; } = 75;
+        public int Width
+        {
+            get { return width; }
+            set { width = value; View?.ApplyWidth(this); }
+        }
+
         public string Caption { get; set; }
         public object Tag { get; set; }
         public string ToolTip { get; set; }
-        public ColumnFilterInfo FilterInfo { get; set; }
+        public ColumnFilterInfo FilterInfo
+        {
+            get { return filterInfo; }
+            set { filterInfo = value; View?.ApplyFilter(); }
+        }
+
         public ColumnFilterMode FilterMode { get; set; }
         public bool ShowUnboundExpressionMenu { get; set; }
         public UnboundColumnType UnboundType { get; set; }
+        /// <summary>The calculated column's expression over the row's fields, as the unbound expression editor sets it ([Price] * 2).</summary>
+        internal string UnboundExpression { get; set; }
         public GridColumnSummaryItem SummaryItem { get; } = new GridColumnSummaryItem();
 
         public bool Visible
@@ -287,7 +334,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class ViewFilter
     {
-        public void Clear() { }
+        internal Action Cleared = () => { };
+
+        public void Clear() => Cleared();
     }
 
     public class ColumnViewOptionsFilter
@@ -407,19 +456,44 @@ namespace DevExpress.XtraGrid.Views.Base
         DataGridView grid;
         int lastFocused = InvalidRowHandle;
         bool rowDirty, quiet;
+        GridColumn focusedColumn;
+        CriteriaOperator activeFilterCriteria;
 
         public ColumnView()
         {
             Columns = new GridColumnCollection(this);
             DataController.List = () => List;
+            ActiveFilter.Cleared = () =>
+            {
+                activeFilterCriteria = null;
+                foreach (var column in Columns.List)
+                    column.FilterInfo = null;
+                ApplyFilter();
+            };
         }
 
         public GridColumnCollection Columns { get; }
         public object Images { get; set; }
         public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
         public ViewFilter ActiveFilter { get; } = new ViewFilter();
-        public CriteriaOperator ActiveFilterCriteria { get; set; }
-        public GridColumn FocusedColumn { get; set; }
+        public CriteriaOperator ActiveFilterCriteria
+        {
+            get { return activeFilterCriteria; }
+            set { activeFilterCriteria = value; ApplyFilter(); }
+        }
+
+        /// <summary>The column of the current cell; set, the current cell moves to it in the focused row.</summary>
+        public GridColumn FocusedColumn
+        {
+            get { return grid?.CurrentCell?.OwningColumn.Tag as GridColumn ?? focusedColumn; }
+            set
+            {
+                focusedColumn = value;
+                var cell = grid?.CurrentRow?.Cells.Cast<DataGridViewCell>().FirstOrDefault(x => x.OwningColumn.Tag == value);
+                if (cell != null)
+                    Quietly(() => grid.CurrentCell = cell);
+            }
+        }
 
         public event RowAllowEventHandler BeforeLeaveRow;
         public event FocusedRowChangedEventHandler FocusedRowChanged;
@@ -515,10 +589,40 @@ namespace DevExpress.XtraGrid.Views.Base
                 row.ErrorText = errorText;
         }
 
+        /// <summary>The field's value; an unbound column's value is its expression's, then what CustomUnboundColumnData gives.</summary>
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
             var row = GetRow(rowHandle);
-            return row == null ? null : Property(column.FieldName)?.GetValue(row);
+            if (row == null || column.UnboundType == UnboundColumnType.Bound)
+                return row == null ? null : Property(column.FieldName)?.GetValue(row);
+            var args = new CustomColumnDataEventArgs { Column = column, IsGetData = true, Row = row, Value = Evaluate(column.UnboundExpression, row) };
+            CustomUnboundColumnData?.Invoke(this, args);
+            return args.Value;
+        }
+
+        /// <summary>An expression over the row's fields, worked out by a DataTable's expression column; an error gives "#Err".</summary>
+        internal object Evaluate(string expression, object row)
+        {
+            if (string.IsNullOrEmpty(expression))
+                return null;
+            using (var table = new DataTable())
+            {
+                var properties = ListBindingHelper.GetListItemProperties(GridControl.DataSource).Cast<PropertyDescriptor>().ToList();
+                foreach (var property in properties)
+                    table.Columns.Add(property.Name, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
+                try
+                {
+                    table.Columns.Add("\u0001", typeof(object), expression);
+                    if (row == null)
+                        return null;
+                    table.Rows.Add(properties.Select(x => x.GetValue(row) ?? DBNull.Value).ToArray());
+                    return table.Rows[0][table.Columns.Count - 1];
+                }
+                catch (Exception) when (row != null)
+                {
+                    return "#Err";
+                }
+            }
         }
 
         public string GetRowCellDisplayText(int rowHandle, string fieldName)
@@ -635,6 +739,42 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal virtual bool Editable(GridColumn column) => !column.OptionsColumn.ReadOnly;
 
+        internal void ApplyWidth(GridColumn column)
+        {
+            var shown = grid?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Tag == column);
+            if (shown == null)
+                return;
+            shown.Width = Math.Max(column.Width, 5);
+            shown.FillWeight = Math.Max(column.Width, 1);
+        }
+
+        /// <summary>Rows that don't fit the column filters and ActiveFilterCriteria are hidden; the focus leaves a hidden row.</summary>
+        internal void ApplyFilter()
+        {
+            if (grid == null)
+                return;
+            Quietly(() =>
+            {
+                if (grid.CurrentCell != null && !Fits(grid.CurrentCell.RowIndex))
+                    grid.CurrentCell = null;
+                foreach (DataGridViewRow row in grid.Rows)
+                    if (!row.IsNewRow)
+                        row.Visible = Fits(row.Index);
+                var first = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => x.Visible);
+                var column = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Visible);
+                if (grid.CurrentCell == null && first != null && column != null)
+                    grid.CurrentCell = first.Cells[column.Index];
+            });
+            GridControl.FilterBar.Visible = activeFilterCriteria != null || Columns.Any(x => x.FilterInfo != null);
+            OnFocusChanged();
+        }
+
+        internal bool Fits(int rowHandle)
+        {
+            Func<string, object> value = field => GetRowCellValue(rowHandle, Columns[field] ?? new GridColumn { FieldName = field });
+            return (activeFilterCriteria?.Fits(value) ?? true) && Columns.All(x => x.FilterInfo == null || x.FilterInfo.Fits(x, value));
+        }
+
         internal void Rebuild()
         {
             if (GridControl != null && grid != null)
@@ -665,6 +805,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 };
                 grid.DataError += (s, e) => e.ThrowException = false;
                 grid.KeyDown += (s, e) => OnKeyDown(e);
+                grid.CellFormatting += (s, e) => (this as GridView)?.FormatCell(e);
+                grid.MouseUp += (s, e) =>
+                {
+                    if (e.Button == MouseButtons.Right)
+                        (this as GridView)?.ShowMenu(e.Location);
+                };
                 control.EmbeddedNavigator.StandardAction = OnNavigatorButton;
             }
             Quietly(() =>
@@ -677,6 +823,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 ApplyOptions(control);
                 grid.DataSource = control.DataSource;
             });
+            ApplyFilter();
             lastFocused = FocusedRowHandle;
         }
 
@@ -836,9 +983,23 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsView
     {
-        public bool ColumnAutoWidth { get; set; } = true;
+        bool columnAutoWidth = true, showFooter;
+        internal Action Changed = () => { };
+
+        public bool ColumnAutoWidth
+        {
+            get { return columnAutoWidth; }
+            set { columnAutoWidth = value; Changed(); }
+        }
+
         public NewItemRowPosition NewItemRowPosition { get; set; }
-        public bool ShowFooter { get; set; }
+
+        public bool ShowFooter
+        {
+            get { return showFooter; }
+            set { showFooter = value; Changed(); }
+        }
+
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowViewCaption { get; set; }
         public int BestFitMaxRowCount { get; set; }
@@ -905,6 +1066,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (Grid != null)
                     Grid.MultiSelect = OptionsSelection.MultiSelect;
             };
+            OptionsView.Changed = () =>
+            {
+                if (Grid != null)
+                    ApplyOptions(GridControl);
+            };
         }
 
         public DrawFocusRectStyle FocusRectStyle { get; set; }
@@ -948,11 +1114,90 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             control.Caption.Text = ViewCaption;
             control.Caption.Visible = OptionsView.ShowViewCaption;
+            control.Footer.Visible = OptionsView.ShowFooter;
         }
 
+        /// <summary>Each shown column takes the width its caption and cells need.</summary>
         public void BestFitColumns()
         {
-            Grid?.AutoResizeColumns();
+            foreach (var column in Grid?.Columns.Cast<DataGridViewColumn>().ToList() ?? new List<DataGridViewColumn>())
+                ((GridColumn)column.Tag).Width = column.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+        }
+
+        /// <summary>Focuses the cell under the point, raises PopupMenuShowing with a menu for it (a header's: the column menu) and shows the menu there.</summary>
+        internal ContextMenuStrip ShowMenu(Point point)
+        {
+            var hit = Grid.HitTest(point.X, point.Y);
+            var args = new PopupMenuShowingEventArgs { MenuType = hit.Type == DataGridViewHitTestType.ColumnHeader ? GridMenuType.Column : GridMenuType.Row };
+            args.HitInfo.Column = hit.ColumnIndex >= 0 ? Grid.Columns[hit.ColumnIndex].Tag as GridColumn : null;
+            if (hit.RowIndex >= 0)
+            {
+                FocusedRowHandle = hit.RowIndex;
+                if (args.HitInfo.Column != null)
+                    FocusedColumn = args.HitInfo.Column;
+                args.HitInfo.HitTest = hit.Type == DataGridViewHitTestType.Cell ? GridHitTest.RowCell : GridHitTest.None;
+            }
+            PopupMenuShowing?.Invoke(this, args);
+            return args.Menu.Show(Grid, point);
+        }
+
+        /// <summary>A cell as shown: an unbound column's value, the row's style from RowStyle, the text CustomDrawCell sets.</summary>
+        internal void FormatCell(DataGridViewCellFormattingEventArgs e)
+        {
+            var column = e.ColumnIndex >= 0 ? Grid.Columns[e.ColumnIndex].Tag as GridColumn : null;
+            if (column == null || e.RowIndex < 0 || Grid.Rows[e.RowIndex].IsNewRow)
+                return;
+            if (column.UnboundType != UnboundColumnType.Bound)
+                e.Value = GetRowCellValue(e.RowIndex, column);
+            var style = new RowStyleEventArgs { RowHandle = e.RowIndex };
+            RowStyle?.Invoke(this, style);
+            if (!style.Appearance.BackColor.IsEmpty)
+                e.CellStyle.BackColor = style.Appearance.BackColor;
+            if (!style.Appearance.ForeColor.IsEmpty)
+                e.CellStyle.ForeColor = style.Appearance.ForeColor;
+            if (style.HighPriority)
+            {
+                e.CellStyle.SelectionBackColor = e.CellStyle.BackColor;
+                e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor;
+            }
+            var text = e.Value is IFormattable formattable && !string.IsNullOrEmpty(e.CellStyle.Format)
+                ? formattable.ToString(e.CellStyle.Format, e.CellStyle.FormatProvider) : Convert.ToString(e.Value);
+            var draw = new RowCellCustomDrawEventArgs { Cell = new GridCellInfo(), CellValue = e.Value, Column = column, DisplayText = text, RowHandle = e.RowIndex };
+            CustomDrawCell?.Invoke(this, draw);
+            if (draw.DisplayText != text)
+            {
+                e.Value = draw.DisplayText;
+                e.FormattingApplied = true;
+            }
+        }
+
+        /// <summary>The footer: under each shown column with a summary, its total over the shown rows (a custom one from CustomSummaryCalculate).</summary>
+        internal void PaintFooter(Graphics graphics)
+        {
+            if (Grid == null)
+                return;
+            foreach (DataGridViewColumn shown in Grid.Columns)
+            {
+                var item = ((GridColumn)shown.Tag).SummaryItem;
+                if (!item.Shown || !shown.Visible)
+                    continue;
+                var args = new CustomSummaryEventArgs { Item = item, SummaryProcess = CustomSummaryProcess.Start };
+                CustomSummaryCalculate?.Invoke(this, args);
+                args.SummaryProcess = CustomSummaryProcess.Calculate;
+                foreach (DataGridViewRow row in Grid.Rows)
+                {
+                    if (row.IsNewRow || !row.Visible)
+                        continue;
+                    args.FieldValue = GetRowCellValue(row.Index, (GridColumn)shown.Tag);
+                    CustomSummaryCalculate?.Invoke(this, args);
+                }
+                args.SummaryProcess = CustomSummaryProcess.Finalize;
+                CustomSummaryCalculate?.Invoke(this, args);
+                var text = string.Format(string.IsNullOrEmpty(item.DisplayFormat) ? "{0}" : item.DisplayFormat, args.TotalValue);
+                var place = Grid.GetColumnDisplayRectangle(shown.Index, false);
+                TextRenderer.DrawText(graphics, text, Grid.Font, new Rectangle(place.X, 0, place.Width, GridControl.Footer.Height), Grid.ForeColor,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            }
         }
 
         public void CopyToClipboard()
@@ -967,7 +1212,34 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int GetRelationCount(int rowHandle) => 0;
         public bool IsMasterRowEmptyEx(int rowHandle, int relationIndex) => true;
         public void SetMasterRowExpanded(int rowHandle, bool expanded) { }
-        public void ShowUnboundExpressionEditor(GridColumn column) { }
+        /// <summary>Asks for the calculated column's expression over the row's fields; a wrong one is told and asked again.</summary>
+        public void ShowUnboundExpressionEditor(GridColumn column)
+        {
+            var fields = string.Join(", ", ListBindingHelper.GetListItemProperties(GridControl.DataSource).Cast<PropertyDescriptor>().Select(x => "[" + x.Name + "]"));
+            using (var form = new Form { Text = "Выражение колонки " + column.Caption, Width = 500, Height = 160, StartPosition = FormStartPosition.CenterParent })
+            {
+                var label = new Label { Text = "Поля: " + fields, Dock = DockStyle.Top, Height = 40 };
+                var box = new TextBox { Text = column.UnboundExpression, Dock = DockStyle.Top };
+                var ok = new Button { Text = "OK", Dock = DockStyle.Bottom };
+                form.Controls.AddRange(new Control[] { box, label, ok });
+                form.AcceptButton = ok;
+                ok.Click += (s, e) =>
+                {
+                    try
+                    {
+                        Evaluate(box.Text, null);
+                        column.UnboundExpression = box.Text;
+                        form.DialogResult = DialogResult.OK;
+                    }
+                    catch (Exception error)
+                    {
+                        MessageBox.Show(error.Message, form.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+                };
+                if (form.ShowDialog() == DialogResult.OK)
+                    Grid?.Invalidate();
+            }
+        }
 
         public override void EndInit()
         {

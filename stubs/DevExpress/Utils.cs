@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
@@ -165,7 +167,7 @@ namespace DevExpress.Utils.Menu
         public object Tag { get; set; }
         public bool Visible { get; set; } = true;
 
-        internal void OnClick()
+        internal virtual void OnClick()
         {
             click?.Invoke(this, EventArgs.Empty);
         }
@@ -180,6 +182,13 @@ namespace DevExpress.Utils.Menu
         }
 
         public bool Checked { get; set; }
+
+        /// <summary>A click turns the check over, then runs the handler, which reads the new state.</summary>
+        internal override void OnClick()
+        {
+            Checked = !Checked;
+            base.OnClick();
+        }
     }
 
     public class DXSubMenuItem : DXMenuItem
@@ -192,6 +201,31 @@ namespace DevExpress.Utils.Menu
     public class DXPopupMenu : DXSubMenuItem
     {
         internal DXPopupMenu() : base("") { }
+
+        /// <summary>Shows the items as a context menu at the point of the control; a picked item runs its handler.</summary>
+        internal ContextMenuStrip Show(Control control, Point point)
+        {
+            var strip = new ContextMenuStrip();
+            Fill(strip.Items, Items);
+            if (strip.Items.Count > 0)
+                strip.Show(control, point);
+            return strip;
+        }
+
+        static void Fill(ToolStripItemCollection target, DXMenuItemCollection items)
+        {
+            foreach (var item in items.Where(x => x.Visible))
+            {
+                if (item.BeginGroup && target.Count > 0)
+                    target.Add(new ToolStripSeparator());
+                var menuItem = new ToolStripMenuItem(item.Caption, item.Image) { Enabled = item.Enabled, Checked = (item as DXMenuCheckItem)?.Checked ?? false };
+                if (item is DXSubMenuItem sub)
+                    Fill(menuItem.DropDownItems, sub.Items);
+                else
+                    menuItem.Click += (s, e) => item.OnClick();
+                target.Add(menuItem);
+            }
+        }
     }
 
     public class DXMenuItemCollection : IEnumerable<DXMenuItem>
@@ -315,21 +349,63 @@ namespace DevExpress.Data.Filtering
 {
     public enum GroupOperatorType { And, Or }
 
-    public class CriteriaOperator { }
+    /// <summary>A filter condition on a row's values, read by field name.</summary>
+    public abstract class CriteriaOperator
+    {
+        internal abstract bool Fits(Func<string, object> value);
 
+        /// <summary>Equal values, or values of other types with the same text (a number against its text); null and DBNull alike.</summary>
+        internal static bool Same(object left, object right)
+        {
+            left = left is DBNull ? null : left;
+            right = right is DBNull ? null : right;
+            return Equals(left, right) || left != null && right != null && Convert.ToString(left) == Convert.ToString(right);
+        }
+    }
+
+    /// <summary>The field equals the value.</summary>
     public class BinaryOperator : CriteriaOperator
     {
-        public BinaryOperator(string propertyName, object value) { }
+        readonly string propertyName;
+        readonly object operand;
+
+        public BinaryOperator(string propertyName, object value)
+        {
+            this.propertyName = propertyName;
+            operand = value;
+        }
+
+        internal override bool Fits(Func<string, object> value) => Same(value(propertyName), operand);
     }
 
+    /// <summary>All (And) or any (Or) of the operands fit.</summary>
     public class GroupOperator : CriteriaOperator
     {
-        public GroupOperator(GroupOperatorType type, IEnumerable<CriteriaOperator> operands) { }
+        readonly GroupOperatorType type;
+        readonly List<CriteriaOperator> operands;
+
+        public GroupOperator(GroupOperatorType type, IEnumerable<CriteriaOperator> operands)
+        {
+            this.type = type;
+            this.operands = operands.ToList();
+        }
+
+        internal override bool Fits(Func<string, object> value) => type == GroupOperatorType.And ? operands.All(x => x.Fits(value)) : operands.Any(x => x.Fits(value));
     }
 
+    /// <summary>The field equals one of the values.</summary>
     public class InOperator : CriteriaOperator
     {
-        public InOperator(string propertyName, IEnumerable values) { }
+        readonly string propertyName;
+        readonly List<object> values;
+
+        public InOperator(string propertyName, IEnumerable values)
+        {
+            this.propertyName = propertyName;
+            this.values = values.Cast<object>().ToList();
+        }
+
+        internal override bool Fits(Func<string, object> value) => values.Any(x => Same(value(propertyName), x));
     }
 }
 
