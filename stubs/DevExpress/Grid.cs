@@ -744,7 +744,8 @@ namespace DevExpress.XtraGrid.Views.Base
             var shown = grid?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Tag == column);
             if (shown == null)
                 return;
-            shown.Width = Math.Max(column.Width, 5);
+            if (grid.AutoSizeColumnsMode != DataGridViewAutoSizeColumnsMode.Fill)
+                shown.Width = Math.Max(column.Width, 5);
             shown.FillWeight = Math.Max(column.Width, 1);
         }
 
@@ -755,14 +756,15 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             Quietly(() =>
             {
-                if (grid.CurrentCell != null && !Fits(grid.CurrentCell.RowIndex))
+                var left = grid.CurrentCell != null && !Fits(grid.CurrentCell.RowIndex);
+                if (left)
                     grid.CurrentCell = null;
                 foreach (DataGridViewRow row in grid.Rows)
                     if (!row.IsNewRow)
                         row.Visible = Fits(row.Index);
                 var first = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => x.Visible);
                 var column = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Visible);
-                if (grid.CurrentCell == null && first != null && column != null)
+                if (left && first != null && column != null)
                     grid.CurrentCell = first.Cells[column.Index];
             });
             GridControl.FilterBar.Visible = activeFilterCriteria != null || Columns.Any(x => x.FilterInfo != null);

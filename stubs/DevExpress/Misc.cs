@@ -137,12 +137,14 @@ namespace DevExpress.XtraTreeList
     public class TreeListColumnCollection : IEnumerable<TreeListColumn>
     {
         readonly List<TreeListColumn> list = new List<TreeListColumn>();
+        internal Action Changed = () => { };
         public int Count => list.Count;
 
         public TreeListColumn AddField(string fieldName)
         {
-            var column = new TreeListColumn { FieldName = fieldName, AbsoluteIndex = list.Count, Visible = true, VisibleIndex = list.Count };
+            var column = new TreeListColumn { FieldName = fieldName, AbsoluteIndex = list.Count, Visible = true, VisibleIndex = list.Count, Changed = () => Changed() };
             list.Add(column);
+            Changed();
             return column;
         }
 
@@ -203,9 +205,23 @@ namespace DevExpress.XtraTreeList
         public bool ShowIndentAsRowStyle { get; set; }
     }
 
-    /// <summary>A tree of nodes holding data records (not drawn).</summary>
+    /// <summary>
+    /// A tree of nodes holding data records, shown as the rows of a DataGridView: the nodes under expanded parents that fit
+    /// the column filters (or have children that fit), indented, "+"/"-" before a node with children (a click there or a
+    /// double click opens or closes it). A right-click focuses the cell, raises PopupMenuShowing and shows the menu.
+    /// </summary>
     public class TreeList : Control, ISupportInitialize
     {
+        readonly DataGridView grid = new DataGridView
+        {
+            Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, BackgroundColor = SystemColors.Window, MultiSelect = false,
+        };
+        readonly LinkLabel filterBar = new LinkLabel { Dock = DockStyle.Bottom, Text = "Включен фильтр. Показать все строки", Visible = false };
+        TreeListNode focusedNode;
+        TreeListColumn focusedColumn;
+        bool quiet;
+
         public interface IVirtualTreeListData
         {
             void VirtualTreeGetChildNodes(VirtualTreeGetChildNodesInfo info);
@@ -217,13 +233,111 @@ namespace DevExpress.XtraTreeList
         {
             Nodes = new TreeListNodes(this);
             NodesIterator = new TreeListNodesIterator(this);
+            ViewInfo.RowsInfo.Shown = () => ShownNodes(Nodes).Select(x => new RowInfo { Node = x }).ToList();
+            Columns.Changed = RefreshRows;
+            Controls.Add(grid);
+            Controls.Add(filterBar);
+            filterBar.LinkClicked += (s, e) =>
+            {
+                foreach (var column in Columns)
+                    column.FilterInfo = null;
+            };
+            grid.CurrentCellChanged += (s, e) =>
+            {
+                if (quiet || grid.CurrentCell == null)
+                    return;
+                focusedNode = (TreeListNode)grid.CurrentRow.Tag;
+                focusedColumn = (TreeListColumn)grid.CurrentCell.OwningColumn.Tag;
+            };
+            grid.CellMouseClick += (s, e) =>
+            {
+                if (e.RowIndex < 0)
+                    return;
+                var node = (TreeListNode)grid.Rows[e.RowIndex].Tag;
+                if (e.Button == MouseButtons.Left && e.ColumnIndex == 0 && node.HasChildren
+                    && e.X < TextRenderer.MeasureText(Indent(node), grid.Font).Width)
+                    node.Expanded = !node.Expanded;
+            };
+            grid.CellMouseDoubleClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0)
+                    ((TreeListNode)grid.Rows[e.RowIndex].Tag).Expanded ^= true;
+            };
+            grid.MouseUp += (s, e) =>
+            {
+                if (e.Button == MouseButtons.Right)
+                    ShowMenu(e.Location);
+            };
         }
+
+        /// <summary>Focuses the cell under the point, raises PopupMenuShowing and shows the menu there.</summary>
+        internal ContextMenuStrip ShowMenu(Point point)
+        {
+            var hit = grid.HitTest(point.X, point.Y);
+            if (hit.RowIndex >= 0 && hit.ColumnIndex >= 0)
+                grid.CurrentCell = grid[hit.ColumnIndex, hit.RowIndex];
+            var args = new PopupMenuShowingEventArgs();
+            PopupMenuShowing?.Invoke(this, args);
+            return args.Menu.Show(grid, point);
+        }
+
+        static string Indent(TreeListNode node) => new string(' ', node.Level * 4) + (node.HasChildren ? node.Expanded ? "- " : "+ " : "   ");
+
+        IEnumerable<TreeListNode> ShownNodes(TreeListNodes nodes) =>
+            nodes.Where(Fits).SelectMany(x => new[] { x }.Concat(x.Expanded ? ShownNodes(x.Nodes) : new TreeListNode[0]));
+
+        bool Fits(TreeListNode node) => Columns.All(x => x.FilterInfo == null || x.FilterInfo.Fits(node)) || node.Nodes.Any(Fits);
+
+        /// <summary>The rows again after a change of the nodes, their state, the columns or the filters; the focus stays on its node.</summary>
+        internal void RefreshRows()
+        {
+            var columns = Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex).ToList();
+            quiet = true;
+            try
+            {
+                grid.Rows.Clear();
+                if (!grid.Columns.Cast<DataGridViewColumn>().Select(x => Tuple.Create(x.Tag, x.HeaderText)).SequenceEqual(columns.Select(x => Tuple.Create((object)x, x.GetCaption()))))
+                {
+                    grid.Columns.Clear();
+                    foreach (var column in columns)
+                        grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = column.GetCaption(), Tag = column, SortMode = DataGridViewColumnSortMode.NotSortable });
+                }
+                if (columns.Count == 0)
+                    return;
+                foreach (var node in ShownNodes(Nodes))
+                {
+                    var row = grid.Rows[grid.Rows.Add(columns.Select((x, i) => (object)((i == 0 ? Indent(node) : "") + node.GetDisplayText(x))).ToArray())];
+                    row.Tag = node;
+                    if (node == focusedNode)
+                        grid.CurrentCell = row.Cells[Math.Max(columns.IndexOf(FocusedColumn), 0)];
+                }
+                if (focusedNode == null || grid.CurrentCell?.OwningRow.Tag != focusedNode)
+                    grid.CurrentCell = null;
+            }
+            finally
+            {
+                quiet = false;
+            }
+            filterBar.Visible = Columns.Any(x => x.FilterInfo != null);
+        }
+
 
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public TreeListColumnCollection Columns { get; } = new TreeListColumnCollection();
         public string FindFilterText { get; private set; } = "";
-        public TreeListColumn FocusedColumn { get; set; }
-        public TreeListNode FocusedNode { get; set; }
+        /// <summary>The column of the current cell; with none picked yet, the first shown column.</summary>
+        public TreeListColumn FocusedColumn
+        {
+            get { return focusedColumn ?? Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex).FirstOrDefault(); }
+            set { focusedColumn = value; RefreshRows(); }
+        }
+
+        public TreeListNode FocusedNode
+        {
+            get { return focusedNode; }
+            set { focusedNode = value; RefreshRows(); }
+        }
+
         public object FocusedValue => FocusedNode != null && FocusedColumn != null ? FocusedNode.GetValue(FocusedColumn) : null;
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public TreeListNodes Nodes { get; }
@@ -246,6 +360,7 @@ namespace DevExpress.XtraTreeList
         {
             var node = new TreeListNode(this, parentNode, nodeData, AllNodes.Count());
             (parentNode?.Nodes ?? Nodes).Add(node);
+            RefreshRows();
             return node;
         }
 
@@ -271,12 +386,13 @@ namespace DevExpress.XtraTreeList
         public void ExpandToLevel(int level)
         {
             foreach (var node in AllNodes)
-                node.Expanded = node.Level < level;
+                node.Expanded = node.Level <= level;
         }
 
         public void DeleteNode(TreeListNode node)
         {
             (node.ParentNode?.Nodes ?? Nodes).Remove(node);
+            RefreshRows();
         }
 
         public TreeListNode FindNodeByID(int id) => AllNodes.FirstOrDefault(x => x.Id == id);
@@ -291,6 +407,7 @@ namespace DevExpress.XtraTreeList
             DeleteNode(sourceNode);
             sourceNode.Parent = destinationNode;
             (destinationNode?.Nodes ?? Nodes).Add(sourceNode);
+            RefreshRows();
             return true;
         }
 
@@ -311,7 +428,14 @@ namespace DevExpress.XtraTreeList.Columns
 {
     public class TreeListColumnFilterInfo
     {
-        public TreeListColumnFilterInfo(CriteriaOperator filterCriteria) { }
+        readonly CriteriaOperator criteria;
+
+        public TreeListColumnFilterInfo(CriteriaOperator filterCriteria)
+        {
+            criteria = filterCriteria;
+        }
+
+        internal bool Fits(Nodes.TreeListNode node) => criteria.Fits(node.GetValue);
     }
 
     public class TreeListOptionsColumnFilter
@@ -322,11 +446,26 @@ namespace DevExpress.XtraTreeList.Columns
 
     public class TreeListColumn
     {
+        TreeListColumnFilterInfo filterInfo;
+        internal Action Changed = () => { };
+
         public string FieldName { get; set; }
         public int AbsoluteIndex { get; internal set; }
-        public string Caption { get; set; }
+        string caption;
+
+        public string Caption
+        {
+            get { return caption; }
+            set { caption = value; Changed(); }
+        }
+
         public Type ColumnType { get; internal set; } = typeof(object);
-        public TreeListColumnFilterInfo FilterInfo { get; set; }
+        public TreeListColumnFilterInfo FilterInfo
+        {
+            get { return filterInfo; }
+            set { filterInfo = value; Changed(); }
+        }
+
         public TreeListOptionsColumnFilter OptionsFilter { get; } = new TreeListOptionsColumnFilter();
         public object Tag { get; set; }
         public bool Visible { get; set; }
@@ -352,8 +491,22 @@ namespace DevExpress.XtraTreeList.Nodes
             Nodes = new TreeListNodes(treeList);
         }
 
+        bool expanded;
+
         public bool Checked { get; set; }
-        public bool Expanded { get; set; }
+
+        public bool Expanded
+        {
+            get { return expanded; }
+            set
+            {
+                if (value == expanded)
+                    return;
+                expanded = value;
+                TreeList.RefreshRows();
+            }
+        }
+
         public bool HasChildren => Nodes.Count > 0;
         public int Id { get; }
         public int Level => Parent == null ? 0 : Parent.Level + 1;
@@ -495,7 +648,10 @@ namespace DevExpress.XtraTreeList.ViewInfo
 
     public class RowsInfo
     {
-        public List<RowInfo> Rows { get; } = new List<RowInfo>();
+        internal Func<List<RowInfo>> Shown = () => new List<RowInfo>();
+
+        /// <summary>The rows the tree list shows.</summary>
+        public List<RowInfo> Rows => Shown();
     }
 
     public class TreeListViewInfo
