@@ -754,18 +754,26 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (grid == null)
                 return;
+            // The binding's current row can't be hidden: the focus moves to the first row that fits first, and with
+            // no row left the binding waits until one fits again.
             Quietly(() =>
             {
-                var left = grid.CurrentCell != null && !Fits(grid.CurrentCell.RowIndex);
-                if (left)
-                    grid.CurrentCell = null;
-                foreach (DataGridViewRow row in grid.Rows)
-                    if (!row.IsNewRow)
-                        row.Visible = Fits(row.Index);
-                var first = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => x.Visible);
+                var rows = grid.Rows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow).ToList();
+                var fits = rows.Select(x => Fits(x.Index)).ToList();
+                foreach (var row in rows)
+                    row.Visible = true;
+                var first = rows.Where((x, i) => fits[i]).FirstOrDefault();
                 var column = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Visible);
-                if (left && first != null && column != null)
-                    grid.CurrentCell = first.Cells[column.Index];
+                var manager = Manager;
+                var position = manager == null || manager.IsBindingSuspended ? -1 : manager.Position;
+                if (position >= 0 && position < fits.Count && !fits[position] || grid.CurrentCell != null && grid.CurrentCell.RowIndex < fits.Count && !fits[grid.CurrentCell.RowIndex])
+                    grid.CurrentCell = first != null && column != null ? first.Cells[column.Index] : null;
+                if (first == null && rows.Count > 0)
+                    manager?.SuspendBinding();
+                else if (manager?.IsBindingSuspended == true)
+                    manager.ResumeBinding();
+                foreach (var row in rows)
+                    row.Visible = fits[row.Index];
             });
             GridControl.FilterBar.Visible = activeFilterCriteria != null || Columns.Any(x => x.FilterInfo != null);
             OnFocusChanged();
@@ -1173,6 +1181,24 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>The column's custom summary over the shown rows, worked out by CustomSummaryCalculate.</summary>
+        internal object Summary(GridColumn column)
+        {
+            var args = new CustomSummaryEventArgs { Item = column.SummaryItem, SummaryProcess = CustomSummaryProcess.Start };
+            CustomSummaryCalculate?.Invoke(this, args);
+            args.SummaryProcess = CustomSummaryProcess.Calculate;
+            foreach (DataGridViewRow row in Grid.Rows)
+            {
+                if (row.IsNewRow || !row.Visible)
+                    continue;
+                args.FieldValue = GetRowCellValue(row.Index, column);
+                CustomSummaryCalculate?.Invoke(this, args);
+            }
+            args.SummaryProcess = CustomSummaryProcess.Finalize;
+            CustomSummaryCalculate?.Invoke(this, args);
+            return args.TotalValue;
+        }
+
         /// <summary>The footer: under each shown column with a summary, its total over the shown rows (a custom one from CustomSummaryCalculate).</summary>
         internal void PaintFooter(Graphics graphics)
         {
@@ -1183,19 +1209,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var item = ((GridColumn)shown.Tag).SummaryItem;
                 if (!item.Shown || !shown.Visible)
                     continue;
-                var args = new CustomSummaryEventArgs { Item = item, SummaryProcess = CustomSummaryProcess.Start };
-                CustomSummaryCalculate?.Invoke(this, args);
-                args.SummaryProcess = CustomSummaryProcess.Calculate;
-                foreach (DataGridViewRow row in Grid.Rows)
-                {
-                    if (row.IsNewRow || !row.Visible)
-                        continue;
-                    args.FieldValue = GetRowCellValue(row.Index, (GridColumn)shown.Tag);
-                    CustomSummaryCalculate?.Invoke(this, args);
-                }
-                args.SummaryProcess = CustomSummaryProcess.Finalize;
-                CustomSummaryCalculate?.Invoke(this, args);
-                var text = string.Format(string.IsNullOrEmpty(item.DisplayFormat) ? "{0}" : item.DisplayFormat, args.TotalValue);
+                var text = string.Format(string.IsNullOrEmpty(item.DisplayFormat) ? "{0}" : item.DisplayFormat, Summary((GridColumn)shown.Tag));
                 var place = Grid.GetColumnDisplayRectangle(shown.Index, false);
                 TextRenderer.DrawText(graphics, text, Grid.Font, new Rectangle(place.X, 0, place.Width, GridControl.Footer.Height), Grid.ForeColor,
                     TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
