@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -35,7 +36,7 @@ namespace KkmManager.Tests
 		};
 
 		// Окно с таблицей над списком; iAddMenus подключает меню 004
-		private static GridView Open(BindingList<Item> iItems, Action<GridView> iAddMenus)
+		private static GridView Open(object iItems, Action<GridView> iAddMenus)
 		{
 			var form = new Form { Width = 800, Height = 500 };
 			var grid = new GridControl { Dock = DockStyle.Fill };
@@ -108,19 +109,27 @@ namespace KkmManager.Tests
 			Close(view.GridControl);
 		}
 
+		// Строки списка объектов и таблицы данных (строки DataRowView)
 		[Fact]
 		public void GuidAndClearedCell_KeepTheirValues_AfterTheRowIsLeft()
 		{
-			var items = NewItems();
-			var view = Open(items, x => x.AddEditMenus());
-			Pick(RightClick(view, 0, "Code"), "Редактирование", "Сгенерировать GUID");
-			Pick(RightClick(view, 0, "Note"), "Редактирование", "Очистить тек. ячейку");
-			RightClick(view, 1, "Name").Close();
-			Assert.Equal(1, view.FocusedRowHandle);
-			Assert.True(Guid.TryParse(items[0].Code, out _));
-			Assert.Null(items[0].Note);
-			Assert.Equal("", view.GridControl.Grid.Rows[0].Cells["Note"].FormattedValue);
-			Close(view.GridControl);
+			var table = new DataTable();
+			foreach (var field in new[] { "Name", "Code", "Price", "Note" })
+				table.Columns.Add(field);
+			foreach (var item in NewItems())
+				table.Rows.Add(item.Name, item.Code, item.Price, item.Note);
+			foreach (var source in new object[] { NewItems(), table })
+			{
+				var view = Open(source, x => x.AddEditMenus());
+				Pick(RightClick(view, 0, "Code"), "Редактирование", "Сгенерировать GUID");
+				Pick(RightClick(view, 0, "Note"), "Редактирование", "Очистить тек. ячейку");
+				RightClick(view, 1, "Name").Close();
+				Assert.Equal(1, view.FocusedRowHandle);
+				Assert.True(Guid.TryParse(view.GetRowCellDisplayText(0, "Code"), out _));
+				Assert.Equal("", view.GetRowCellDisplayText(0, "Note"));
+				Assert.Equal("", view.GridControl.Grid.Rows[0].Cells["Note"].FormattedValue);
+				Close(view.GridControl);
+			}
 		}
 
 		[Fact]
