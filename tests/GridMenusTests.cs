@@ -109,7 +109,7 @@ namespace KkmManager.Tests
 			Close(view.GridControl);
 		}
 
-		// Строки списка объектов и таблицы данных (строки DataRowView)
+		// Строки списка объектов и таблицы данных (строки DataRowView, пустое значение - DBNull, показано как NULL)
 		[Fact]
 		public void GuidAndClearedCell_KeepTheirValues_AfterTheRowIsLeft()
 		{
@@ -120,14 +120,14 @@ namespace KkmManager.Tests
 				table.Rows.Add(item.Name, item.Code, item.Price, item.Note);
 			foreach (var source in new object[] { NewItems(), table })
 			{
-				var view = Open(source, x => x.AddEditMenus());
+				var view = Open(source, x => x.AddOptions(ROptions.EditMenu, ROptions.DbNullDisplay));
 				Pick(RightClick(view, 0, "Code"), "Редактирование", "Сгенерировать GUID");
 				Pick(RightClick(view, 0, "Note"), "Редактирование", "Очистить тек. ячейку");
 				RightClick(view, 1, "Name").Close();
 				Assert.Equal(1, view.FocusedRowHandle);
 				Assert.True(Guid.TryParse(view.GetRowCellDisplayText(0, "Code"), out _));
 				Assert.Equal("", view.GetRowCellDisplayText(0, "Note"));
-				Assert.Equal("", view.GridControl.Grid.Rows[0].Cells["Note"].FormattedValue);
+				Assert.Equal(source == table ? "NULL" : "", view.GridControl.Grid.Rows[0].Cells["Note"].FormattedValue);
 				Close(view.GridControl);
 			}
 		}
@@ -236,6 +236,11 @@ namespace KkmManager.Tests
 			Pick(RightClickTree(0, 0), "Операции с деревом", "Развернуть дерево на след. уровень");
 			Assert.Equal(new[] { "Все", "A1", "B2", "C3" }, Rows());
 			Pick(RightClickTree(0, 0), "Операции с деревом", "Развернуть дерево на след. уровень");
+			Assert.Equal(8, Rows().Length);
+			// До уровня "Хлеба" (2): видны он и все узлы его уровня
+			Pick(RightClickTree(2, 0), "Операции с деревом", "Свернуть дерево полностью");
+			Assert.Equal(new[] { "Все" }, Rows());
+			Pick(tree.ShowMenu(new Point(5, grid.Height - 5)), "Операции с деревом", "Развернуть/свернуть дерево до текущего уровня");
 			Assert.Equal(8, Rows().Length);
 			Pick(RightClickTree(3, 1), "Фильтр по значению из 'Code'");
 			Assert.Equal(new[] { "Все", "A1", "Хлеб", "Сыр" }, Rows());
