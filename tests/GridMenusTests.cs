@@ -106,6 +106,11 @@ namespace KkmManager.Tests
 			Assert.Equal(GridMultiSelectMode.RowSelect, view.OptionsSelection.MultiSelectMode);
 			Pick(RightClick(view, 0, "Name"), "Свой пункт");
 			Assert.Same(view, picked);
+			// Пустое место под строками: меню то же, фокус остается
+			var empty = view.ShowMenu(new Point(5, view.GridControl.Grid.Height - 5));
+			Assert.Contains(empty.Items.Cast<ToolStripItem>(), x => x.Text == "Дополнительно");
+			empty.Close();
+			Assert.Equal(0, view.FocusedRowHandle);
 			Close(view.GridControl);
 		}
 
