@@ -381,14 +381,24 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void BeginUpdate() { }
         public void EndUpdate() { }
-        public void ExportToCsv(string path) { }
-        public void ExportToHtml(string path) { }
-        public void ExportToMht(string path) { }
-        public void ExportToPdf(string path) { }
-        public void ExportToRtf(string path) { }
-        public void ExportToText(string path) { }
-        public void ExportToXls(string path) { }
-        public void ExportToXlsx(string path) { }
+        public void ExportToCsv(string path) => Export.Csv(path, ExportTable());
+        public void ExportToHtml(string path) => Export.Html(path, ExportTable());
+        public void ExportToMht(string path) => Export.Mht(path, ExportTable());
+        public void ExportToPdf(string path) => Export.NotSupported("PDF");
+        public void ExportToRtf(string path) => Export.NotSupported("RTF");
+        public void ExportToText(string path) => Export.Text(path, ExportTable());
+        public void ExportToXls(string path) => Export.NotSupported("XLS");
+        public void ExportToXlsx(string path) => Export.NotSupported("XLSX");
+
+        /// <summary>The shown columns' captions, then the display texts of the shown rows.</summary>
+        List<string[]> ExportTable()
+        {
+            var grid = (this as ColumnView)?.Grid;
+            var columns = grid?.Columns.Cast<DataGridViewColumn>().Where(x => x.Visible).OrderBy(x => x.DisplayIndex).ToList() ?? new List<DataGridViewColumn>();
+            var rows = grid?.Rows.Cast<DataGridViewRow>().Where(x => x.Visible && !x.IsNewRow) ?? new DataGridViewRow[0];
+            return new[] { columns.Select(x => x.HeaderText).ToArray() }
+                .Concat(rows.Select(row => columns.Select(x => Convert.ToString(row.Cells[x.Index].FormattedValue)).ToArray())).ToList();
+        }
 
         public virtual void BeginInit() { }
         public virtual void EndInit() { }

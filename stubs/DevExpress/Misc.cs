@@ -286,13 +286,21 @@ namespace DevExpress.XtraTreeList
             return true;
         }
 
-        public void ExportToHtml(string path) { }
-        public void ExportToPdf(string path) { }
-        public void ExportToRtf(string path) { }
-        public void ExportToText(string path) { }
-        public void ExportToXls(string path) { }
-        public void ExportToXlsx(string path) { }
-        public void ExportToXml(string path) { }
+        public void ExportToHtml(string path) => Export.Html(path, ExportTable());
+        public void ExportToPdf(string path) => Export.NotSupported("PDF");
+        public void ExportToRtf(string path) => Export.NotSupported("RTF");
+        public void ExportToText(string path) => Export.Text(path, ExportTable());
+        public void ExportToXls(string path) => Export.NotSupported("XLS");
+        public void ExportToXlsx(string path) => Export.NotSupported("XLSX");
+        public void ExportToXml(string path) => Export.Xml(path, ExportTable());
+
+        /// <summary>The shown columns' captions, then the display texts of the shown nodes.</summary>
+        List<string[]> ExportTable()
+        {
+            var columns = Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex).ToList();
+            return new[] { columns.Select(x => x.GetCaption()).ToArray() }
+                .Concat(AllNodes.Where(x => x.Visible).Select(node => columns.Select(x => node.GetDisplayText(x)).ToArray())).ToList();
+        }
 
         public void BeginInit() { }
         public void EndInit() { }
