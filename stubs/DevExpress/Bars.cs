@@ -140,7 +140,7 @@ namespace DevExpress.XtraBars
             menu.DropDownOpening += (s, e) =>
             {
                 menu.DropDownItems.Clear();
-                foreach (BarItemLink link in ItemLinks)
+                foreach (BarItemLink link in ItemLinks.Cast<BarItemLink>().Where(x => x.Visible))
                 {
                     if (link.BeginGroup && menu.DropDownItems.Count > 0)
                         menu.DropDownItems.Add(new ToolStripSeparator());
@@ -153,6 +153,9 @@ namespace DevExpress.XtraBars
 
     public class BarItemLink
     {
+        bool visible = true;
+        internal Action Changed = () => { };
+
         internal BarItemLink(BarItem item, bool beginGroup)
         {
             Item = item;
@@ -162,7 +165,12 @@ namespace DevExpress.XtraBars
         public BarItem Item { get; }
         public bool BeginGroup { get; }
         public bool Enabled => Item.Enabled;
-        public bool Visible { get; set; } = true;
+
+        public bool Visible
+        {
+            get { return visible; }
+            set { visible = value; Changed(); }
+        }
     }
 
     public class BarSubItemLink : BarItemLink
@@ -176,6 +184,7 @@ namespace DevExpress.XtraBars
     public class BarItemLinkCollection : IEnumerable
     {
         readonly List<BarItemLink> list = new List<BarItemLink>();
+        internal Action Changed = () => { };
 
         public int Count => list.Count;
 
@@ -187,6 +196,7 @@ namespace DevExpress.XtraBars
         public BarItemLink Add(BarItem item, bool beginGroup)
         {
             var link = item is BarSubItem sub ? new BarSubItemLink(sub, beginGroup) : new BarItemLink(item, beginGroup);
+            link.Changed = () => Changed();
             list.Add(link);
             item.Links.list.Add(link);
             return link;
@@ -291,10 +301,18 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class RibbonPageGroup : Component
     {
+        bool visible = true;
+
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public string Name { get; set; }
         public string Text { get; set; }
-        public bool Visible { get; set; } = true;
+        internal Action Changed = () => { };
+
+        public bool Visible
+        {
+            get { return visible; }
+            set { visible = value; Changed(); }
+        }
     }
 
     public class RibbonPageCollection : IEnumerable<RibbonPage>
@@ -366,11 +384,15 @@ namespace DevExpress.XtraBars.Ribbon
             built = true;
             base.Items.Clear();
             ImageScalingSize = new Size(32, 32);
+            // Hidden groups and links are left out; hiding or showing one builds the strip again.
             foreach (var group in Pages.List.SelectMany(x => x.Groups.List))
             {
+                group.Changed = group.ItemLinks.Changed = EndInit;
+                if (!group.Visible)
+                    continue;
                 if (base.Items.Count > 0)
                     base.Items.Add(new ToolStripSeparator());
-                foreach (BarItemLink link in group.ItemLinks)
+                foreach (BarItemLink link in group.ItemLinks.Cast<BarItemLink>().Where(x => x.Visible))
                 {
                     if (link.BeginGroup)
                         base.Items.Add(new ToolStripSeparator());
