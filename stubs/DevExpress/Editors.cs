@@ -392,6 +392,9 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)Repository;
 
         internal override RepositoryItem CreateProperties() => new RepositoryItemDateEdit();
+
+        /// <summary>The date that stands for no date (NullDate) shows as NullText.</summary>
+        internal override string FormatValue(object value) => Equals(value, Properties.NullDate) ? Properties.NullText ?? "" : base.FormatValue(value);
     }
 
     public class CheckedComboBoxEdit : ButtonEdit
@@ -838,7 +841,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemDateEdit : RepositoryItemButtonEdit
     {
         public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
-        public DateTime NullDate { get; set; }
+        public object NullDate { get; set; }
     }
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
