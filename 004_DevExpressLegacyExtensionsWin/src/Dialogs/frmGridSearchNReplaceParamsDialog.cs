@@ -79,12 +79,12 @@ namespace DevExpress.Legacy.Extensions.Win.Dialogs
             this.btnCancel = new SimpleButton();
             this.SuspendLayout();
             this.labelSource.Location = new Point(12, 15);
-            this.labelSource.Size = new Size(90, 13);
+            this.labelSource.Size = new Size(90, 20);
             this.labelSource.Text = "Найти:";
             this.textSource.Location = new Point(110, 12);
             this.textSource.Size = new Size(290, 20);
             this.labelTarget.Location = new Point(12, 41);
-            this.labelTarget.Size = new Size(90, 13);
+            this.labelTarget.Size = new Size(90, 20);
             this.labelTarget.Text = "Заменить на:";
             this.textTarget.Location = new Point(110, 38);
             this.textTarget.Size = new Size(290, 20);
@@ -108,7 +108,7 @@ namespace DevExpress.Legacy.Extensions.Win.Dialogs
             this.checkSearchOnlySelectedRows.Size = new Size(190, 20);
             this.checkSearchOnlySelectedRows.Text = "Только выделенные строки";
             this.labelFields.Location = new Point(12, 142);
-            this.labelFields.Size = new Size(200, 13);
+            this.labelFields.Size = new Size(200, 18);
             this.labelFields.Text = "Колонки:";
             this.listFields.CheckOnClick = true;
             this.listFields.Location = new Point(12, 160);

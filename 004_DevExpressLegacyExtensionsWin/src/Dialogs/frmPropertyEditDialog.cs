@@ -37,7 +37,7 @@ namespace DevExpress.Legacy.Extensions.Win.Dialogs
             this.Name = "frmPropertyEditDialog";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Редактирование свойств";
             this.ResumeLayout(false);
         }

@@ -44,7 +44,7 @@ namespace DevExpress.Legacy.Extensions.Win.Dialogs
             this.Name = "frmTreeViewDialog";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Просмотр в виде дерева";
             this.ResumeLayout(false);
         }
