@@ -7,7 +7,6 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Text;
 
 namespace DevExpress.Utils
@@ -61,7 +60,7 @@ namespace DevExpress.Utils
         {
             var html = new StringBuilder("<html>\r\n<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\"></head>\r\n<body>\r\n<table border=\"1\">\r\n");
             for (int i = 0; i < table.Count; i++)
-                html.Append("<tr>").Append(string.Concat(table[i].Select(x => (i == 0 ? "<th>" : "<td>") + WebUtility.HtmlEncode(x) + (i == 0 ? "</th>" : "</td>"))))
+                html.Append("<tr>").Append(string.Concat(table[i].Select(x => (i == 0 ? "<th>" : "<td>") + x.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;") + (i == 0 ? "</th>" : "</td>"))))
                     .Append("</tr>\r\n");
             return html.Append("</table>\r\n</body>\r\n</html>\r\n").ToString();
         }
