@@ -1,8 +1,16 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Windows.Forms;
+using DevExpress.Legacy.Extensions.Win.Dialogs;
+using DevExpress.Legacy.Extensions.Win.Editors;
 using DevExpress.Legacy.Extensions.Win.Grid;
+using DevExpress.Legacy.Extensions.Win.Menu;
+using DevExpress.Legacy.Extensions.Win.Navigation;
 using DevExpress.Legacy.Extensions.Win.TreeLists.Menu;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
@@ -21,6 +29,8 @@ namespace GridMenus
         private static void Main()
         {
             Application.EnableVisualStyles();
+            // Ошибки команд меню и ленты (например, экспорт в PDF) показываются сообщением
+            Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
             Application.Run(new GridMenusForm());
         }
     }
@@ -32,6 +42,7 @@ namespace GridMenus
         public string Code { get; set; }
         public decimal Price { get; set; }
         public string Note { get; set; }
+        public DateTime Delivered { get; set; }
     }
 
     /// <summary>Окно примера: таблица сверху, дерево снизу</summary>
@@ -49,6 +60,9 @@ namespace GridMenus
         public readonly GridControl Grid = new GridControl { Dock = DockStyle.Fill };
         public readonly GridView View = new GridView();
         public readonly TreeList Tree = new TreeList { Dock = DockStyle.Fill };
+        public readonly RibbonControl Ribbon = new RibbonControl();
+        public readonly BarStaticItem NoteItem = new BarStaticItem();
+        public readonly DateEdit DeliveredEdit = new DateEdit { Dock = DockStyle.Left, Width = 150 };
 
         public GridMenusForm()
         {
@@ -87,6 +101,42 @@ namespace GridMenus
             split.Panel1.Controls.Add(Grid);
             split.Panel2.Controls.Add(Tree);
             Controls.Add(split);
+
+            // Дата поставки текущей строки; пустая дата (DateTime.MinValue) показывается пустой
+            Items[0].Delivered = new DateTime(2026, 12, 10);
+            DeliveredEdit.ShowEmptyOnDateTimeMinValue();
+            var datePanel = new Panel { Dock = DockStyle.Top, Height = 24 };
+            datePanel.Controls.Add(DeliveredEdit);
+            datePanel.Controls.Add(new Label { Text = "Дата поставки:", Dock = DockStyle.Left, Width = 110, TextAlign = System.Drawing.ContentAlignment.MiddleLeft });
+            Controls.Add(datePanel);
+            DeliveredEdit.DataBindings.Add("EditValue", Items, "Delivered");
+
+            // Лента: меню таблицы, примечание текущей строки (скрыто, если его нет), команды отладки (группа пуста вне отладчика)
+            var tableMenu = new BarSubItem { Caption = "Таблица" };
+            tableMenu.ItemLinks.AddSubMenuItem("Подобрать ширину колонок", (s, e) => Grid.SetBestColumnWidth());
+            tableMenu.ItemLinks.AddSubMenuItem("Свойства таблицы", (s, e) => new frmPropertyEditDialog(View).ShowDialog(), link => link.Visible = Debugger.IsAttached);
+            var tableGroup = new RibbonPageGroup { Text = "Таблица" };
+            tableGroup.ItemLinks.Add(tableMenu);
+            tableGroup.ItemLinks.Add(NoteItem);
+            var debugGroup = new RibbonPageGroup { Text = "Отладка" };
+            if (Debugger.IsAttached)
+            {
+                var rowProperties = new BarButtonItem { Caption = "Свойства строки" };
+                rowProperties.ItemClick += (s, e) => new frmPropertyEditDialog(View.GetDataObject<Item>(View.FocusedRowHandle)).ShowDialog();
+                debugGroup.ItemLinks.Add(rowProperties);
+            }
+            var page = new RibbonPage { Text = "Главная" };
+            page.Groups.AddRange(new[] { tableGroup, debugGroup });
+            Ribbon.Pages.AddRange(new[] { page });
+            Ribbon.HideEmptyGroupsCheckEmptyGroups();
+            Controls.Add(Ribbon);
+            void ShowNote()
+            {
+                NoteItem.Caption = View.GetDataObject<Item>(View.FocusedRowHandle)?.Note;
+                RibbonHelper.ShowHideItemsByContent(NoteItem);
+            }
+            View.FocusedRowChanged += (s, e) => ShowNote();
+            Shown += (s, e) => ShowNote();
 
             Load += (s, e) => Grid.SetBestColumnWidth();
         }
