@@ -424,7 +424,7 @@ namespace DevExpress.XtraTreeList
         {
             var columns = Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex).ToList();
             return new[] { columns.Select(x => x.GetCaption()).ToArray() }
-                .Concat(AllNodes.Where(x => x.Visible).Select(node => columns.Select(x => node.GetDisplayText(x)).ToArray())).ToList();
+                .Concat(ShownNodes(Nodes).Select(node => columns.Select(x => node.GetDisplayText(x)).ToArray())).ToList();
         }
 
         public void BeginInit() { }
