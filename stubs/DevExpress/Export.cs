@@ -53,7 +53,7 @@ namespace DevExpress.Utils
         internal static void NotSupported(string format)
         {
             throw new NotSupportedException("Экспорт в " + format + " не поддерживается: этот формат строит генератор документов DevExpress, "
-                + "которого в заменителе (stubs/DevExpress) нет. Доступны TXT, CSV, HTML и MHT.");
+                + "которого в заменителе (stubs/DevExpress) нет. Без него пишутся TXT, CSV, HTML, MHT и XML.");
         }
 
         static string HtmlPage(List<string[]> table)
