@@ -87,11 +87,43 @@ namespace KkmManager.Tests
 			try
 			{
 				Assert.Same(Emulator, Grid(manager).GetRow(0));
+				Assert.Equal(new[] { "Наименование", "Тип кассы", "Основной" }, Grid(manager).Grid.Columns.Cast<DataGridViewColumn>().Where(x => x.Visible).Select(x => x.HeaderText));
 				Assert.Equal("Эмулятор ККМ", Emulator.Name);
 				Assert.Equal("tabTextKkmParams", ShownTab(manager));
 				var text = Get<TextKkmPropertiesControl>(Panel(manager), "textKkmPropertiesControl1");
 				Assert.True(Get<TextEdit>(text, "ZavodNumberTextEdit").Visible);
 				Assert.NotEqual("", Get<TextEdit>(text, "ZavodNumberTextEdit").Text);
+			}
+			finally { Stop(main); }
+		}
+
+		[Fact]
+		public void A_profile_typed_into_the_new_item_row_is_added_once_and_a_duplicate_name_is_refused()
+		{
+			var manager = Start(out var main);
+			var grid = Grid(manager).Grid;
+			var name = "Касса " + Guid.NewGuid().ToString("N").Substring(0, 8);
+			// Строка "*": имя, тип из списка, затем уход со строки щелчком по эмулятору
+			Action typeRow = () =>
+			{
+				grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["Name"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = name;
+				grid.CurrentCell = grid.CurrentRow.Cells["KkmType"];
+				grid.BeginEdit(true);
+				((ComboBox)grid.EditingControl).SelectedIndex = 0;
+				grid.CurrentCell = grid.Rows[0].Cells["Name"];
+			};
+			try
+			{
+				typeRow();
+				Assert.Equal(KkmType.Atol10, ProfileManager.Current.Profiles.Single(x => x.Name == name).KkmType);
+				Assert.Equal("Уже имеется профиль с таким же именем. Необходимо выбрать другое имя.", Assert.Throws<Exception>(typeRow).Message);
+				Assert.Equal(2, ProfileManager.Current.Profiles.Count(x => x.Name == name));
+				Grid(manager).DeleteRow(Grid(manager).FocusedRowHandle);
+				main.Close();
+				LoadProfiles();
+				Assert.Single(ProfileManager.Current.Profiles, x => x.Name == name);
 			}
 			finally { Stop(main); }
 		}

@@ -483,10 +483,13 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Adds a new item to the data source and focuses it; it is validated when the focus leaves it.</summary>
         public void AddNewRow()
         {
-            var manager = Manager;
-            if (manager == null || !LeaveRow())
-                return;
-            Quietly(() => manager.AddNew());
+            if (Manager != null && LeaveRow())
+                AddRow();
+        }
+
+        void AddRow()
+        {
+            Quietly(() => Manager?.AddNew());
             rowDirty = true;
             OnFocusChanged();
         }
@@ -657,7 +660,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     if (!quiet && e.RowIndex >= 0)
                         rowDirty = true;
                 };
-                grid.UserAddedRow += (s, e) => rowDirty = true;
+                ((ViewGrid)grid).AddRow = AddRow;
                 grid.CurrentCellDirtyStateChanged += (s, e) =>
                 {
                     if (grid.IsCurrentCellDirty && !(grid.CurrentCell is DataGridViewTextBoxCell))
@@ -691,7 +694,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 result = new DataGridViewTextBoxColumn();
             result.Name = column.FieldName;
             result.DataPropertyName = column.FieldName;
-            result.HeaderText = column.Caption ?? property?.DisplayName ?? column.FieldName;
+            result.HeaderText = column.Caption ?? property?.Attributes.OfType<System.ComponentModel.DataAnnotations.DisplayAttribute>().FirstOrDefault()?.GetName()
+                                ?? property?.DisplayName ?? column.FieldName;
             result.Width = Math.Max(column.Width, 5);
             result.FillWeight = Math.Max(column.Width, 1);
             result.MinimumWidth = Math.Max(column.MinWidth, 5);
@@ -761,11 +765,33 @@ namespace DevExpress.XtraGrid.Views.Base
     class ViewGrid : DataGridView
     {
         internal Func<int, bool> CanEnterRow = row => true;
+        internal Action AddRow = () => { };
+        bool enteringNewRow;
+
+        // The new-item row's object is added through the view when the row is edited, not when it is entered (Mono adds it then,
+        // and edits the new-item row in its place); the edit goes on in the added object's row.
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e) { }
+
+        public override bool BeginEdit(bool selectAll)
+        {
+            if (CurrentRow?.IsNewRow == true)
+                AddRow();
+            return base.BeginEdit(selectAll);
+        }
 
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
-            if (!CanEnterRow(rowIndex) || !base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick))
+            // Entering the new-item row moves the binding's position, which stays on the last object, and Mono's grid follows it
+            // back there: the new-item row stays current.
+            if (enteringNewRow && rowIndex != NewRowIndex || !CanEnterRow(rowIndex))
                 return false;
+            enteringNewRow = rowIndex >= 0 && rowIndex == NewRowIndex;
+            try
+            {
+                if (!base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick))
+                    return false;
+            }
+            finally { enteringNewRow = false; }
             // Mono's grid then scrolls to the row; with no room for a row (its form behind another MDI child) it reads row -1.
             // The row is current already: false skips that scroll.
             return rowIndex <= 0 || DisplayedRowCount(false) > 0;
