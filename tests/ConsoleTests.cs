@@ -117,6 +117,9 @@ namespace KkmManager.Tests
 				Assert.Equal("Необходимо установить соединение с ККМ!", Status);
 				Click(console, "iOpenSmena");
 				Assert.Equal("Необходимо установить соединение с ККМ!", Status);
+				// Пустые поля панелей (например, "ID группы" нового параметра) не мешают закрыть консоль
+				Click(console, "iClose");
+				Assert.True(console.IsDisposed);
 			}
 			finally { Close(); }
 		}
@@ -205,7 +208,7 @@ namespace KkmManager.Tests
 		}
 
 		[Fact]
-		public void A_check_gets_typed_and_generated_positions_a_part_payment_and_the_rest_and_closes()
+		public void A_check_gets_two_typed_positions_a_part_payment_and_the_rest_and_closes()
 		{
 			var console = Open();
 			try
@@ -228,7 +231,16 @@ namespace KkmManager.Tests
 				Edit(console, "PredmetRaschetaImageComboBoxEdit", PredmetRascheta.Tovar);
 				Header(console, "dockPanelNewPosition", "Добавить позицию");
 				Assert.Equal("Позиция 'Хлеб' 45,50 x 2 = 91,00 добавлена в открытый чек!", Status);
-				Header(console, "dockPanelNewPosition", "Сгенерировать тестовые данные");
+				// Панель хранит добавленную позицию: вторая вводится после "Очистить поля"
+				Header(console, "dockPanelNewPosition", "Очистить поля");
+				Assert.Equal("Поля по новой позиции очищены!", Status);
+				Assert.Equal("", Get<BaseEdit>(console, "NameTextEdit").Text);
+				Edit(console, "NameTextEdit", "Молоко");
+				Edit(console, "CountTextEdit", "1");
+				Edit(console, "InputPriceTextEdit", "100");
+				Edit(console, "TaxTypeImageComboBoxEdit", TaxTypeGroup.Nds10);
+				Edit(console, "SposobRaschetaImageComboBoxEdit", SposobRascheta.RaschetFull);
+				Edit(console, "PredmetRaschetaImageComboBoxEdit", PredmetRascheta.Tovar);
 				Header(console, "dockPanelNewPosition", "Добавить позицию");
 
 				Edit(console, "calcEdit1", 50.0);
@@ -240,7 +252,7 @@ namespace KkmManager.Tests
 
 				var check = Kkm(console).CntCheck;
 				Assert.Same(check, Get<PropertyGrid>(Get<KkmCheckControl>(console, "kkmCheckControl1"), "propertyGridCheck").SelectedObject);
-				Assert.Equal(new[] { "Хлеб", "Тестовый товар" }, check.Positions.Select(x => x.Name));
+				Assert.Equal(new[] { "Хлеб", "Молоко" }, check.Positions.Select(x => x.Name));
 				Assert.Equal(0, check.RemainingSum);
 				Click(console, "iCloseCheck");
 				Assert.Equal("Выполнено закрытие чека!", Status);
@@ -314,6 +326,9 @@ namespace KkmManager.Tests
 				Header(console, "dockPanelNewPayment", "Оплата остатка");
 				Click(console, "iCloseCheck");
 				Assert.Contains("Иванова И.И.", Kkm(console).Status.LastClosedCheckContent);
+				// Программа закрывается с открытой консолью
+				main.Close();
+				Assert.True(main.IsDisposed);
 			}
 			finally { Close(); }
 		}

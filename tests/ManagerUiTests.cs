@@ -137,10 +137,11 @@ namespace KkmManager.Tests
 				var profile = AddProfile(manager, KkmType.Atol10);
 				Assert.Equal("tabAtolKkmParams", ShownTab(manager));
 				var atol = Get<AtolKkmPropertiesControl>(Panel(manager), "atolKkmPropertiesControl1");
-				Get<ImageComboBoxEdit>(atol, "ConnectionTypeImageComboBoxEdit").EditValue = Atol_ConnectionType.ComVcom;
-				Get<SpinEdit>(atol, "ComPortNumberSpinEdit").EditValue = 7;
+				Get<ImageComboBoxEdit>(atol, "ConnectionTypeImageComboBoxEdit").EditValue = Atol_ConnectionType.TcpIp;
+				// Порт набирается в поле: редактор держит decimal, в настройки идет int?
+				Get<SpinEdit>(atol, "TcpPortNumberSpinEdit").MaskBox.Text = "5556";
 				Click(manager, "iSaveParams");
-				Assert.Contains("\"ComPortNumber\":7,", profile.ConnectionString);
+				Assert.Contains("\"TcpPortNumber\":5556,", profile.ConnectionString);
 				Assert.Contains(profile.Name, Status(main));
 				main.Close();
 				main.Dispose();
@@ -149,7 +150,7 @@ namespace KkmManager.Tests
 				Focus(manager, ProfileManager.Current.Profiles.Single(x => x.Name == profile.Name));
 				Assert.Equal("tabAtolKkmParams", ShownTab(manager));
 				atol = Get<AtolKkmPropertiesControl>(Panel(manager), "atolKkmPropertiesControl1");
-				Assert.Equal("7", Get<SpinEdit>(atol, "ComPortNumberSpinEdit").Text);
+				Assert.Equal(5556, Get<SpinEdit>(atol, "TcpPortNumberSpinEdit").EditValue);
 			}
 			finally { Stop(main); }
 		}
@@ -167,8 +168,12 @@ namespace KkmManager.Tests
 				Get<ImageComboBoxEdit>(control, "ConnectionTypeImageComboBoxEdit").EditValue = Shtrih_ConnectionType.TcpIpSocket;
 				Assert.Equal(LayoutVisibility.Always, Get<LayoutControlGroup>(control, "groupTcpIp").Visibility);
 				Get<TextEdit>(control, "TcpIpAddressTextEdit").EditValue = "127.0.0.1";
+				Get<SpinEdit>(control, "ComPortNumberSpinEdit").MaskBox.Text = "12";
+				Get<SpinEdit>(control, "TcpPortNumberSpinEdit").MaskBox.Text = "";
 				Click(manager, "iSaveParams");
 				Assert.Contains("\"TcpIpAddress\":\"127.0.0.1\"", shtrih.ConnectionString);
+				Assert.Contains("\"ComPortNumber\":12,", shtrih.ConnectionString);
+				Assert.Contains("\"TcpPortNumber\":null", shtrih.ConnectionString);
 
 				Focus(manager, Emulator);
 				Assert.Equal("tabTextKkmParams", ShownTab(manager));

@@ -72,6 +72,24 @@ namespace DevExpress.XtraEditors
             Inner = CreateInner();
             Inner.Dock = DockStyle.Fill;
             Controls.Add(Inner);
+            DataBindings.CollectionChanged += (s, e) =>
+            {
+                if (e.Action == CollectionChangeAction.Add)
+                    ((Binding)e.Element).Parse += ParseBound;
+            };
+        }
+
+        /// <summary>
+        /// Gives the bound property the edited value in the property's own type, an empty value (null, DBNull, no text) as null
+        /// or the type's default where it takes no null: Mono's Binding ignores FormattingEnabled and does not convert.
+        /// </summary>
+        static void ParseBound(object sender, ConvertEventArgs e)
+        {
+            var type = Nullable.GetUnderlyingType(e.DesiredType) ?? e.DesiredType;
+            if (e.Value == null || e.Value is DBNull || e.Value as string == "" && type != typeof(string))
+                e.Value = type.IsValueType && type == e.DesiredType ? Activator.CreateInstance(type) : null;
+            else if (!type.IsInstanceOfType(e.Value) && !type.IsEnum && e.Value is IConvertible)
+                e.Value = Convert.ChangeType(e.Value, type, CultureInfo.CurrentCulture);
         }
 
         internal virtual RepositoryItem CreateProperties() => new RepositoryItem();
