@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Core.Legacy.Service.Api;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
+using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraVerticalGrid;
 using Dorvanex.Kkm.Manager.UI;
@@ -284,6 +285,20 @@ namespace KkmManager.Tests
 				}
 				foreach (var item in new[] { "iOpenCheckCorrectionPrihod", "iOpenCheckCorrectionVozratPrihod", "iOpenCheckCorrectionRashod", "iOpenCheckCorrectionVozratRashod" })
 					Assert.Contains("Необходимо указать тип коррекции (1173)", Assert.Throws<ValidateKkmOperationException>(() => Click(console, item)).Message);
+
+				// Из меню ленты (мышью или клавиатурой): меню закрываются, ошибка идет в обработчик ошибок программы
+				var ribbon = Get<RibbonControl>(console, "ribbon");
+				var menu = (ToolStripDropDownItem)Get<BarItem>(console, "iOpenCheck").Shown.Single();
+				Assert.True(menu.IsOnOverflow);
+				ribbon.OverflowButton.ShowDropDown();
+				menu.ShowDropDown();
+				var errors = new List<Exception>();
+				ThreadExceptionEventHandler handler = (s, e) => errors.Add(e.Exception);
+				Application.ThreadException += handler;
+				try { Get<BarItem>(console, "iOpenCheckCorrectionPrihod").Shown.Last().PerformClick(); }
+				finally { Application.ThreadException -= handler; }
+				Assert.IsType<ValidateKkmOperationException>(Assert.Single(errors));
+				Assert.False(menu.DropDown.Visible || ribbon.OverflowButton.DropDown.Visible);
 			}
 			finally { Close(); }
 		}

@@ -77,8 +77,20 @@ namespace DevExpress.XtraBars
         internal virtual ToolStripItem CreateShown(bool large)
         {
             var button = large ? (ToolStripItem)new ToolStripButton() : new ToolStripMenuItem();
-            button.Click += (s, e) => PerformClick();
+            button.Click += (s, e) => Pick(button);
             return Track(button, large);
+        }
+
+        /// <summary>
+        /// Closes the menus the item is on (Mono leaves the overflow and submenus open after a pick) and runs the command. Its error
+        /// goes to Application.ThreadException: Mono runs an item chosen with the keyboard outside the message handling that does so.
+        /// </summary>
+        void Pick(ToolStripItem item)
+        {
+            for (var menu = item.GetCurrentParent() as ToolStripDropDown; menu != null; menu = menu.OwnerItem?.GetCurrentParent() as ToolStripDropDown)
+                menu.Close(ToolStripDropDownCloseReason.ItemClicked);
+            try { PerformClick(); }
+            catch (Exception error) { Application.OnThreadException(error); }
         }
 
         internal ToolStripItem Track(ToolStripItem item, bool large)
