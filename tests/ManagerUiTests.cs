@@ -103,7 +103,7 @@ namespace KkmManager.Tests
 			var manager = Start(out var main);
 			var grid = Grid(manager).Grid;
 			var name = "Касса " + Guid.NewGuid().ToString("N").Substring(0, 8);
-			// Строка "*": имя, тип из списка, затем уход со строки щелчком по эмулятору
+			// Строка "*": имя, тип из списка, Tab, затем уход со строки щелчком по эмулятору
 			Action typeRow = () =>
 			{
 				grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["Name"];
@@ -112,12 +112,16 @@ namespace KkmManager.Tests
 				grid.CurrentCell = grid.CurrentRow.Cells["KkmType"];
 				grid.BeginEdit(true);
 				((ComboBox)grid.EditingControl).SelectedIndex = 0;
+				grid.CurrentCell = grid.CurrentRow.Cells["IsMainProfile"];
 				grid.CurrentCell = grid.Rows[0].Cells["Name"];
 			};
 			try
 			{
 				typeRow();
-				Assert.Equal(KkmType.Atol10, ProfileManager.Current.Profiles.Single(x => x.Name == name).KkmType);
+				var profile = ProfileManager.Current.Profiles.Single(x => x.Name == name);
+				Assert.Equal(KkmType.Atol10, profile.KkmType);
+				// Панель перед уходом со строки показывала эмулятор: его настройки не попадают в новый профиль
+				Assert.DoesNotContain("ZavodNumber", profile.ConnectionString ?? "");
 				Assert.Equal("Уже имеется профиль с таким же именем. Необходимо выбрать другое имя.", Assert.Throws<Exception>(typeRow).Message);
 				Assert.Equal(2, ProfileManager.Current.Profiles.Count(x => x.Name == name));
 				Grid(manager).DeleteRow(Grid(manager).FocusedRowHandle);

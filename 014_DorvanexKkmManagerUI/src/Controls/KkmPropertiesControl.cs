@@ -111,6 +111,8 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
 
 
                 case null:
+                    // The settings of the profile shown before are let go: a type set later in the grid has nothing loaded yet.
+                    _connectionParams = null;
                     atolKkmPropertiesControl1.ResetDataSource();
                     shtrihKkmPropertiesControl1.ResetDataSource();
                     textKkmPropertiesControl1.ResetDataSource();
@@ -136,8 +138,8 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
         /// </summary>
         public void SaveChanges()
         {
-            // No type means nothing was loaded, so the profile is left untouched.
-            if (CurrentItem?.KkmType == null) return;
+            // No type, or none when the profile was shown, means nothing was loaded, so the profile is left untouched.
+            if (CurrentItem?.KkmType == null || _connectionParams == null) return;
 
             CurrentItem.ConnectionString = JsonConvert.SerializeObject(_connectionParams,
                             JsonHelper.DefaultSettings());
@@ -196,7 +198,7 @@ namespace Dorvanex.Kkm.Manager.UI.Controls
         /// </summary>
         public void ResetToDefault(bool iResetOtherParams)
         {
-            _connectionParams.ResetToDefault(iResetOtherParams);
+            _connectionParams?.ResetToDefault(iResetOtherParams);
             SaveChanges();
             bsParams.ResetCurrentItem();
             SetDataSource(CurrentItem);
