@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Core.Legacy.Service.Api;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
+using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraVerticalGrid;
 using Dorvanex.Kkm.Manager.UI;
@@ -131,6 +132,9 @@ namespace KkmManager.Tests
 				Assert.Equal("Необходимо установить соединение с ККМ!", Status);
 				Click(console, "iOpenSmena");
 				Assert.Equal("Необходимо установить соединение с ККМ!", Status);
+				// Пустые поля панелей (например, "ID группы" нового параметра) не мешают закрыть консоль
+				Click(console, "iClose");
+				Assert.True(console.IsDisposed);
 			}
 			finally { Close(); }
 		}
@@ -219,7 +223,7 @@ namespace KkmManager.Tests
 		}
 
 		[Fact]
-		public void A_check_gets_typed_and_generated_positions_a_part_payment_and_the_rest_and_closes()
+		public void A_check_gets_two_typed_positions_a_part_payment_and_the_rest_and_closes()
 		{
 			var console = Open();
 			try
@@ -254,7 +258,16 @@ namespace KkmManager.Tests
 				Header(console, "dockPanelNewPosition", "Добавить позицию");
 				Assert.Equal("Позиция 'Хлеб' 45,50 x 2 = 91,00 добавлена в открытый чек!", Status);
 				Shows(91, 91);
-				Header(console, "dockPanelNewPosition", "Сгенерировать тестовые данные");
+				// Панель хранит добавленную позицию: вторая вводится после "Очистить поля"
+				Header(console, "dockPanelNewPosition", "Очистить поля");
+				Assert.Equal("Поля по новой позиции очищены!", Status);
+				Assert.Equal("", Get<BaseEdit>(console, "NameTextEdit").Text);
+				Edit(console, "NameTextEdit", "Молоко");
+				Edit(console, "CountTextEdit", "1");
+				Edit(console, "InputPriceTextEdit", "100");
+				Edit(console, "TaxTypeImageComboBoxEdit", TaxTypeGroup.Nds10);
+				Edit(console, "SposobRaschetaImageComboBoxEdit", SposobRascheta.RaschetFull);
+				Edit(console, "PredmetRaschetaImageComboBoxEdit", PredmetRascheta.Tovar);
 				Header(console, "dockPanelNewPosition", "Добавить позицию");
 				Shows(191, 191);
 
@@ -269,7 +282,7 @@ namespace KkmManager.Tests
 
 				var check = Kkm(console).CntCheck;
 				Assert.Same(check, Get<PropertyGrid>(Get<KkmCheckControl>(console, "kkmCheckControl1"), "propertyGridCheck").SelectedObject);
-				Assert.Equal(new[] { "Хлеб", "Тестовый товар" }, check.Positions.Select(x => x.Name));
+				Assert.Equal(new[] { "Хлеб", "Молоко" }, check.Positions.Select(x => x.Name));
 				Assert.Equal(0, check.RemainingSum);
 				Click(console, "iCloseCheck");
 				Assert.Equal("Выполнено закрытие чека!", Status);
@@ -301,6 +314,20 @@ namespace KkmManager.Tests
 				}
 				foreach (var item in new[] { "iOpenCheckCorrectionPrihod", "iOpenCheckCorrectionVozratPrihod", "iOpenCheckCorrectionRashod", "iOpenCheckCorrectionVozratRashod" })
 					Assert.Contains("Необходимо указать тип коррекции (1173)", Assert.Throws<ValidateKkmOperationException>(() => Click(console, item)).Message);
+
+				// Из меню ленты (мышью или клавиатурой): меню закрываются, ошибка идет в обработчик ошибок программы
+				var ribbon = Get<RibbonControl>(console, "ribbon");
+				var menu = (ToolStripDropDownItem)Get<BarItem>(console, "iOpenCheck").Shown.Single();
+				Assert.True(menu.IsOnOverflow);
+				ribbon.OverflowButton.ShowDropDown();
+				menu.ShowDropDown();
+				var errors = new List<Exception>();
+				ThreadExceptionEventHandler handler = (s, e) => errors.Add(e.Exception);
+				Application.ThreadException += handler;
+				try { Get<BarItem>(console, "iOpenCheckCorrectionPrihod").Shown.Last().PerformClick(); }
+				finally { Application.ThreadException -= handler; }
+				Assert.IsType<ValidateKkmOperationException>(Assert.Single(errors));
+				Assert.False(menu.DropDown.Visible || ribbon.OverflowButton.DropDown.Visible);
 			}
 			finally { Close(); }
 		}
@@ -346,6 +373,9 @@ namespace KkmManager.Tests
 				Header(console, "dockPanelNewPayment", "Оплата остатка");
 				Click(console, "iCloseCheck");
 				Assert.Contains("Иванова И.И.", Kkm(console).Status.LastClosedCheckContent);
+				// Программа закрывается с открытой консолью
+				main.Close();
+				Assert.True(main.IsDisposed);
 			}
 			finally { Close(); }
 		}

@@ -87,11 +87,47 @@ namespace KkmManager.Tests
 			try
 			{
 				Assert.Same(Emulator, Grid(manager).GetRow(0));
+				Assert.Equal(new[] { "Наименование", "Тип кассы", "Основной" }, Grid(manager).Grid.Columns.Cast<DataGridViewColumn>().Where(x => x.Visible).Select(x => x.HeaderText));
 				Assert.Equal("Эмулятор ККМ", Emulator.Name);
 				Assert.Equal("tabTextKkmParams", ShownTab(manager));
 				var text = Get<TextKkmPropertiesControl>(Panel(manager), "textKkmPropertiesControl1");
 				Assert.True(Get<TextEdit>(text, "ZavodNumberTextEdit").Visible);
 				Assert.NotEqual("", Get<TextEdit>(text, "ZavodNumberTextEdit").Text);
+			}
+			finally { Stop(main); }
+		}
+
+		[Fact]
+		public void A_profile_typed_into_the_new_item_row_is_added_once_and_a_duplicate_name_is_refused()
+		{
+			var manager = Start(out var main);
+			var grid = Grid(manager).Grid;
+			var name = "Касса " + Guid.NewGuid().ToString("N").Substring(0, 8);
+			// Строка "*": имя, тип из списка, Tab, затем уход со строки щелчком по эмулятору
+			Action typeRow = () =>
+			{
+				grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells["Name"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = name;
+				grid.CurrentCell = grid.CurrentRow.Cells["KkmType"];
+				grid.BeginEdit(true);
+				((ComboBox)grid.EditingControl).SelectedIndex = 0;
+				grid.CurrentCell = grid.CurrentRow.Cells["IsMainProfile"];
+				grid.CurrentCell = grid.Rows[0].Cells["Name"];
+			};
+			try
+			{
+				typeRow();
+				var profile = ProfileManager.Current.Profiles.Single(x => x.Name == name);
+				Assert.Equal(KkmType.Atol10, profile.KkmType);
+				// Панель перед уходом со строки показывала эмулятор: его настройки не попадают в новый профиль
+				Assert.DoesNotContain("ZavodNumber", profile.ConnectionString ?? "");
+				Assert.Equal("Уже имеется профиль с таким же именем. Необходимо выбрать другое имя.", Assert.Throws<Exception>(typeRow).Message);
+				Assert.Equal(2, ProfileManager.Current.Profiles.Count(x => x.Name == name));
+				Grid(manager).DeleteRow(Grid(manager).FocusedRowHandle);
+				main.Close();
+				LoadProfiles();
+				Assert.Single(ProfileManager.Current.Profiles, x => x.Name == name);
 			}
 			finally { Stop(main); }
 		}
@@ -105,10 +141,11 @@ namespace KkmManager.Tests
 				var profile = AddProfile(manager, KkmType.Atol10);
 				Assert.Equal("tabAtolKkmParams", ShownTab(manager));
 				var atol = Get<AtolKkmPropertiesControl>(Panel(manager), "atolKkmPropertiesControl1");
-				Get<ImageComboBoxEdit>(atol, "ConnectionTypeImageComboBoxEdit").EditValue = Atol_ConnectionType.ComVcom;
-				Get<SpinEdit>(atol, "ComPortNumberSpinEdit").EditValue = 7;
+				Get<ImageComboBoxEdit>(atol, "ConnectionTypeImageComboBoxEdit").EditValue = Atol_ConnectionType.TcpIp;
+				// Порт набирается в поле: редактор держит decimal, в настройки идет int?
+				Get<SpinEdit>(atol, "TcpPortNumberSpinEdit").MaskBox.Text = "5556";
 				Click(manager, "iSaveParams");
-				Assert.Contains("\"ComPortNumber\":7,", profile.ConnectionString);
+				Assert.Contains("\"TcpPortNumber\":5556,", profile.ConnectionString);
 				Assert.Contains(profile.Name, Status(main));
 				main.Close();
 				main.Dispose();
@@ -117,7 +154,7 @@ namespace KkmManager.Tests
 				Focus(manager, ProfileManager.Current.Profiles.Single(x => x.Name == profile.Name));
 				Assert.Equal("tabAtolKkmParams", ShownTab(manager));
 				atol = Get<AtolKkmPropertiesControl>(Panel(manager), "atolKkmPropertiesControl1");
-				Assert.Equal("7", Get<SpinEdit>(atol, "ComPortNumberSpinEdit").Text);
+				Assert.Equal(5556, Get<SpinEdit>(atol, "TcpPortNumberSpinEdit").EditValue);
 			}
 			finally { Stop(main); }
 		}
@@ -135,8 +172,12 @@ namespace KkmManager.Tests
 				Get<ImageComboBoxEdit>(control, "ConnectionTypeImageComboBoxEdit").EditValue = Shtrih_ConnectionType.TcpIpSocket;
 				Assert.Equal(LayoutVisibility.Always, Get<LayoutControlGroup>(control, "groupTcpIp").Visibility);
 				Get<TextEdit>(control, "TcpIpAddressTextEdit").EditValue = "127.0.0.1";
+				Get<SpinEdit>(control, "ComPortNumberSpinEdit").MaskBox.Text = "12";
+				Get<SpinEdit>(control, "TcpPortNumberSpinEdit").MaskBox.Text = "";
 				Click(manager, "iSaveParams");
 				Assert.Contains("\"TcpIpAddress\":\"127.0.0.1\"", shtrih.ConnectionString);
+				Assert.Contains("\"ComPortNumber\":12,", shtrih.ConnectionString);
+				Assert.Contains("\"TcpPortNumber\":null", shtrih.ConnectionString);
 
 				Focus(manager, Emulator);
 				Assert.Equal("tabTextKkmParams", ShownTab(manager));
