@@ -266,8 +266,7 @@ namespace KkmManager.Tests
 				Edit(console, "CountTextEdit", "1");
 				Edit(console, "InputPriceTextEdit", "100");
 				Edit(console, "TaxTypeImageComboBoxEdit", TaxTypeGroup.Nds10);
-				Edit(console, "SposobRaschetaImageComboBoxEdit", SposobRascheta.RaschetFull);
-				Edit(console, "PredmetRaschetaImageComboBoxEdit", PredmetRascheta.Tovar);
+				// Способ и предмет расчета не выбраны: чек эмулятора печатается и без них
 				Header(console, "dockPanelNewPosition", "Добавить позицию");
 				Shows(191, 191);
 

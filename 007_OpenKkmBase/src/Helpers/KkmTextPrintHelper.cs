@@ -197,10 +197,9 @@ namespace Open.Kkm.Base.Helpers
 		/// </summary>
 		private static void AppendLeftRightColText(this StringBuilder iTape, string iTitle, string iContent, int iTapeWidth)
 		{
-			// Both arguments must be non-null here, because Length is read before any null
-			// fallback.
+			// An empty content (such as a position without 1212 or 1214) prints as an empty column.
 			int titleWidth = iTitle.Length;
-			int contentWidth = iContent.Length;
+			int contentWidth = (iContent ?? "").Length;
 
 			if (titleWidth + contentWidth > iTapeWidth)
 			{
