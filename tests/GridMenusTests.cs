@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.Legacy.Extensions.Win.Grid;
 using DevExpress.Legacy.Extensions.Win.TreeLists.Menu;
@@ -106,6 +107,11 @@ namespace KkmManager.Tests
 			Assert.Equal(GridMultiSelectMode.RowSelect, view.OptionsSelection.MultiSelectMode);
 			Pick(RightClick(view, 0, "Name"), "Свой пункт");
 			Assert.Same(view, picked);
+			// Правая кнопка на текущей ячейке не открывает ее редактор
+			var grid = view.GridControl.Grid;
+			var cell = Middle(grid.GetCellDisplayRectangle(0, 0, false));
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X, cell.Y, 0) });
+			Assert.False(grid.IsCurrentCellInEditMode);
 			// Пустое место под строками: меню то же, фокус остается
 			var empty = view.ShowMenu(new Point(5, view.GridControl.Grid.Height - 5));
 			Assert.Contains(empty.Items.Cast<ToolStripItem>(), x => x.Text == "Дополнительно");

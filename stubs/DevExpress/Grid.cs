@@ -934,6 +934,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal Func<int, bool> CanEnterRow = row => true;
         internal Action AddRow = () => { };
         bool enteringNewRow;
+        bool rightButtonDown;
 
         // The new-item row's object is added through the view when the row is edited, not when it is entered (Mono adds it then,
         // and edits the new-item row in its place); the edit goes on in the added object's row.
@@ -946,6 +947,14 @@ namespace DevExpress.XtraGrid.Views.Base
             return base.BeginEdit(selectAll);
         }
 
+        // A right click opens the menu, not the editor that Mono's grid opens for a click on the current cell.
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            rightButtonDown = e.Button == MouseButtons.Right;
+            try { base.OnMouseDown(e); }
+            finally { rightButtonDown = false; }
+        }
+
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
             // Entering the new-item row moves the binding's position, which stays on the last object, and Mono's grid follows it
@@ -955,7 +964,7 @@ namespace DevExpress.XtraGrid.Views.Base
             enteringNewRow = rowIndex >= 0 && rowIndex == NewRowIndex;
             try
             {
-                if (!base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick))
+                if (!base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick && !rightButtonDown))
                     return false;
             }
             finally { enteringNewRow = false; }
