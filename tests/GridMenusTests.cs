@@ -112,6 +112,11 @@ namespace KkmManager.Tests
 			var cell = Middle(grid.GetCellDisplayRectangle(0, 0, false));
 			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X, cell.Y, 0) });
 			Assert.False(grid.IsCurrentCellInEditMode);
+			// Escape отменяет правку, клавиши остаются у таблицы
+			grid.Focus();
+			grid.BeginEdit(true);
+			typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Escape) });
+			Assert.True(grid.Focused);
 			// Пустое место под строками: меню то же, фокус остается
 			var empty = view.ShowMenu(new Point(5, view.GridControl.Grid.Height - 5));
 			Assert.Contains(empty.Items.Cast<ToolStripItem>(), x => x.Text == "Дополнительно");

@@ -955,6 +955,16 @@ namespace DevExpress.XtraGrid.Views.Base
             finally { rightButtonDown = false; }
         }
 
+        // Escape cancels the edit; Mono's grid then drops its editor with the keyboard focus in it, and later keys reached nothing.
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            var cancelling = e.KeyCode == Keys.Escape && IsCurrentCellInEditMode;
+            var result = base.ProcessDataGridViewKey(e);
+            if (cancelling)
+                Focus();
+            return result;
+        }
+
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
             // Entering the new-item row moves the binding's position, which stays on the last object, and Mono's grid follows it
