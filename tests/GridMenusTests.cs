@@ -214,8 +214,12 @@ namespace KkmManager.Tests
 		[Fact]
 		public void BestFit_WritesTheWidths_OfAGridBuiltInCode()
 		{
-			var view = Open(NewItems(), x => x.AddUsefulMenus());
+			var items = NewItems();
+			items[0].Note = "свежий, из печи, на закваске";
+			var view = Open(items, x => x.AddUsefulMenus());
 			view.GridControl.SetBestColumnWidth();
+			var shown = view.GridControl.Grid.Columns;
+			Assert.True(shown["Note"].Width > shown["Code"].Width);
 			Pick(RightClick(view, 0, "Name"), "Дополнительно", "Вкл/Выкл. авторазмер полей");
 			Pick(RightClick(view, 0, "Name"), "Дополнительно", "Умный подбор ширины колонок");
 			foreach (DataGridViewColumn column in view.GridControl.Grid.Columns)

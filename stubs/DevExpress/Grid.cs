@@ -760,6 +760,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (grid.AutoSizeColumnsMode != DataGridViewAutoSizeColumnsMode.Fill)
                 shown.Width = Math.Max(column.Width, 5);
             shown.FillWeight = Math.Max(column.Width, 1);
+            // Mono's grid shares the width out by the weights on its next layout only
+            grid.PerformLayout();
         }
 
         /// <summary>Rows that don't fit the column filters and ActiveFilterCriteria are hidden; the focus leaves a hidden row.</summary>
@@ -1182,11 +1184,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             control.Footer.Visible = OptionsView.ShowFooter;
         }
 
-        /// <summary>Each shown column takes the width its caption and cells need.</summary>
+        /// <summary>Each shown column takes the width its caption and shown cells need (Mono's GetPreferredWidth gives the minimum width).</summary>
         public void BestFitColumns()
         {
             foreach (var column in Grid?.Columns.Cast<DataGridViewColumn>().ToList() ?? new List<DataGridViewColumn>())
-                ((GridColumn)column.Tag).Width = column.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+                ((GridColumn)column.Tag).Width = Grid.Rows.Cast<DataGridViewRow>().Where(x => x.Visible).Select(x => x.Cells[column.Index].PreferredSize.Width)
+                    .Concat(new[] { column.HeaderCell.PreferredSize.Width }).Max();
         }
 
         /// <summary>Focuses the cell under the point, raises PopupMenuShowing with a menu for it (a header's: the column menu) and shows the menu there.</summary>
