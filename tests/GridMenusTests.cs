@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.Legacy.Extensions.Win.Grid;
 using DevExpress.Legacy.Extensions.Win.TreeLists.Menu;
@@ -106,6 +107,16 @@ namespace KkmManager.Tests
 			Assert.Equal(GridMultiSelectMode.RowSelect, view.OptionsSelection.MultiSelectMode);
 			Pick(RightClick(view, 0, "Name"), "Свой пункт");
 			Assert.Same(view, picked);
+			// Правая кнопка на текущей ячейке не открывает ее редактор
+			var grid = view.GridControl.Grid;
+			var cell = Middle(grid.GetCellDisplayRectangle(0, 0, false));
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X, cell.Y, 0) });
+			Assert.False(grid.IsCurrentCellInEditMode);
+			// Escape отменяет правку, клавиши остаются у таблицы
+			grid.Focus();
+			grid.BeginEdit(true);
+			typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Escape) });
+			Assert.True(grid.Focused);
 			// Пустое место под строками: меню то же, фокус остается
 			var empty = view.ShowMenu(new Point(5, view.GridControl.Grid.Height - 5));
 			Assert.Contains(empty.Items.Cast<ToolStripItem>(), x => x.Text == "Дополнительно");
@@ -203,8 +214,12 @@ namespace KkmManager.Tests
 		[Fact]
 		public void BestFit_WritesTheWidths_OfAGridBuiltInCode()
 		{
-			var view = Open(NewItems(), x => x.AddUsefulMenus());
+			var items = NewItems();
+			items[0].Note = "свежий, из печи, на закваске";
+			var view = Open(items, x => x.AddUsefulMenus());
 			view.GridControl.SetBestColumnWidth();
+			var shown = view.GridControl.Grid.Columns;
+			Assert.True(shown["Note"].Width > shown["Code"].Width);
 			Pick(RightClick(view, 0, "Name"), "Дополнительно", "Вкл/Выкл. авторазмер полей");
 			Pick(RightClick(view, 0, "Name"), "Дополнительно", "Умный подбор ширины колонок");
 			foreach (DataGridViewColumn column in view.GridControl.Grid.Columns)

@@ -760,6 +760,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (grid.AutoSizeColumnsMode != DataGridViewAutoSizeColumnsMode.Fill)
                 shown.Width = Math.Max(column.Width, 5);
             shown.FillWeight = Math.Max(column.Width, 1);
+            // Mono's grid shares the width out by the weights on its next layout only
+            grid.PerformLayout();
         }
 
         /// <summary>Rows that don't fit the column filters and ActiveFilterCriteria are hidden; the focus leaves a hidden row.</summary>
@@ -934,6 +936,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal Func<int, bool> CanEnterRow = row => true;
         internal Action AddRow = () => { };
         bool enteringNewRow;
+        bool rightButtonDown;
 
         // The new-item row's object is added through the view when the row is edited, not when it is entered (Mono adds it then,
         // and edits the new-item row in its place); the edit goes on in the added object's row.
@@ -946,6 +949,24 @@ namespace DevExpress.XtraGrid.Views.Base
             return base.BeginEdit(selectAll);
         }
 
+        // A right click opens the menu, not the editor that Mono's grid opens for a click on the current cell.
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            rightButtonDown = e.Button == MouseButtons.Right;
+            try { base.OnMouseDown(e); }
+            finally { rightButtonDown = false; }
+        }
+
+        // Escape cancels the edit; Mono's grid then drops its editor with the keyboard focus in it, and later keys reached nothing.
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            var cancelling = e.KeyCode == Keys.Escape && IsCurrentCellInEditMode;
+            var result = base.ProcessDataGridViewKey(e);
+            if (cancelling)
+                Focus();
+            return result;
+        }
+
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
             // Entering the new-item row moves the binding's position, which stays on the last object, and Mono's grid follows it
@@ -955,7 +976,7 @@ namespace DevExpress.XtraGrid.Views.Base
             enteringNewRow = rowIndex >= 0 && rowIndex == NewRowIndex;
             try
             {
-                if (!base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick))
+                if (!base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick && !rightButtonDown))
                     return false;
             }
             finally { enteringNewRow = false; }
@@ -1163,11 +1184,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             control.Footer.Visible = OptionsView.ShowFooter;
         }
 
-        /// <summary>Each shown column takes the width its caption and cells need.</summary>
+        /// <summary>Each shown column takes the width its caption and shown cells need (Mono's GetPreferredWidth gives the minimum width).</summary>
         public void BestFitColumns()
         {
             foreach (var column in Grid?.Columns.Cast<DataGridViewColumn>().ToList() ?? new List<DataGridViewColumn>())
-                ((GridColumn)column.Tag).Width = column.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+                ((GridColumn)column.Tag).Width = Grid.Rows.Cast<DataGridViewRow>().Where(x => x.Visible).Select(x => x.Cells[column.Index].PreferredSize.Width)
+                    .Concat(new[] { column.HeaderCell.PreferredSize.Width }).Max();
         }
 
         /// <summary>Focuses the cell under the point, raises PopupMenuShowing with a menu for it (a header's: the column menu) and shows the menu there.</summary>
