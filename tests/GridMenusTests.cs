@@ -186,6 +186,26 @@ namespace KkmManager.Tests
 			Close(view.GridControl);
 		}
 
+		// Нажатие кнопки мыши в таблице, как его передает окно
+		private static void Mouse(DataGridView iGrid, string iMethod, MouseButtons iButton, int iClicks, Point iPoint) =>
+			typeof(Control).GetMethod(iMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(iGrid, new object[] { new MouseEventArgs(iButton, iClicks, iPoint.X, iPoint.Y, 0) });
+
+		[Fact]
+		public void SelectedRows_AreCopiedByTheMenu_AfterARightClickOnOneOfThem()
+		{
+			var view = Open(NewItems(), x => x.AddOptions(ROptions.UsefulMenu, ROptions.SelectionSubMenu));
+			// Строка под мышью остается выделенной; переключатели добавляют строки, повторный щелчок снимает
+			Pick(RightClick(view, 2, "Name"), "Режим выделения", "Через переключатели");
+			var grid = view.GridControl.Grid;
+			foreach (var row in new[] { 0, 1, 3, 1 })
+				Mouse(grid, "OnMouseDown", MouseButtons.Left, 1, Middle(grid.GetCellDisplayRectangle(-1, row, false)));
+			Mouse(grid, "OnMouseDown", MouseButtons.Right, 1, Middle(grid.GetCellDisplayRectangle(0, 2, false)));
+			Pick(RightClick(view, 2, "Name"), "Копировать выделенное");
+			Assert.Equal(new[] { "Хлеб", "Сыр", "Чай" }, view.GetSelectedRowsData<Item>().Select(x => x.Name));
+			Assert.Equal("Хлеб\tA1\t45\tсвежий\r\nСыр\tA1\t512\t\r\nЧай\tC3\t150\t", Clipboard.GetText());
+			Close(view.GridControl);
+		}
+
 		[Fact]
 		public void CalculatedColumn_ShowsItsExpressionValues()
 		{

@@ -552,7 +552,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (grid == null)
                 return new int[0];
-            return grid.SelectedRows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow).Select(x => x.Index).OrderBy(x => x).ToArray();
+            return grid.Rows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow && (x.Selected || x.Cells.Cast<DataGridViewCell>().Any(c => c.Selected)))
+                .Select(x => x.Index).ToArray();
         }
 
         public override object GetRow(int rowHandle)
@@ -949,12 +950,52 @@ namespace DevExpress.XtraGrid.Views.Base
             return base.BeginEdit(selectAll);
         }
 
-        // A right click opens the menu, not the editor that Mono's grid opens for a click on the current cell.
+        /// <summary>Rows are selected through the check boxes drawn in the row headers (CheckBoxRowSelect).</summary>
+        internal bool CheckBoxes;
+
+        /// <summary>The selected rows, or in cell selection the selected cells.</summary>
+        internal List<object> Selection() =>
+            (SelectionMode == DataGridViewSelectionMode.CellSelect ? SelectedCells.Cast<object>() : SelectedRows.Cast<object>()).ToList();
+
+        internal void Select(IEnumerable<object> selection)
+        {
+            ClearSelection();
+            foreach (var item in selection.ToList())
+                if (item is DataGridViewRow row)
+                    row.Selected = true;
+                else
+                    ((DataGridViewCell)item).Selected = true;
+        }
+
+        /// <summary>What a click at the cell selects: its row, or in cell selection the cell.</summary>
+        internal object Selectable(int columnIndex, int rowIndex) =>
+            rowIndex < 0 || rowIndex >= Rows.Count ? null : SelectionMode != DataGridViewSelectionMode.CellSelect ? Rows[rowIndex] : columnIndex < 0 ? null : (object)this[columnIndex, rowIndex];
+
+        // A right click opens the menu, not the editor that Mono's grid opens for a click on the current cell; on the selection
+        // it keeps the selection. Ctrl+click (with check boxes: a click on a row's box) adds the row or cell to the selection or
+        // takes it out, other clicks leave the boxes' selection as it is: Mono's grid leaves only the clicked row selected.
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            var hit = HitTest(e.X, e.Y);
+            var clicked = Selectable(hit.ColumnIndex, hit.RowIndex);
+            var selection = Selection();
+            if (e.Button == MouseButtons.Right && MultiSelect && selection.Contains(clicked))
+                return;
             rightButtonDown = e.Button == MouseButtons.Right;
             try { base.OnMouseDown(e); }
             finally { rightButtonDown = false; }
+            var toggle = e.Button == MouseButtons.Left && clicked != null
+                         && (CheckBoxes ? hit.Type == DataGridViewHitTestType.RowHeader : (ModifierKeys & Keys.Control) != 0);
+            if (MultiSelect && (toggle || CheckBoxes && e.Button == MouseButtons.Left))
+                Select(!toggle ? selection : selection.Contains(clicked) ? selection.Where(x => x != clicked) : selection.Concat(new[] { clicked }));
+        }
+
+        protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
+        {
+            base.OnRowPostPaint(e);
+            if (CheckBoxes)
+                ControlPaint.DrawCheckBox(e.Graphics, new Rectangle(e.RowBounds.X + RowHeadersWidth - 18, e.RowBounds.Y + (e.RowBounds.Height - 13) / 2, 13, 13),
+                    Rows[e.RowIndex].Selected ? ButtonState.Checked | ButtonState.Flat : ButtonState.Normal | ButtonState.Flat);
         }
 
         // Escape cancels the edit; Mono's grid then drops its editor with the keyboard focus in it, and later keys reached nothing.
@@ -1032,12 +1073,12 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsSelection
     {
         bool multiSelect;
+        GridMultiSelectMode multiSelectMode;
         internal Action Changed = () => { };
 
         public int CheckBoxSelectorColumnWidth { get; set; }
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceHideSelection { get; set; } = true;
-        public GridMultiSelectMode MultiSelectMode { get; set; }
         public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
         public DefaultBoolean ShowCheckBoxSelectorInGroupRow { get; set; }
 
@@ -1045,6 +1086,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             get { return multiSelect; }
             set { multiSelect = value; Changed(); }
+        }
+
+        public GridMultiSelectMode MultiSelectMode
+        {
+            get { return multiSelectMode; }
+            set { multiSelectMode = value; Changed(); }
         }
     }
 
@@ -1128,12 +1175,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public GridView()
         {
-            OptionsSelection.Changed = () =>
-            {
-                if (Grid != null)
-                    Grid.MultiSelect = OptionsSelection.MultiSelect;
-            };
-            OptionsView.Changed = () =>
+            OptionsView.Changed = OptionsSelection.Changed = () =>
             {
                 if (Grid != null)
                     ApplyOptions(GridControl);
@@ -1176,7 +1218,17 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override void ApplyOptions(GridControl control)
         {
+            var mode = OptionsSelection.MultiSelect ? OptionsSelection.MultiSelectMode : GridMultiSelectMode.RowSelect;
+            var selectionMode = mode == GridMultiSelectMode.CellSelect ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
+            if (Grid.SelectionMode != selectionMode)
+            {
+                // Mono's grid keeps the cells selected in the other mode
+                Grid.SelectionMode = selectionMode;
+                Grid.ClearSelection();
+            }
             Grid.MultiSelect = OptionsSelection.MultiSelect;
+            ((ViewGrid)Grid).CheckBoxes = mode == GridMultiSelectMode.CheckBoxRowSelect;
+            Grid.RowHeadersWidth = mode == GridMultiSelectMode.CheckBoxRowSelect ? 44 : 24;
             Grid.AllowUserToAddRows = OptionsView.NewItemRowPosition != NewItemRowPosition.None && OptionsBehavior.AllowAddRows != DefaultBoolean.False;
             Grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             control.Caption.Text = ViewCaption;
@@ -1192,10 +1244,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                     .Concat(new[] { column.HeaderCell.PreferredSize.Width }).Max();
         }
 
-        /// <summary>Focuses the cell under the point, raises PopupMenuShowing with a menu for it (a header's: the column menu) and shows the menu there.</summary>
+        /// <summary>
+        /// Focuses the cell under the point (a selected one keeps the selection), raises PopupMenuShowing with a menu for it
+        /// (a header's: the column menu) and shows the menu there.
+        /// </summary>
         internal ContextMenuStrip ShowMenu(Point point)
         {
             var hit = Grid.HitTest(point.X, point.Y);
+            var selection = ((ViewGrid)Grid).Selection();
             var args = new PopupMenuShowingEventArgs { MenuType = hit.Type == DataGridViewHitTestType.ColumnHeader ? GridMenuType.Column : GridMenuType.Row };
             args.HitInfo.Column = hit.ColumnIndex >= 0 ? Grid.Columns[hit.ColumnIndex].Tag as GridColumn : null;
             if (hit.RowIndex >= 0)
@@ -1204,6 +1260,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (args.HitInfo.Column != null)
                     FocusedColumn = args.HitInfo.Column;
                 args.HitInfo.HitTest = hit.Type == DataGridViewHitTestType.Cell ? GridHitTest.RowCell : GridHitTest.None;
+                if (Grid.MultiSelect && selection.Contains(((ViewGrid)Grid).Selectable(hit.ColumnIndex, hit.RowIndex)))
+                    ((ViewGrid)Grid).Select(selection);
             }
             PopupMenuShowing?.Invoke(this, args);
             return args.Menu.Show(Grid, point);
@@ -1274,11 +1332,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>The shown texts of the selected rows (in cell selection: of the selected cells), tab-separated, a line a row.</summary>
         public void CopyToClipboard()
         {
-            var content = Grid?.GetClipboardContent();
-            if (content != null)
-                Clipboard.SetDataObject(content);
+            var columns = Grid?.Columns.Cast<DataGridViewColumn>().Where(x => x.Visible).OrderBy(x => x.DisplayIndex).ToList();
+            var lines = Grid?.Rows.Cast<DataGridViewRow>().Where(x => x.Visible && !x.IsNewRow)
+                .Select(row => columns.Where(x => row.Selected || row.Cells[x.Index].Selected).Select(x => Convert.ToString(row.Cells[x.Index].FormattedValue)).ToList())
+                .Where(x => x.Count > 0).Select(x => string.Join("\t", x)).ToList();
+            if (lines?.Count > 0)
+                Clipboard.SetText(string.Join("\r\n", lines));
         }
 
         public void CollapseAllDetails() { }

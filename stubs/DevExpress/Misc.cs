@@ -193,9 +193,23 @@ namespace DevExpress.XtraTreeList
 
     public class TreeListOptionsSelection
     {
+        bool multiSelect;
+        TreeListMultiSelectMode multiSelectMode;
+        internal Action Changed = () => { };
+
         public bool EnableAppearanceFocusedCell { get; set; }
-        public bool MultiSelect { get; set; }
-        public TreeListMultiSelectMode MultiSelectMode { get; set; }
+
+        public bool MultiSelect
+        {
+            get { return multiSelect; }
+            set { multiSelect = value; Changed(); }
+        }
+
+        public TreeListMultiSelectMode MultiSelectMode
+        {
+            get { return multiSelectMode; }
+            set { multiSelectMode = value; Changed(); }
+        }
     }
 
     public class TreeListOptionsView
@@ -212,7 +226,7 @@ namespace DevExpress.XtraTreeList
     /// </summary>
     public class TreeList : Control, ISupportInitialize
     {
-        readonly DataGridView grid = new DataGridView
+        readonly XtraGrid.Views.Base.ViewGrid grid = new XtraGrid.Views.Base.ViewGrid
         {
             Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, BackgroundColor = SystemColors.Window, MultiSelect = false,
@@ -235,6 +249,18 @@ namespace DevExpress.XtraTreeList
             NodesIterator = new TreeListNodesIterator(this);
             ViewInfo.RowsInfo.Shown = () => ShownNodes(Nodes).Select(x => new RowInfo { Node = x }).ToList();
             Columns.Changed = RefreshRows;
+            OptionsSelection.Changed = () =>
+            {
+                var mode = !OptionsSelection.MultiSelect ? DataGridViewSelectionMode.RowHeaderSelect
+                    : OptionsSelection.MultiSelectMode == TreeListMultiSelectMode.CellSelect ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
+                grid.MultiSelect = OptionsSelection.MultiSelect;
+                if (grid.SelectionMode != mode)
+                {
+                    // Mono's grid keeps the cells selected in the other mode
+                    grid.SelectionMode = mode;
+                    grid.ClearSelection();
+                }
+            };
             Controls.Add(grid);
             Controls.Add(filterBar);
             filterBar.LinkClicked += (s, e) =>
@@ -270,12 +296,15 @@ namespace DevExpress.XtraTreeList
             };
         }
 
-        /// <summary>Focuses the cell under the point, raises PopupMenuShowing and shows the menu there.</summary>
+        /// <summary>Focuses the cell under the point (a selected one keeps the selection), raises PopupMenuShowing and shows the menu there.</summary>
         internal ContextMenuStrip ShowMenu(Point point)
         {
             var hit = grid.HitTest(point.X, point.Y);
+            var selection = grid.Selection();
             if (hit.RowIndex >= 0 && hit.ColumnIndex >= 0)
                 grid.CurrentCell = grid[hit.ColumnIndex, hit.RowIndex];
+            if (grid.MultiSelect && selection.Contains(grid.Selectable(hit.ColumnIndex, hit.RowIndex)))
+                grid.Select(selection);
             var args = new PopupMenuShowingEventArgs();
             PopupMenuShowing?.Invoke(this, args);
             return args.Menu.Show(grid, point);
@@ -346,7 +375,10 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
-        public IEnumerable Selection => FocusedNode == null ? new TreeListNode[0] : new[] { FocusedNode };
+        /// <summary>The focused node; with MultiSelect the nodes of the selected rows or cells.</summary>
+        public IEnumerable Selection => OptionsSelection.MultiSelect
+            ? grid.Rows.Cast<DataGridViewRow>().Where(x => x.Selected || x.Cells.Cast<DataGridViewCell>().Any(c => c.Selected)).Select(x => (TreeListNode)x.Tag).ToArray()
+            : FocusedNode == null ? new TreeListNode[0] : new[] { FocusedNode };
         public int TopVisibleNodeIndex { get; set; }
         public TreeListViewInfo ViewInfo { get; } = new TreeListViewInfo();
 
@@ -399,7 +431,8 @@ namespace DevExpress.XtraTreeList
         public TreeListNode FindNodeByKeyID(object keyId) => AllNodes.FirstOrDefault(x => Equals(x.Data, keyId));
         public object GetDataRecordByNode(TreeListNode node) => node?.Data;
         public int GetNodeIndex(TreeListNode node) => (node.ParentNode?.Nodes ?? Nodes).IndexOf(node);
-        public List<TreeListColumn> GetSelectedCells(TreeListNode node) => new List<TreeListColumn>();
+        public List<TreeListColumn> GetSelectedCells(TreeListNode node) => grid.Rows.Cast<DataGridViewRow>().Where(x => x.Tag == node)
+            .SelectMany(x => x.Cells.Cast<DataGridViewCell>()).Where(x => x.Selected).Select(x => (TreeListColumn)x.OwningColumn.Tag).ToList();
         public void MakeNodeVisible(TreeListNode node) { }
 
         public bool MoveNode(TreeListNode sourceNode, TreeListNode destinationNode, bool modifySource)
