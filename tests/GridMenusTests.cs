@@ -207,6 +207,20 @@ namespace KkmManager.Tests
 		}
 
 		[Fact]
+		public void DoubleClick_MarksTheRow_AndASecondRemovesTheMark()
+		{
+			var view = Open(NewItems(), x => x.AddMarkItemsOption());
+			var grid = view.GridControl.Grid;
+			void DoubleClick() => Mouse(grid, "OnMouseDoubleClick", MouseButtons.Left, 2, Middle(grid.GetCellDisplayRectangle(1, 2, false)));
+			DoubleClick();
+			Assert.True(view.IsRowHighlighted(2));
+			Assert.False(view.IsRowHighlighted(1));
+			DoubleClick();
+			Assert.False(view.IsRowHighlighted(2));
+			Close(view.GridControl);
+		}
+
+		[Fact]
 		public void CalculatedColumn_ShowsItsExpressionValues()
 		{
 			var view = Open(NewItems(), x => x.AddUsefulMenus());

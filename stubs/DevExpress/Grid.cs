@@ -832,6 +832,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 grid.DataError += (s, e) => e.ThrowException = false;
                 grid.KeyDown += (s, e) => OnKeyDown(e);
                 grid.CellFormatting += (s, e) => (this as GridView)?.FormatCell(e);
+                grid.CellMouseClick += (s, e) => (this as GridView)?.OnRowClick(e);
+                grid.CellMouseDoubleClick += (s, e) => (this as GridView)?.OnRowClick(e);
                 grid.MouseUp += (s, e) =>
                 {
                     if (e.Button == MouseButtons.Right)
@@ -1341,6 +1343,18 @@ namespace DevExpress.XtraGrid.Views.Grid
                 .Where(x => x.Count > 0).Select(x => string.Join("\t", x)).ToList();
             if (lines?.Count > 0)
                 Clipboard.SetText(string.Join("\r\n", lines));
+        }
+
+        /// <summary>RowClick for a click on a row (Clicks 2 for a double click), with the hit cell.</summary>
+        internal void OnRowClick(DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex < 0 || Grid.Rows[e.RowIndex].IsNewRow)
+                return;
+            var place = e.ColumnIndex >= 0 ? Grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false) : Grid.GetRowDisplayRectangle(e.RowIndex, false);
+            var args = new RowClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, place.X + e.X, place.Y + e.Y, e.Delta), e.RowIndex);
+            args.HitInfo.Column = e.ColumnIndex >= 0 ? Grid.Columns[e.ColumnIndex].Tag as GridColumn : null;
+            args.HitInfo.HitTest = e.ColumnIndex >= 0 ? GridHitTest.RowCell : GridHitTest.None;
+            RowClick?.Invoke(this, args);
         }
 
         public void CollapseAllDetails() { }
