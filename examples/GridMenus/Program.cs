@@ -57,8 +57,9 @@ namespace GridMenus
             new Item { Name = "Кофе", Code = "B2", Price = 420m },
         };
 
-        public readonly GridControl Grid = new GridControl { Dock = DockStyle.Fill };
-        public readonly GridView View = new GridView();
+        // Имена, как их задает дизайнер формы (по ним 004 называет таблицу и набор данных при экспорте в XML)
+        public readonly GridControl Grid = new GridControl { Dock = DockStyle.Fill, Name = "Grid" };
+        public readonly GridView View = new GridView { Name = "View" };
         public readonly TreeList Tree = new TreeList { Dock = DockStyle.Fill };
         public readonly RibbonControl Ribbon = new RibbonControl();
         public readonly BarStaticItem NoteItem = new BarStaticItem();
