@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -7,7 +8,6 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Dorvanex.ApplicationUpdater;
-using Dorvanex.ApplicationUpdater.Internal;
 using Dorvanex.ApplicationUpdater.Publishing;
 using Xunit;
 
@@ -113,33 +113,6 @@ namespace KkmManager.Tests
 			}
 		}
 
-		/// <summary>
-		/// Everything of an update but the look for other running copies (WMI, not in Mono).
-		/// </summary>
-		sealed class StepsPerformer : UpdatePerformerBase
-		{
-			readonly bool _gui;
-
-			public StepsPerformer(UpdateConfig config, bool gui) : base(Downloader(config), config, new AppUpdater(config).CheckForUpdate())
-			{
-				_gui = gui;
-			}
-
-			static IUpdatesDownloader Downloader(UpdateConfig config)
-			{
-				var downloader = new WebUpdatesDownloader();
-				downloader.Initialize(config);
-				return downloader;
-			}
-
-			protected override UpdateResult EnsureNoMoreCopiesAreRunning() => null;
-			protected override UpdateDownloaderBase CreateDownloader() =>
-				_gui ? new GuiUpdateDownloader(Impl, Config, CheckResult) : (UpdateDownloaderBase) new ConsoleUpdateDownloader(Impl, Config, CheckResult);
-			protected override UpdateResult UpdateFiles() => UpdateFilesInternal();
-			protected override void UpdateProgressOperation(string operation) { }
-			protected override void UpdateProgressItem(string item) { }
-		}
-
 		[Fact]
 		public void Update_downloads_checks_md5_backs_up_and_replaces_the_files()
 		{
@@ -147,19 +120,20 @@ namespace KkmManager.Tests
 			var install = Release("install", 1, OldFiles);
 			using (var server = new FolderServer(site))
 			{
-				var config = new UpdateConfig("Тест", new Uri(server.Url), "update", install);
+				var updater = new AppUpdater(new UpdateConfig("Тест", new Uri(server.Url), "update", install));
 				File.WriteAllText(Path.Combine(site, "b.txt"), "испорчен");
-				Assert.Equal(UpdateStatus.WrongChecksum, new StepsPerformer(config, true).Perform().Status);
+				Assert.Equal(UpdateStatus.WrongChecksum, updater.Update(updater.CheckForUpdate()).Status);
 				Assert.Equal("два", File.ReadAllText(Path.Combine(install, "b.txt")));
 
 				File.WriteAllText(Path.Combine(site, "b.txt"), "два!");
-				Assert.Equal(UpdateStatus.Done, new StepsPerformer(config, true).Perform().Status);
+				var backup = new List<string>();
+				updater.BeforeReplaceFiles += () => backup.AddRange(Directory.GetFiles(Path.Combine(install, ".update_backup")).Select(f => Path.GetFileName(f) + "=" + File.ReadAllText(f)));
+				Assert.Equal(UpdateStatus.Done, updater.Update(updater.CheckForUpdate()).Status);
 
+				Assert.Equal(new[] { "b.txt=два", "c.txt=три" }, backup.OrderBy(f => f));
 				Assert.Equal(new[] { "a.txt", "b.txt", "d.txt", "update.gz" }, Directory.GetFiles(install).Select(Path.GetFileName).OrderBy(f => f));
 				Assert.Equal("два!", File.ReadAllText(Path.Combine(install, "b.txt")));
-				Assert.Equal("два", File.ReadAllText(Path.Combine(install, ".update_backup", "b.txt")));
-				Assert.Equal("три", File.ReadAllText(Path.Combine(install, ".update_backup", "c.txt")));
-				Assert.Equal(CheckStatus.ActualVersion, new AppUpdater(config).CheckForUpdate().Status);
+				Assert.Equal(CheckStatus.ActualVersion, updater.CheckForUpdate().Status);
 			}
 		}
 
@@ -169,14 +143,38 @@ namespace KkmManager.Tests
 			var install = Release("install", 1, OldFiles);
 			using (var server = new FolderServer(Site()))
 			{
-				var config = new UpdateConfig("Тест", new Uri(server.Url), "update", install);
-				var performer = new StepsPerformer(config, false);
-				performer.BeforeReplaceFiles += () => File.Delete(Path.Combine(install, ".update_files", "d.txt"));
+				var updater = new AppUpdater(new UpdateConfig("Тест", new Uri(server.Url), "update", install));
+				updater.BeforeReplaceFiles += () => File.Delete(Path.Combine(install, ".update_files", "d.txt"));
 
-				Assert.Equal(UpdateStatus.ReplaceError, performer.Perform().Status);
+				Assert.Equal(UpdateStatus.ReplaceError, updater.Update(updater.CheckForUpdate()).Status);
 
 				Assert.Equal(new[] { "a.txt", "b.txt", "c.txt", "update.gz" }, Directory.GetFiles(install).Select(Path.GetFileName).OrderBy(f => f));
 				Assert.Equal("два", File.ReadAllText(Path.Combine(install, "b.txt")));
+			}
+		}
+
+		[Fact]
+		public void Update_stops_when_another_copy_runs_from_the_same_file()
+		{
+			var install = Release("install", 1, OldFiles);
+			// Another copy of the program this test runs in (the test host waits for its runner until this process ends)
+			var copy = Process.Start(new ProcessStartInfo(Environment.GetCommandLineArgs()[0], "--parentprocessid " + Process.GetCurrentProcess().Id) { UseShellExecute = false });
+			try
+			{
+				using (var server = new FolderServer(Site()))
+				{
+					var updater = new AppUpdater(new UpdateConfig("Тест", new Uri(server.Url), "update", install));
+					UpdateResult result = null;
+					// A windowed performer asks to close the other copies (Mono's UserInteractive is false: the console one stops at once)
+					UiTestHelpers.Answering(() => result = updater.Update(updater.CheckForUpdate()), x => x.DialogResult = DialogResult.Cancel);
+
+					Assert.Equal(UpdateStatus.MultipleCopiesFound, result.Status);
+					Assert.Equal("два", File.ReadAllText(Path.Combine(install, "b.txt")));
+				}
+			}
+			finally
+			{
+				copy.Kill();
 			}
 		}
 
