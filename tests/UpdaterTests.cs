@@ -165,7 +165,7 @@ namespace KkmManager.Tests
 				{
 					var updater = new AppUpdater(new UpdateConfig("Тест", new Uri(server.Url), "update", install));
 					UpdateResult result = null;
-					// A windowed performer asks to close the other copies (Mono's UserInteractive is false: the console one stops at once)
+					// The updater asks to close the other copy; Cancel stops the update
 					UiTestHelpers.Answering(() => result = updater.Update(updater.CheckForUpdate()), x => x.DialogResult = DialogResult.Cancel);
 
 					Assert.Equal(UpdateStatus.MultipleCopiesFound, result.Status);

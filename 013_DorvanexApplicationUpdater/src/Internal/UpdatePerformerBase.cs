@@ -283,7 +283,8 @@ namespace Dorvanex.ApplicationUpdater.Internal
 
 		public static UpdatePerformerBase Create(IUpdatesDownloader impl, UpdateConfig config, CheckResult checkResult)
 		{
-			if (!SystemInformation.UserInteractive)
+			// Mono's UserInteractive is always false, also for a program with windows
+			if (!SystemInformation.UserInteractive && Type.GetType("Mono.Runtime") == null)
 			{
 				return new ConsoleUpdatePerformer(impl, config, checkResult);
 			}
