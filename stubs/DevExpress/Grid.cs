@@ -552,8 +552,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (grid == null)
                 return new int[0];
-            return grid.Rows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow && (x.Selected || x.Cells.Cast<DataGridViewCell>().Any(c => c.Selected)))
-                .Select(x => x.Index).ToArray();
+            return ((ViewGrid)grid).SelectedRowsOrCellRows().Where(x => !x.IsNewRow).Select(x => x.Index).ToArray();
         }
 
         public override object GetRow(int rowHandle)
@@ -969,6 +968,19 @@ namespace DevExpress.XtraGrid.Views.Base
                     ((DataGridViewCell)item).Selected = true;
         }
 
+        /// <summary>The rows that are selected or hold a selected cell.</summary>
+        internal IEnumerable<DataGridViewRow> SelectedRowsOrCellRows() =>
+            Rows.Cast<DataGridViewRow>().Where(x => x.Selected || x.Cells.Cast<DataGridViewCell>().Any(c => c.Selected));
+
+        internal void SetSelectionMode(DataGridViewSelectionMode mode)
+        {
+            if (SelectionMode == mode)
+                return;
+            // Mono's grid keeps the cells selected in the other mode
+            SelectionMode = mode;
+            ClearSelection();
+        }
+
         /// <summary>What a click at the cell selects: its row, or in cell selection the cell.</summary>
         internal object Selectable(int columnIndex, int rowIndex) =>
             rowIndex < 0 || rowIndex >= Rows.Count ? null : SelectionMode != DataGridViewSelectionMode.CellSelect ? Rows[rowIndex] : columnIndex < 0 ? null : (object)this[columnIndex, rowIndex];
@@ -1222,12 +1234,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var mode = OptionsSelection.MultiSelect ? OptionsSelection.MultiSelectMode : GridMultiSelectMode.RowSelect;
             var selectionMode = mode == GridMultiSelectMode.CellSelect ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
-            if (Grid.SelectionMode != selectionMode)
-            {
-                // Mono's grid keeps the cells selected in the other mode
-                Grid.SelectionMode = selectionMode;
-                Grid.ClearSelection();
-            }
+            ((ViewGrid)Grid).SetSelectionMode(selectionMode);
             Grid.MultiSelect = OptionsSelection.MultiSelect;
             ((ViewGrid)Grid).CheckBoxes = mode == GridMultiSelectMode.CheckBoxRowSelect;
             Grid.RowHeadersWidth = mode == GridMultiSelectMode.CheckBoxRowSelect ? 44 : 24;

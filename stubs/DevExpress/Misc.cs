@@ -254,12 +254,7 @@ namespace DevExpress.XtraTreeList
                 var mode = !OptionsSelection.MultiSelect ? DataGridViewSelectionMode.RowHeaderSelect
                     : OptionsSelection.MultiSelectMode == TreeListMultiSelectMode.CellSelect ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
                 grid.MultiSelect = OptionsSelection.MultiSelect;
-                if (grid.SelectionMode != mode)
-                {
-                    // Mono's grid keeps the cells selected in the other mode
-                    grid.SelectionMode = mode;
-                    grid.ClearSelection();
-                }
+                grid.SetSelectionMode(mode);
             };
             Controls.Add(grid);
             Controls.Add(filterBar);
@@ -377,7 +372,7 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
         /// <summary>The focused node; with MultiSelect the nodes of the selected rows or cells.</summary>
         public IEnumerable Selection => OptionsSelection.MultiSelect
-            ? grid.Rows.Cast<DataGridViewRow>().Where(x => x.Selected || x.Cells.Cast<DataGridViewCell>().Any(c => c.Selected)).Select(x => (TreeListNode)x.Tag).ToArray()
+            ? grid.SelectedRowsOrCellRows().Select(x => (TreeListNode)x.Tag).ToArray()
             : FocusedNode == null ? new TreeListNode[0] : new[] { FocusedNode };
         public int TopVisibleNodeIndex { get; set; }
         public TreeListViewInfo ViewInfo { get; } = new TreeListViewInfo();

@@ -40,7 +40,7 @@ namespace System.Management
 					["ExecutablePath"] = ExecutablePath(dir, args),
 					["CommandLine"] = args.Length == 0 ? null : string.Join(" ", args.Select(a => a.Contains(" ") ? "\"" + a + "\"" : a))
 				};
-				processes.Add(new ManagementObject(_properties.Contains("*") ? all : _properties.ToDictionary(p => p, p => all[p], StringComparer.OrdinalIgnoreCase)));
+				processes.Add(new ManagementObject(_properties.ToDictionary(p => p, p => all[p], StringComparer.OrdinalIgnoreCase)));
 			}
 			return new ManagementObjectCollection(processes);
 		}
