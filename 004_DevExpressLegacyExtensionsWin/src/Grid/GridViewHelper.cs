@@ -72,7 +72,7 @@ namespace DevExpress.Legacy.Extensions.Win.Grid
                var comboColumnName = "{0} ({1})".Fmt(canonicalColumnName, captionColumnName);
                if (preparedParts.Any(canonicalColumnName.Contains) || (iSearchInCaption && preparedParts.Any(x => captionColumnName.Contains(x))) || preparedParts.Any(comboColumnName.Contains)) {
                   column.Visible = true;
-                  if (column.Tag != null) column.VisibleIndex = (int)column.Tag;
+                  if (column.Tag != null && (int)column.Tag >= 0) column.VisibleIndex = (int)column.Tag;
                }
                // The show and hide conditions are the same test negated, so each column ends up
                // either visible at its stored position or hidden.
@@ -179,7 +179,7 @@ namespace DevExpress.Legacy.Extensions.Win.Grid
          // GetRowCellValue gives no data value, and this is written as DBNull.
          for (int i = 0; i < iView.RowCount; i++) {
             var newRow = result.NewRow();
-            var rowHandle = i;
+            var rowHandle = iView.GetVisibleRowHandle(i);
             foreach (var column in iterColumns) {
                var value = iView.GetRowCellValue(rowHandle, column);
                newRow[column.FieldName] = value == null ? DBNull.Value : value;
@@ -358,7 +358,7 @@ namespace DevExpress.Legacy.Extensions.Win.Grid
             // Only summaries tagged "MaxLength" (set in ActivateMaxColumnLengthInFooter) are
             // handled here; the cast yields null for group summary items, and Equals then returns
             // false, so those are skipped.
-            if (Equals("MaxLength", summaryItem.Tag)) {
+            if (Equals("MaxLength", summaryItem?.Tag)) {
                // One static counter is shared by every view and column using this summary; it is
                // reset on Start and read on Finalize, so calculations have to run one at a time.
                if (e.SummaryProcess == CustomSummaryProcess.Start) _maxLengthInFooter = 0;
@@ -884,9 +884,9 @@ namespace DevExpress.Legacy.Extensions.Win.Grid
             var value = iView.GetRowCellValue(i, iColumn);
             allItems.Add(value);
          }
-         // Values are grouped by their Equals; a group of two or more counts as duplicated. A null
-         // value in such a group makes ToString throw.
-         var groups = allItems.GroupBy(x => x).Where(x => x.Count() >= 2);
+         // Values are grouped by their Equals; a group of two or more counts as duplicated. Null
+         // values are not counted.
+         var groups = allItems.GroupBy(x => x).Where(x => x.Key != null && x.Count() >= 2);
          foreach (var b in groups) {
             var toText = from v in b select v.ToString();
             result.AddRange(toText);
