@@ -27,8 +27,9 @@ namespace DevExpress.Legacy.Extensions.Win.Grid.SearchNReplace
 			{
 				// Wildcards match word characters only and are anchored to word boundaries, so
 				// "ab*" matches "abc" but not "ab-c" as a whole.
-				pattern = pattern.Replace("*", @"\w*");
-				pattern = pattern.Replace("?", @"\w");
+				pattern = Regex.Escape(pattern);
+				pattern = pattern.Replace(@"\*", @"\w*");
+				pattern = pattern.Replace(@"\?", @"\w");
 				pattern = @"\b" + pattern + @"\b";
 			}
 			else
