@@ -248,9 +248,9 @@ namespace DevExpress.Legacy.Extensions.Win.TreeLists.Menu
         throw new ArgumentNullException("sender");
 
       // Order matters: the preview caption contains "XLSX" and the XLS item's caption also
-      // contains "XLSX", so the XLS item also goes to the preview path; the checks are
+      // contains "XLSX", so the preview path is chosen by the preview word; the checks are
       // case-insensitive.
-      if (menuItem.Caption.ContainsNoCase("XLSX"))
+      if (menuItem.Caption.ContainsNoCase("Предпросмотр"))
       {
         // GetTempFileName creates an empty file; appending ".xlsx" writes a second file beside it,
         // and neither is deleted here.
