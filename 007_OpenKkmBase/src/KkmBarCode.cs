@@ -37,6 +37,8 @@ namespace Open.Kkm.Base
             {
                 // A null value is passed through to the list as is, together with the same extra
                 // arguments the getter uses.
+                if (DopParamsList == null)
+                    DopParamsList = new KkmParamsList();
                 DopParamsList.SetParamValue<BarCodeAlign?>(KkmParamType.BarCodeAlign, value, null, false);
             }
         }
@@ -50,7 +52,7 @@ namespace Open.Kkm.Base
             // Like Align, the scale is kept in DopParamsList under BarCodeScaleInt rather than in
             // a field.
             get { return DopParamsList.GetParamValue<int?>(KkmParamType.BarCodeScaleInt, null, default(int?)); }
-            set { DopParamsList.SetParamValue<int?>(KkmParamType.BarCodeScaleInt, value, null, false); }
+            set { if (DopParamsList == null) DopParamsList = new KkmParamsList(); DopParamsList.SetParamValue<int?>(KkmParamType.BarCodeScaleInt, value, null, false); }
         }
 
         /// <summary>
