@@ -66,14 +66,13 @@ namespace Open.Kkm.Base.Params
 
 			foreach (var existingItem in this)
 			{
-				// Matching here uses Type only and ignores GroupId. SetParamValue, however, writes
-				// into the null group, so a grouped incoming item does not update a grouped
-				// existing one.
+				// Matching here uses Type only and ignores GroupId. The incoming value is written
+				// straight into the matched existing item, whatever its group.
 				var m = iTargetParamsList.Where(x => x.Type == existingItem.Type).ToList();
 				if (m.Count == 1)
 				{
 					var i = m.Single();
-					SetParamValue(i.Type, i.Value);
+					existingItem.Value = i.Value;
 					restItems.Remove(i);
 				}
 				// More than one incoming item of the same Type is ambiguous and is rejected. Items
