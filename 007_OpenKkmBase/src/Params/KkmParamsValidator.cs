@@ -284,10 +284,10 @@ namespace Open.Kkm.Base.Params
                 else if (aMarkingType == MarkType.Gs1DataMatrix)
                 {
                     //GTIN должен состоять только из цифр, от 8 до 14 символов
-                    if (aMarkGTIN.Any(x => !char.IsDigit(x))) aProblems.Add("GTIN='" + aMarkGTIN + "' должен содержать только цифры");
+                    if ((aMarkGTIN ?? "").Any(x => !char.IsDigit(x))) aProblems.Add("GTIN='" + aMarkGTIN + "' должен содержать только цифры");
                     // Digits and length are reported separately. For example, "12a4" gives both
                     // problems, and "123456789012345" gives only the length problem.
-                    if (aMarkGTIN.Length < 8 || aMarkGTIN.Length > 14) aProblems.Add("GTIN='" + aMarkGTIN + "' должен состоять из 8-14 цифр");
+                    if (aMarkGTIN == null || aMarkGTIN.Length < 8 || aMarkGTIN.Length > 14) aProblems.Add("GTIN='" + aMarkGTIN + "' должен состоять из 8-14 цифр");
                 }
                 else
                 {
