@@ -166,9 +166,9 @@ namespace Open.Kkm.Com
             {
                 try
                 {
-                    // Disconnect runs its own HandleException, which may rethrow. The empty catch
+                    // The device is disconnected directly, which may throw. The empty catch
                     // keeps that secondary error from replacing the one being reported.
-                    Disconnect();
+                    Kkm.Disconnect();
                 }
                 catch
                 {
