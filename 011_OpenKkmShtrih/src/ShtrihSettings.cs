@@ -57,7 +57,7 @@ namespace Open.Kkm.Shtrih
         public string TcpIpAddress { get; set; } = $"192.168.137.111";
 
         [DisplayName("IP-порт ККТ")]
-        public int? TcpPortNumber { get; set; } = 211;
+        public int? TcpPortNumber { get; set; } = 7778;
 
 
         }
