@@ -67,7 +67,7 @@ namespace JalviRa.EmptyCheck
             // current culture's short format.
             if (value is DateTime)
                 return IsEmptyValue(value) ? string.Empty : ((DateTime)value).ToShortDateString();
-            return value.ToString();
+            return value?.ToString() ?? string.Empty;
         }
     }
 }
