@@ -142,9 +142,9 @@ namespace JalviRa.Helpers
 		public static void SendColumnToRight(this DataTable iTable, params string[] iColumns)
 		{
 
-			// Columns are moved in reverse so that, after each goes to the last slot, they end in
-			// the order given. Names not in the table are skipped.
-			foreach (var column in iColumns.Reverse())
+			// Columns are moved in the order given, so that, after each goes to the last slot, they
+			// end in the order given. Names not in the table are skipped.
+			foreach (var column in iColumns)
 			{
 				var col = iTable.Columns.Cast<DataColumn>().FirstOrDefault(x => x.ColumnName == column);
 				if (col != null)
@@ -266,7 +266,7 @@ namespace JalviRa.Helpers
 		public static string[] GetFirstValues4Relation(DataRow iSourceRow, string iRelationName, params string[] iResultFieldNames)
 		{
 			if (iSourceRow == null)
-				return new[] { "" };
+				return iResultFieldNames.Select(x => "").ToArray();
 			var row = iSourceRow.GetChildRows(iRelationName).FirstOrDefault();
 			return iResultFieldNames.Select(x => GetValue4Row(row, x)).ToArray();
 		}
@@ -295,7 +295,7 @@ namespace JalviRa.Helpers
 		{
 			//Вычисляем длину каждой колонки как максимальную длину данных ее ячеек
 			var longest = iTable.Columns.Cast<DataColumn>().OrderByDescending(col =>
-				   iTable.AsEnumerable().Max(row => row[col].ToString().Length)).ToList();
+				   iTable.AsEnumerable().Select(row => row[col].ToString().Length).DefaultIfEmpty(0).Max()).ToList();
 			// First throws if every column is excluded.
 			return longest.First(c => !c.IsIn(iExcludeColumns));
 		}
@@ -374,11 +374,13 @@ namespace JalviRa.Helpers
 			{
 				foreach (DataColumn column in stringColumns)
 				{
+					if (row.IsNull(column))
+						continue;
 					// The source encoding is the installed OEM code page, which depends on the
 					// machine.
 					Encoding w1251 = Encoding.GetEncoding(CultureInfo.InstalledUICulture.TextInfo.OEMCodePage);
 					Encoding utf8 = Encoding.UTF8;
-					row[column] = Encoding.Convert(w1251, utf8, w1251.GetBytes(row.Field<string>(column)));
+					row[column] = utf8.GetString(Encoding.Convert(w1251, utf8, w1251.GetBytes(row.Field<string>(column))));
 				}
 			}
 
@@ -400,11 +402,11 @@ namespace JalviRa.Helpers
 			// one cache entry. Key values are then taken in that sorted order.
 			iKeyFieldNames = iKeyFieldNames.OrderBy(x => x).ToArray();
 			T localNewRow = iNewRow;
-			// The primary key names are sorted the same way, but the lookup below uses values
-			// taken from iKeyFieldNames. A real-key hit therefore only makes sense when the given
-			// fields match the primary key columns.
+			// The primary key names are sorted the same way, and the primary-key cache is looked
+			// up with values taken from those columns.
 			string[] iTabaleKeyFieldNames = iTable.PrimaryKey.Select(x => x.ColumnName).OrderBy(x => x).ToArray();
 			object[] iKeyValues = iKeyFieldNames.Select(x => localNewRow[x]).ToArray();
+			object[] iTableKeyValues = iTabaleKeyFieldNames.Select(x => localNewRow[x]).ToArray();
 
 			// Both caches are keyed by table plus sorted field names and are filled once from the
 			// table's current rows. Rows added or removed through other paths are not reflected,
@@ -412,10 +414,10 @@ namespace JalviRa.Helpers
 			var realIndexes = _realKeysIndexes.GetOrAdd(Tuple.Create(iTable, iTabaleKeyFieldNames), BuildTableIndexesCache);
 			var customIndexes = _customKeysindexes.GetOrAdd(Tuple.Create(iTable, iKeyFieldNames), BuildTableIndexesCache);
 
-			var rIndex = realIndexes.OptionalValue(iKeyValues);
+			var rIndex = realIndexes.OptionalValue(iTableKeyValues);
 			// An empty optional gives null here, so the custom-key cache is consulted only when
 			// the primary-key cache has no match.
-			DataRow targetRow = rIndex.Aggregate(x => iTable.Rows[x], () => null);
+			DataRow targetRow = iTabaleKeyFieldNames.Length > 0 ? rIndex.Aggregate(x => iTable.Rows[x], () => null) : null;
 			if (targetRow == null)
 				targetRow = customIndexes.OptionalValue(iKeyValues).Aggregate(x => iTable.Rows[x], () => null);
 			if (targetRow == null)
@@ -425,7 +427,8 @@ namespace JalviRa.Helpers
 
 				// The new row sits at the end of the table, so its index is Count - 1.
 				// Dictionary.Add throws if an equal key is already present in either cache.
-				realIndexes.Add(iKeyValues, iTable.Rows.Count - 1);
+				if (iTabaleKeyFieldNames.Length > 0)
+					realIndexes.Add(iTableKeyValues, iTable.Rows.Count - 1);
 				customIndexes.Add(iKeyValues, iTable.Rows.Count - 1);
 			}
 			else
@@ -822,10 +825,9 @@ namespace JalviRa.Helpers
 				Object iObj = iRow[i];
 				if (iObj != DBNull.Value)
 				{
-					// Comparing with != on object is by reference, so a boxed value never equals a
-					// separately boxed default. Any non-DBNull value therefore marks the row as
-					// not empty.
-					if (iObj != DBNull.Value && iObj != TypeHelper.GetDefaultValue(iType))
+					// Values are compared with Equals, so a boxed value equal to the type default
+					// counts as empty. Strings are checked separately for whitespace.
+					if (iObj != DBNull.Value && iType != typeof(string) && !Equals(iObj, TypeHelper.GetDefaultValue(iType)))
 					{
 						flag = false;
 					}
