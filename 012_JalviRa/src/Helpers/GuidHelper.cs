@@ -17,10 +17,21 @@ namespace JalviRa.Helpers
       //GUID-строка 1С имеет формат: 0x929F001E67137AC211DF682F08BE0E64 (длина = 34 байта)
       //начиная с 8 до конца
 
-      if (StringHelper.IsNullOrWhitespace(iGuid1C) || iGuid1C.Length < 36)
+      if (StringHelper.IsNullOrWhitespace(iGuid1C))
         return Guid.Empty;
 
       var lGuid = Guid.Empty;
+      // The 1C hex form stores the GUID groups in the order 4-5-3-2-1.
+      var lHexPos = iGuid1C.LastIndexOf("0x", StringComparison.OrdinalIgnoreCase);
+      if (lHexPos >= 0 && iGuid1C.Length - lHexPos == 34)
+      {
+        var lHex = iGuid1C.Substring(lHexPos + 2);
+        return (Guid.TryParse(lHex.Substring(24, 8) + lHex.Substring(20, 4) + lHex.Substring(16, 4) + lHex.Substring(0, 4) + lHex.Substring(4, 12), out lGuid)) ? lGuid : Guid.Empty;
+      }
+
+      if (iGuid1C.Length < 36)
+        return Guid.Empty;
+
       // A hyphenated GUID is 36 characters, so only the last 36 are parsed and a prefix such as
       // "8.3:" is dropped. Shorter or unparsable input gives Guid.Empty.
       return (Guid.TryParse(iGuid1C.Right(36), out lGuid)) ? lGuid : Guid.Empty;
