@@ -30,9 +30,8 @@ namespace JalviRa.Helpers
     {
       using (MD5 md5Hash = MD5.Create())
       {
-        // ASCII turns every non-ASCII character into '?'. So "да" and "не" both hash as "??" and
-        // give the same result.
-        var source = Encoding.ASCII.GetBytes(input);
+        // UTF-8 keeps every character distinct; ASCII-only input gives the same bytes as ASCII.
+        var source = Encoding.UTF8.GetBytes(input);
         var hash = md5Hash.ComputeHash(source);
 
         var sb = new StringBuilder();
