@@ -601,7 +601,7 @@ namespace JalviRa.Helpers
             {
                 //does adding the new word exceed the line length
                 if (lineCurr.Length > iLineMaxLength ||
-                    (lineCurr.Length + word.Length) > iLineMaxLength)//too long
+                    (lineCurr.Length + word.Length + (lineCurr.Length > 0 ? 1 : 0)) > iLineMaxLength)//too long
                 {
                     // If the first word is already too long, an empty line is added first.
                     lines.Add(lineCurr);//add string without new word
