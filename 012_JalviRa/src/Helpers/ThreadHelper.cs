@@ -14,17 +14,23 @@ namespace JalviRa.Helpers
         {
             // The action runs on a background thread so a hung action does not keep the process
             // alive.
+            Exception exception = null;
             Thread threadToKill = new Thread(delegate()
             {
-                iAction.Invoke();
+                try { iAction.Invoke(); }
+                catch (Exception e) { exception = e; }
             });
             threadToKill.IsBackground = true;
             threadToKill.Start();
 
-            if (threadToKill.Join(TimeSpan.FromMilliseconds(iTimeoutMilliseconds))) return;
+            if (threadToKill.Join(TimeSpan.FromMilliseconds(iTimeoutMilliseconds)))
+            {
+                if (exception != null) throw exception;
+                return;
+            }
             threadToKill.Interrupt();
             // After a timeout the thread is aborted, which can interrupt the action at any point;
-            // exceptions thrown by the action itself are not passed to the caller.
+            // exceptions thrown by the action itself before the timeout are rethrown to the caller.
             threadToKill.Abort();
             throw new TimeoutException();
         }
