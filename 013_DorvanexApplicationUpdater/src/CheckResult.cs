@@ -82,8 +82,7 @@ namespace Dorvanex.ApplicationUpdater
         {
             get
             {
-                // Discontinued has no case here and falls to default, so reading Description for a
-                // discontinued result throws.
+                // A status with no case here falls to default, so reading Description throws.
                 switch(Status)
                 {
                     case CheckStatus.MissingServerXml:
@@ -100,6 +99,8 @@ namespace Dorvanex.ApplicationUpdater
                         return "Обновления не требуется";
                     case CheckStatus.UpdateExists:
                         return "Доступно обновление";
+                    case CheckStatus.Discontinued:
+                        return "Автоматическое обновление данной версии прекращено";
                     default:
                         throw new Exception(string.Format("Неизвестный код результата: {0}.", Status));
                 }
