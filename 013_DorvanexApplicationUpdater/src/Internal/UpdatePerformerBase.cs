@@ -10,7 +10,8 @@ namespace Dorvanex.ApplicationUpdater.Internal
 {
 	/// <summary>
 	/// Runs an update in this order: single-instance check, download, backup, replace, and on a
-	/// replace failure, restore. Each step returns null on success or a result that stops the run.
+	/// backup or replace failure, restore. Each step returns null on success or a result that stops
+	/// the run.
 	/// </summary>
 	internal abstract class UpdatePerformerBase
 	{
@@ -102,7 +103,7 @@ namespace Dorvanex.ApplicationUpdater.Internal
 		{
 			var backupResult = BackupFiles();
 			if (backupResult != null)
-				return backupResult;
+				return RestoreFiles() ?? backupResult;
 			if (BeforeReplaceFiles != null)
 				BeforeReplaceFiles();
 			var replaceResult = ReplaceFiles();
