@@ -139,7 +139,11 @@ namespace Dorvanex.ApplicationUpdater.Publishing
 		private void PublishFile(string fileName, Stream fileStream)
 		{
 			_output.OnNextPublisherStep("Публикация " + fileName);
-			TryDoPublishingAction(() => _impl.PutRemoteFile(fileName, fileStream));
+			TryDoPublishingAction(() =>
+			{
+				fileStream.Position = 0;
+				_impl.PutRemoteFile(fileName, fileStream);
+			});
 			// The stream is rewound after upload so that the same bytes can be hashed for the
 			// checksum comparison.
 			fileStream.Position = 0;
