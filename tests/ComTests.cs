@@ -1,8 +1,11 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using JalviRa.Helpers;
+using Open.Kkm.Base;
 using Open.Kkm.Base.Exceptions;
+using Open.Kkm.Base.TextKkm;
 using Open.Kkm.Com;
 using Open.Kkm.Common.Enums;
 using Open.Kkm.Common.Helpers;
@@ -58,6 +61,31 @@ namespace KkmManager.Tests
             var kkm = ConnectEmulator(ComErrorHandleMode.Exception);
             Assert.Throws<ClosedSmenaException>(() => kkm.CloseSmena());
             Assert.False(kkm.IsConnected);
+        }
+
+        // Эмулятор, который не может отключиться и остается подключенным
+        private class StuckEmulator : TextKkm
+        {
+            public StuckEmulator() : base(null) { }
+            protected override void DisconnectInternal() => throw new Exception("Нет связи");
+        }
+
+        private class ComKkmOn : OpenComKkm
+        {
+            public ComKkmOn(BaseKkm iKkm) { Kkm = iKkm; }
+        }
+
+        [Fact]
+        public void FailedAutoDisconnectKeepsTheOriginalError()
+        {
+            File.Delete(Service.AppDir.AutoRemoveSlash() + @"\Json\textkkm.json");
+            var manager = Open.Kkm.Manager.KkmManager.Current;
+            var profile = manager.GetConnectionProfile(manager.GetDefaultEmulatorKkmProfile());
+            var device = new StuckEmulator();
+            device.Connect(profile.Name, profile.ConnectionString, ForceYesNo.No);
+            var kkm = new ComKkmOn(device);
+            Assert.Throws<ClosedSmenaException>(() => kkm.CloseSmena());
+            Assert.True(kkm.IsConnected);
         }
 
         [Fact]
