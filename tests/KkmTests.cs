@@ -5,6 +5,7 @@ using JalviRa.Helpers;
 using Open.Kkm.Base;
 using Open.Kkm.Base.Exceptions;
 using Open.Kkm.Base.Helpers;
+using Open.Kkm.Base.Params;
 using Open.Kkm.Base.TextKkm;
 using Open.Kkm.Common.Enums;
 using Open.Kkm.Common.Helpers;
@@ -107,6 +108,17 @@ namespace KkmManager.Tests
 			kkm.MakeReport(ReportType.ReportZ);
 			Assert.Equal(SmenaState.Closed, kkm.Status.SmenaState);
 			Assert.Contains("ЗАКРЫТИЕ СМЕНЫ", kkm.GetVirtualTape());
+		}
+
+		[Fact]
+		public void Merged_parameters_overwrite_a_grouped_one_of_the_same_type()
+		{
+			var position = new KkmParamsList();
+			position.SetParamValue(KkmParamType.DepartmentNumber, 1, "1");
+			var registry = new KkmParamsList();
+			registry.SetParamValue(KkmParamType.DepartmentNumber, 2);
+			position.MergeWith(registry);
+			Assert.Equal(2, position.Single().Value);
 		}
 
 		[Fact]
