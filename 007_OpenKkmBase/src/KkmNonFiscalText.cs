@@ -18,21 +18,27 @@ namespace Open.Kkm.Base {
         /// <summary>Тип выравнивания</summary>
         [DisplayName("Тип выравнивания")]
         public NonFiscalTextAlign? Align {
-            // DopParamsList must be set before reading or writing Align, or this throws
-            // NullReferenceException.
+            // DopParamsList must be set before reading Align, or this throws
+            // NullReferenceException. Writing creates the list when it is missing.
             get =>
                 DopParamsList.GetParamValue<NonFiscalTextAlign?>(KkmParamType.NonFiscalTextAlign);
-            set => DopParamsList.SetParamValue(KkmParamType.NonFiscalTextAlign, value);
+            set {
+                if (DopParamsList == null) DopParamsList = new KkmParamsList();
+                DopParamsList.SetParamValue(KkmParamType.NonFiscalTextAlign, value);
+            }
         }
 
         /// <summary>Тип переноса</summary>
         [DisplayName("Тип переноса")]
         public NonFiscalTextWrapKind? WrapKind {
-            // WrapKind is stored in the same parameter list as Align, so both need DopParamsList
-            // assigned first.
+            // WrapKind is stored in the same parameter list as Align, so reading either needs
+            // DopParamsList assigned first.
             get =>
                 DopParamsList.GetParamValue<NonFiscalTextWrapKind?>(KkmParamType.NonFiscalTextWrapKind);
-            set => DopParamsList.SetParamValue(KkmParamType.NonFiscalTextWrapKind, value);
+            set {
+                if (DopParamsList == null) DopParamsList = new KkmParamsList();
+                DopParamsList.SetParamValue(KkmParamType.NonFiscalTextWrapKind, value);
+            }
         }
 
         /// <summary>
