@@ -201,7 +201,7 @@ namespace Open.Kkm.Base.Helpers
 			int titleWidth = iTitle.Length;
 			int contentWidth = (iContent ?? "").Length;
 
-			if (titleWidth + contentWidth > iTapeWidth)
+			if (titleWidth + 1 + contentWidth > iTapeWidth)
 			{
 				iTape.AppendLine(iTitle.PadRight(titleWidth));
 				var wrappedLines = iContent.WrapByWordsToLines(iTapeWidth);
@@ -212,10 +212,10 @@ namespace Open.Kkm.Base.Helpers
 			}
 			else
 			{
-				// The content is padded to the width minus the title length. After the joining
-				// space the line is one character wider than the tape. For example, "ИТОГО" plus
-				// the padded content gives 5 + 1 + 45 = 51 at width 50.
-				iTape.AppendLine(iTitle.PadRight(iTitle.Length) + " " + (iContent ?? "").PadLeft(iTapeWidth - iTitle.Length));
+				// The content is padded to the width minus the title length and the joining space,
+				// so the line fills the tape. For example, "ИТОГО" plus the padded content gives
+				// 5 + 1 + 44 = 50 at width 50.
+				iTape.AppendLine(iTitle.PadRight(iTitle.Length) + " " + (iContent ?? "").PadLeft(iTapeWidth - iTitle.Length - 1));
 			}
 		}
 
