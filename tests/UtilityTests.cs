@@ -56,6 +56,7 @@ namespace KkmManager.Tests
 			Assert.Equal(2.68, 2.675.Round(2));
 			Assert.Equal(new[] { "a", "b" }, new[] { "a", "b" }.MakeLines().GetLines());
 			Assert.Equal(new[] { "1", "2,3" }, "1,2,3".Split(",", 2));
+			Assert.Equal(new[] { "ab", "cde" }, "ab cde".WrapByWordsToLines(5));
 		}
 
 		[Fact]
