@@ -169,6 +169,18 @@ namespace KkmManager.Tests
 			Close(view.GridControl);
 		}
 
+		// Пустые ячейки колонки не дубликаты друг друга
+		[Fact]
+		public void DuplicatesFilter_PassesOverEmptyCells()
+		{
+			var items = NewItems();
+			items[3].Note = "свежий";
+			var view = Open(items, x => x.AddUsefulMenus());
+			Pick(RightClick(view, 0, "Note"), "Дополнительно", "Показать дубликаты по колонке");
+			Assert.Equal(new[] { "Хлеб", "Чай" }, Shown(view));
+			Close(view.GridControl);
+		}
+
 		[Fact]
 		public void MarkedRow_IsDrawnInTheMarkColour()
 		{
