@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.Legacy.Extensions.Win.Dialogs;
 using DevExpress.Legacy.Extensions.Win.Grid;
 using DevExpress.Legacy.Extensions.Win.TreeLists.Menu;
 using DevExpress.XtraGrid;
@@ -178,6 +179,28 @@ namespace KkmManager.Tests
 			var view = Open(items, x => x.AddUsefulMenus());
 			Pick(RightClick(view, 0, "Note"), "Дополнительно", "Показать дубликаты по колонке");
 			Assert.Equal(new[] { "Хлеб", "Чай" }, Shown(view));
+			Close(view.GridControl);
+		}
+
+		// В образце с подстановочными знаками точка - обычный символ
+		[Fact]
+		public void WildcardReplace_TakesADotAsItIs()
+		{
+			var items = NewItems();
+			items[1].Note = "т.1";
+			items[2].Note = "т21";
+			var view = Open(items, x => x.AddEditMenus());
+			Answering(() => Pick(RightClick(view, 0, "Note"), "Редактирование", "Групповые операции", "Замена в значениях"), x =>
+			{
+				if (x is frmGridSearchNReplaceParamsDialog)
+				{
+					Get<TextBox>(x, "textSource").Text = "т.*";
+					Get<TextBox>(x, "textTarget").Text = "т.2";
+					Get<CheckBox>(x, "checkUseWildcards").Checked = true;
+				}
+				x.DialogResult = DialogResult.OK;
+			});
+			Assert.Equal(new[] { "свежий", "т.2", "т21", null }, items.Select(x => x.Note));
 			Close(view.GridControl);
 		}
 
