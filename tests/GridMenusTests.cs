@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -333,6 +334,24 @@ namespace KkmManager.Tests
 			Assert.Equal(8, Rows().Length);
 			Pick(RightClickTree(3, 1), "Фильтр по значению из 'Code'");
 			Assert.Equal(new[] { "Все", "A1", "Хлеб", "Сыр" }, Rows());
+			Close(tree);
+		}
+
+		// Экспорт в XLS/XLSX спрашивает файл; предпросмотр - отдельный пункт
+		[Fact]
+		public void TreeListExportToXls_AsksForTheFile()
+		{
+			var tree = new TreeList { Dock = DockStyle.Fill };
+			tree.Columns.AddField("Name");
+			tree.AppendNode(new Item { Name = "Все" }, null);
+			tree.AddUsefulMenus();
+			var form = new Form { Width = 600, Height = 500 };
+			form.Controls.Add(tree);
+			form.Show();
+			Application.DoEvents();
+			var asked = Answering(() => Pick(tree.ShowMenu(new Point(5, 5)), "Экспорт в файл", "Экспорт в XLS/XLSX"), x => x.DialogResult = DialogResult.Cancel);
+			IEnumerable<Control> All(Control iParent) => iParent.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+			Assert.Contains(All(Assert.Single(asked)).OfType<ComboBox>(), x => x.Text == "Файлы MS Excel");
 			Close(tree);
 		}
 	}
