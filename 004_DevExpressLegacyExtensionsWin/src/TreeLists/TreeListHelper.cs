@@ -86,7 +86,7 @@ namespace DevExpress.Legacy.Extensions.Win.TreeLists
                 {
                     c.Visible = true;
 
-                    if (c.Tag != null)  // возвращаем на номер позиции
+                    if (c.Tag != null && (int) c.Tag >= 0)  // возвращаем на номер позиции
                         c.VisibleIndex = (int) c.Tag;
                 }
 
