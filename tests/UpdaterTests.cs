@@ -154,6 +154,27 @@ namespace KkmManager.Tests
 		}
 
 		[Fact]
+		public void Update_restores_the_backup_when_backing_up_fails()
+		{
+			var install = Release("install", 1, OldFiles);
+			using (var server = new FolderServer(Site()))
+			{
+				var config = new UpdateConfig("Тест", new Uri(server.Url), "update", install);
+				var updater = new AppUpdater(config);
+				var downloader = new WebUpdatesDownloader();
+				downloader.Initialize(config);
+				// c.txt can't be moved aside once b.txt is: its place in the backup is taken
+				downloader.DownloadFileCompleted += (c, e, s) => Directory.CreateDirectory(Path.Combine(install, ".update_backup", "c.txt"));
+				updater.SetCustomDownloader(downloader);
+
+				Assert.Equal(UpdateStatus.BackupError, updater.Update(updater.CheckForUpdate()).Status);
+
+				Assert.Equal(new[] { "a.txt", "b.txt", "c.txt", "update.gz" }, Directory.GetFiles(install).Select(Path.GetFileName).OrderBy(f => f));
+				Assert.Equal("два", File.ReadAllText(Path.Combine(install, "b.txt")));
+			}
+		}
+
+		[Fact]
 		public void Update_stops_when_another_copy_runs_from_the_same_file()
 		{
 			var install = Release("install", 1, OldFiles);
