@@ -73,6 +73,20 @@ namespace KkmManager.Tests
 			Assert.Equal("два!", File.ReadAllText(Path.Combine(site, "b.txt")));
 		}
 
+		[Fact]
+		public void Publish_uploads_the_whole_file_again_after_a_failed_attempt()
+		{
+			var site = Path.Combine(Root, "site");
+			var output = new Output();
+			using (var publisher = new Publisher(new FailingOnce(new DirUpdatesPublisher(site)), Path.Combine(Release("old", 1, OldFiles), "update.gz")))
+			{
+				publisher.SetCustomOutput(output);
+				publisher.Publish();
+			}
+			Assert.Contains("Попытка 2 из 5...", output.Steps);
+			Assert.Equal("один", File.ReadAllText(Path.Combine(site, "a.txt")));
+		}
+
 		internal static void AssertUpdateOf(string url, string install)
 		{
 			var result = new AppUpdater(new UpdateConfig("Тест", new Uri(url), "update", install)).CheckForUpdate();
@@ -203,6 +217,27 @@ namespace KkmManager.Tests
 		{
 			public readonly List<string> Steps = new List<string>();
 			public void OnNextPublisherStep(string step) => Steps.Add(step);
+		}
+
+		/// <summary>The first upload reads a byte of the file and then fails.</summary>
+		sealed class FailingOnce : IUpdatesPublisher
+		{
+			readonly IUpdatesPublisher _impl;
+			bool _failed;
+			public FailingOnce(IUpdatesPublisher impl) => _impl = impl;
+			public void EnsureRemoteStore() => _impl.EnsureRemoteStore();
+			public Stream GetRemoteFile(string name) => _impl.GetRemoteFile(name);
+			public void DeleteRemoteFile(string name) => _impl.DeleteRemoteFile(name);
+			public void PutRemoteFile(string name, Stream fileStream)
+			{
+				if (!_failed)
+				{
+					_failed = true;
+					fileStream.ReadByte();
+					throw new IOException("Связь прервана");
+				}
+				_impl.PutRemoteFile(name, fileStream);
+			}
 		}
 
 		/// <summary>Serves a folder over HTTP on 127.0.0.1, on a free port.</summary>
