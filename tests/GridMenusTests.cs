@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.Legacy.Extensions.Win.Dialogs;
 using DevExpress.Legacy.Extensions.Win.Grid;
 using DevExpress.Legacy.Extensions.Win.TreeLists.Menu;
 using DevExpress.XtraGrid;
@@ -169,6 +171,40 @@ namespace KkmManager.Tests
 			Close(view.GridControl);
 		}
 
+		// Пустые ячейки колонки не дубликаты друг друга
+		[Fact]
+		public void DuplicatesFilter_PassesOverEmptyCells()
+		{
+			var items = NewItems();
+			items[3].Note = "свежий";
+			var view = Open(items, x => x.AddUsefulMenus());
+			Pick(RightClick(view, 0, "Note"), "Дополнительно", "Показать дубликаты по колонке");
+			Assert.Equal(new[] { "Хлеб", "Чай" }, Shown(view));
+			Close(view.GridControl);
+		}
+
+		// В образце с подстановочными знаками точка - обычный символ
+		[Fact]
+		public void WildcardReplace_TakesADotAsItIs()
+		{
+			var items = NewItems();
+			items[1].Note = "т.1";
+			items[2].Note = "т21";
+			var view = Open(items, x => x.AddEditMenus());
+			Answering(() => Pick(RightClick(view, 0, "Note"), "Редактирование", "Групповые операции", "Замена в значениях"), x =>
+			{
+				if (x is frmGridSearchNReplaceParamsDialog)
+				{
+					Get<TextBox>(x, "textSource").Text = "т.*";
+					Get<TextBox>(x, "textTarget").Text = "т.2";
+					Get<CheckBox>(x, "checkUseWildcards").Checked = true;
+				}
+				x.DialogResult = DialogResult.OK;
+			});
+			Assert.Equal(new[] { "свежий", "т.2", "т21", null }, items.Select(x => x.Note));
+			Close(view.GridControl);
+		}
+
 		[Fact]
 		public void MarkedRow_IsDrawnInTheMarkColour()
 		{
@@ -298,6 +334,24 @@ namespace KkmManager.Tests
 			Assert.Equal(8, Rows().Length);
 			Pick(RightClickTree(3, 1), "Фильтр по значению из 'Code'");
 			Assert.Equal(new[] { "Все", "A1", "Хлеб", "Сыр" }, Rows());
+			Close(tree);
+		}
+
+		// Экспорт в XLS/XLSX спрашивает файл; предпросмотр - отдельный пункт
+		[Fact]
+		public void TreeListExportToXls_AsksForTheFile()
+		{
+			var tree = new TreeList { Dock = DockStyle.Fill };
+			tree.Columns.AddField("Name");
+			tree.AppendNode(new Item { Name = "Все" }, null);
+			tree.AddUsefulMenus();
+			var form = new Form { Width = 600, Height = 500 };
+			form.Controls.Add(tree);
+			form.Show();
+			Application.DoEvents();
+			var asked = Answering(() => Pick(tree.ShowMenu(new Point(5, 5)), "Экспорт в файл", "Экспорт в XLS/XLSX"), x => x.DialogResult = DialogResult.Cancel);
+			IEnumerable<Control> All(Control iParent) => iParent.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+			Assert.Contains(All(Assert.Single(asked)).OfType<ComboBox>(), x => x.Text == "Файлы MS Excel");
 			Close(tree);
 		}
 	}
