@@ -11,11 +11,11 @@ namespace JalviRa.Helpers
         /// entry overrides the built-in int/double/decimal/DateTime handling in IsEqual, IsMore and
         /// IsLess.
         /// </summary>
-        public static Dictionary<Type, Func<object, object, ТипПроверки, bool>> SpecialСompare { get; private set; }
+        public static Dictionary<Type, Func<object, object, ТипПроверки, bool>> SpecialCompare { get; private set; }
 
         static SMath()
         {
-            SpecialСompare = new Dictionary<Type, Func<object, object, ТипПроверки, bool>>();
+            SpecialCompare = new Dictionary<Type, Func<object, object, ТипПроверки, bool>>();
         }
 
         public static double Round(double value)
@@ -77,7 +77,7 @@ namespace JalviRa.Helpers
             // argument order decides the comparison. A null value1 throws here.
             Type t = value1.GetType();
             Func<object, object, ТипПроверки, bool> conditionFunc;
-            if (SpecialСompare.TryGetValue(t, out conditionFunc))
+            if (SpecialCompare.TryGetValue(t, out conditionFunc))
             {
                 return conditionFunc(value1, value2, ТипПроверки.Равно);
             }
@@ -120,7 +120,7 @@ namespace JalviRa.Helpers
         {
             Type t = value1.GetType();
             Func<object, object, ТипПроверки, bool> conditionFunc;
-            if (SpecialСompare.TryGetValue(t, out conditionFunc))
+            if (SpecialCompare.TryGetValue(t, out conditionFunc))
             {
                 return conditionFunc(value1, value2, ТипПроверки.Больше);
             }
@@ -164,7 +164,7 @@ namespace JalviRa.Helpers
         {
             Type t = value1.GetType();
             Func<object, object, ТипПроверки, bool> conditionFunc;
-            if (SpecialСompare.TryGetValue(t, out conditionFunc))
+            if (SpecialCompare.TryGetValue(t, out conditionFunc))
             {
                 return conditionFunc(value1, value2, ТипПроверки.Меньше);
             }
@@ -205,7 +205,7 @@ namespace JalviRa.Helpers
         public static object Sum(object value1, object value2)
         {
             // Only int, double and decimal are handled; the result is boxed in the type of value1,
-            // and SpecialСompare is not consulted.
+            // and SpecialCompare is not consulted.
             Type t = value1.GetType();
             if (t == typeof(int))
                 return ConverterHelper.Convert<int>(value1) + ConverterHelper.Convert<int>(value2);

@@ -1,7 +1,7 @@
 namespace JalviRa.Helpers
 {
     /// <summary>
-    /// Вид сравнения, передаваемый в SMath.SpecialСompare
+    /// Вид сравнения, передаваемый в SMath.SpecialCompare
     /// </summary>
     public enum ТипПроверки
     {
