@@ -1672,12 +1672,12 @@ namespace Open.Kkm.Shtrih
 				this.ECR.Summ4 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.PredvOplata_Avans).Sum(x => x.Sum), 2);
 				this.ECR.Summ5 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.PostOplata_Credit).Sum(x => x.Sum), 2);
 				this.ECR.Summ6 = (Decimal)SMath.Round(this.CntCheck.Payments.Where(x => x.PaymentType == PaymentType.InayaFormaOplaty_VstrechnPredstavl).Sum(x => x.Sum), 2);
-				this.ECR.Summ7 = (Decimal)((KkmNalog)this.CntCheck.Nds20_18).GetValue(true);
-				this.ECR.Summ8 = (Decimal)((KkmNalog)this.CntCheck.Nds10).GetValue(true);
-				this.ECR.Summ11 = (Decimal)((KkmNalog)this.CntCheck.Nds20120_18118).GetValue(true);
-				this.ECR.Summ12 = (Decimal)((KkmNalog)this.CntCheck.Nds10110).GetValue(true);
-				this.ECR.Summ9 = (Decimal)((KkmNalog)this.CntCheck.Nds0).GetValue(true);
-				this.ECR.Summ10 = (Decimal)((KkmNalog)this.CntCheck.NoNalog).GetValue(true);
+				this.ECR.Summ7 = (Decimal)this.CntCheck.Nds20_18.GetValue(true);
+				this.ECR.Summ8 = (Decimal)this.CntCheck.Nds10.GetValue(true);
+				this.ECR.Summ11 = (Decimal)this.CntCheck.Nds20120_18118.GetValue(true);
+				this.ECR.Summ12 = (Decimal)this.CntCheck.Nds10110.GetValue(true);
+				this.ECR.Summ9 = (Decimal)this.CntCheck.Nds0.GetValue(true);
+				this.ECR.Summ10 = (Decimal)this.CntCheck.NoNalog.GetValue(true);
 			}
 
 			// Rounding and the printed string are cleared so nothing left from earlier calls goes
