@@ -21,7 +21,7 @@ namespace JalviRa.Helpers
       // Size 0 is special-cased because Log(0) is negative infinity. The unit index is capped at 3
       // (Гб). Example: 1536 gives counter 1, divider 1024.
       int counter = size == 0 ? 0 : Math.Min((int)Math.Log(size, 1024), end.Length - 1);
-      long divider = (long)Math.Pow(1024, (double)(counter));
+      long divider = (long)Math.Pow(1024, counter);
 
       // Whole units plus the remainder as a fraction: 1536 gives 1 + 512/1024 = 1.50 Кб. The
       // decimal separator follows the current culture.
