@@ -991,8 +991,7 @@ namespace Open.Kkm.Shtrih
 			this.ECR.GetCashReg();
 			this.CheckError("Ошибка при получении баланса кассы");
 
-			Double sum = SMath.Round((Double)this.ECR.ContentsOfCashRegister, 2);
-			return sum;
+			return SMath.Round((Double)this.ECR.ContentsOfCashRegister, 2);
 		}
 
 		protected override String GetLastCheckTextContentInternal()
@@ -1016,8 +1015,7 @@ namespace Open.Kkm.Shtrih
 
 		public override bool IsConnected()
 		{
-			Boolean result = this.ECR.Connected;
-			return result;
+			return this.ECR.Connected;
 		}
 
 		protected override DateTime GetDateTimeInternal()

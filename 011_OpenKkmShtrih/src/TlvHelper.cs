@@ -40,8 +40,7 @@ namespace Open.Kkm.Shtrih
         public static string ByteToString(byte[] iBytes)
             {
             // In ASCII decoding, bytes above 0x7F become '?'.
-            string Result = Encoding.ASCII.GetString(iBytes);
-            return Result;
+            return Encoding.ASCII.GetString(iBytes);
             }
 
         /// <summary>
@@ -53,8 +52,7 @@ namespace Open.Kkm.Shtrih
         public static byte[] StringToByte(string iSource)
             {
             // Characters outside ASCII are encoded as '?'.
-            byte[] Result = Encoding.ASCII.GetBytes(iSource);
-            return Result;
+            return Encoding.ASCII.GetBytes(iSource);
             }
 
         public static string PrepareTagValue(string iRawHexString, int iTrimLeftByteCount)
@@ -63,8 +61,7 @@ namespace Open.Kkm.Shtrih
             // This drops leading bytes. For example, "01 02 41 42" with a trim of 2 leaves 41 42,
             // which is "AB". A count past the end gives "".
             Bytes = Bytes.Skip(iTrimLeftByteCount).ToArray();
-            string Result = ByteToString(Bytes);
-            return Result;
+            return ByteToString(Bytes);
             }
 
         /// <summary>Переделанняа GetVLN из С2Help.dll на C#</summary>
@@ -82,8 +79,7 @@ namespace Open.Kkm.Shtrih
                 }
             // Encoding.Default is the system ANSI code page, so the text can differ between
             // machines.
-            String Out = Encoding.Default.GetString(Bytes.ToArray());
-            return Out;
+            return Encoding.Default.GetString(Bytes.ToArray());
             }
 
         /// <summary>Переделанняа ParseTLV из C2Reg.dll на C#</summary>
@@ -94,8 +90,7 @@ namespace Open.Kkm.Shtrih
                 .Select(line => line.Split(",", 2))
                 .Select(parts => (parts[0], parts[1]));
             // A repeated tag on two lines makes ToDictionary throw ArgumentException.
-            Dictionary<String, String> Result = MatchPairs.ToDictionary(x => x.Item1, y => y.Item2);
-            return Result;
+            return MatchPairs.ToDictionary(x => x.Item1, y => y.Item2);
             }
 
         static String ByteArrayToHexString(Byte[] iBytes, Boolean iAddSpaces)
