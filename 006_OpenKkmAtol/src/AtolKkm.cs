@@ -792,8 +792,7 @@ namespace Open.Kkm.Atol
             if (res < 0)
                 throw new Exception(string.Format("Ошибка получения информации о количестве наличных на кассе.\r\n\r\n{0}", GetErrorDescription()));
 
-            var rest = fptr.getParamDouble(Constants.LIBFPTR_PARAM_SUM);
-            return rest;
+            return fptr.getParamDouble(Constants.LIBFPTR_PARAM_SUM);
         }
 
         protected override KkmInfo GetKkmInfo()
@@ -1094,8 +1093,7 @@ namespace Open.Kkm.Atol
             if (res < 0)
                 throw new Exception(string.Format("Ошибка запроса даты ККМ.\r\n\r\n{0}", GetErrorDescription()));
 
-            var dt = fptr.getParamDateTime(Constants.LIBFPTR_PARAM_DATE_TIME);
-            return dt;
+            return fptr.getParamDateTime(Constants.LIBFPTR_PARAM_DATE_TIME);
         }
 
         protected override void AddMoneyInternal(double iSum)
@@ -1946,8 +1944,7 @@ namespace Open.Kkm.Atol
         private int ReadNextRecord(string iRecordsID)
         {
             fptr.setParam(65764, iRecordsID);
-            var res = fptr.readNextRecord();
-            return res;
+            return fptr.readNextRecord();
         }
     }
 }
