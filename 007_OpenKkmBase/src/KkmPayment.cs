@@ -42,8 +42,7 @@ namespace Open.Kkm.Base {
         public override string ToString() {
             // PaymentType may be null here; the description of a null value is whatever
             // DescriptionAttr returns for it.
-            var res = $"Оплата '{PaymentType.DescriptionAttr()}', сумма={Sum:N2}";
-            return res;
+            return $"Оплата '{PaymentType.DescriptionAttr()}', сумма={Sum:N2}";
         }
     }
 }
