@@ -112,8 +112,7 @@ namespace JalviRa.Helpers
     //     A datetime holding the beginning datetime of the month.
     public static DateTime BeginOfMonth(this DateTime value)
     {
-      var m = new DateTime(value.Year, value.Month, 1, 0, 0, 0, 0);
-      return m;
+      return new DateTime(value.Year, value.Month, 1, 0, 0, 0, 0);
     }
 
     //
@@ -126,8 +125,7 @@ namespace JalviRa.Helpers
     {
       // This is the last millisecond of the month, and DaysInMonth covers leap years: February
       // 2024 gives 29.02.2024 23:59:59.999.
-      var m = new DateTime(value.Year, value.Month, DateTime.DaysInMonth(value.Year, value.Month), 23, 59, 59, 999);
-      return m;
+      return new DateTime(value.Year, value.Month, DateTime.DaysInMonth(value.Year, value.Month), 23, 59, 59, 999);
     }
 
     public static bool IsEmpty(this DateTime date)
