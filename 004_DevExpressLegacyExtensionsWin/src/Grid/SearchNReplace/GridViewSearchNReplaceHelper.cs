@@ -89,8 +89,7 @@ namespace DevExpress.Legacy.Extensions.Win.Grid.SearchNReplace
 			}
 
 			// обрабатываем выделенные строки
-			var rez = rows.Sum(iRowHandle => iGridView.ReplaceInRow(iRowHandle, iParams));
-			return rez;
+			return rows.Sum(iRowHandle => iGridView.ReplaceInRow(iRowHandle, iParams));
 		}
 	}
 }
