@@ -664,14 +664,14 @@ namespace Dorvanex.Kkm.Manager.UI.Modules
       // A target sum keeps the current payment object and its type and changes only Sum. For
       // example, with RemainingSum 150.5 and type Electronic, the payment becomes Electronic
       // 150.5.
-      var clkmCheckPayment = (iTargetMoney is null) ? new KkmPayment() : bsNewKkmCheckPayment.Current.To<KkmPayment>();
+      var kkmCheckPayment = (iTargetMoney is null) ? new KkmPayment() : bsNewKkmCheckPayment.Current.To<KkmPayment>();
       if (iTargetMoney != null)
-        clkmCheckPayment.Sum = (double)iTargetMoney;
+        kkmCheckPayment.Sum = (double)iTargetMoney;
       // A missing payment type falls back to Cash, so ApplyPayment always gets a type when it
       // comes from this reset.
-      if (clkmCheckPayment.PaymentType == null)
-        clkmCheckPayment.PaymentType = Enums.PaymentType.Nalichnimi;
-      bsNewKkmCheckPayment.DataSource = clkmCheckPayment;
+      if (kkmCheckPayment.PaymentType == null)
+        kkmCheckPayment.PaymentType = Enums.PaymentType.Nalichnimi;
+      bsNewKkmCheckPayment.DataSource = kkmCheckPayment;
     }
 
     /// <summary>
