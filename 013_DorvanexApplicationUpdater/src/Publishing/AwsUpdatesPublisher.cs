@@ -170,8 +170,8 @@ namespace Dorvanex.ApplicationUpdater.Publishing
 
     public void PutRemoteFile(string name, Stream fileStream)
     {
-      // The stream is not rewound between attempts, so a retry after a partial read may send the
-      // rest only.
+      // PutObject seeks the stream back to its start before each attempt (AutoResetStreamPosition),
+      // so a retry sends the whole file.
       _client.PerformRequest(e => e.PutObject(new PutObjectRequest
       {
         BucketName = _bucketName,
