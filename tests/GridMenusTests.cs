@@ -176,8 +176,12 @@ namespace KkmManager.Tests
 		public void DuplicatesFilter_PassesOverEmptyCells()
 		{
 			var items = NewItems();
-			items[3].Note = "свежий";
 			var view = Open(items, x => x.AddUsefulMenus());
+			Pick(RightClick(view, 0, "Note"), "Дополнительно", "Показать дубликаты по колонке");
+			Assert.Empty(Shown(view));
+			Close(view.GridControl);
+			items[3].Note = "свежий";
+			view = Open(items, x => x.AddUsefulMenus());
 			Pick(RightClick(view, 0, "Note"), "Дополнительно", "Показать дубликаты по колонке");
 			Assert.Equal(new[] { "Хлеб", "Чай" }, Shown(view));
 			Close(view.GridControl);

@@ -784,9 +784,17 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (position >= 0 && position < fits.Count && !fits[position] || grid.CurrentCell != null && grid.CurrentCell.RowIndex < fits.Count && !fits[grid.CurrentCell.RowIndex])
                     grid.CurrentCell = first != null && column != null ? first.Cells[column.Index] : null;
                 if (first == null && rows.Count > 0)
+                {
                     manager?.SuspendBinding();
+                    // Mono's grid won't hide the row at the binding's position, even a suspended one
+                    typeof(CurrencyManager).GetField("listposition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.SetValue(manager, -1);
+                }
                 else if (manager?.IsBindingSuspended == true)
+                {
                     manager.ResumeBinding();
+                    if (manager.Position < 0 && first != null)
+                        manager.Position = first.Index;
+                }
                 foreach (var row in rows)
                     row.Visible = fits[row.Index];
             });
