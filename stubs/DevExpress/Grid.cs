@@ -783,9 +783,9 @@ namespace DevExpress.XtraGrid.Views.Base
                 var position = manager == null || manager.IsBindingSuspended ? -1 : manager.Position;
                 if (position >= 0 && position < fits.Count && !fits[position] || grid.CurrentCell != null && grid.CurrentCell.RowIndex < fits.Count && !fits[grid.CurrentCell.RowIndex])
                     grid.CurrentCell = first != null && column != null ? first.Cells[column.Index] : null;
-                if (first == null && rows.Count > 0)
+                if (first == null && rows.Count > 0 && manager != null)
                 {
-                    manager?.SuspendBinding();
+                    manager.SuspendBinding();
                     // Mono's grid won't hide the row at the binding's position, even a suspended one
                     typeof(CurrencyManager).GetField("listposition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.SetValue(manager, -1);
                 }
