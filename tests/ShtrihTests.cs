@@ -28,6 +28,8 @@ namespace KkmManager.Tests
 			var kkm = ConnectShtrih(11);
 			Assert.Equal(SmenaState.Closed, kkm.Status.SmenaState);
 			Assert.Equal(FfdVersion.Ffd105, kkm.Status.FfdVersion);
+			// Код 1 в теге 1209 - ФФД 1.0, как и пустое значение
+			Assert.Equal(FfdVersion.Ffd10, Fz54Helper.GetFfdVersion1209("1"));
 
 			kkm.OpenSmena();
 			Assert.Equal(SmenaState.Opened, kkm.Status.SmenaState);

@@ -13,6 +13,7 @@ namespace Open.Kkm.Shtrih
 				case "2": return FfdVersion.Ffd105;
 				case "3": return FfdVersion.Ffd11;
 				case "4": return FfdVersion.Ffd12;
+				case "1":
 				case "": return FfdVersion.Ffd10;
 				// Unknown codes throw rather than default to a version.
 				default: throw new Exception($"Ошибка распознавания версии ФФД по значению '{iNumber}'");
