@@ -110,6 +110,18 @@ namespace KkmManager.Tests
 			Assert.Contains("ЗАКРЫТИЕ СМЕНЫ", kkm.GetVirtualTape());
 		}
 
+		// Примеры из документации: отгрузка с зачетом аванса и кредитом, товар за подарочную карту со списанием остатка
+		[Fact]
+		public void Documentation_examples_pay_each_check_in_full_and_with_no_change()
+		{
+			var kkm = ConnectFreshEmulator();
+			var shipment = Open.Kkm.Base.Tests.KkmTests.MakePrimer3(kkm)[1];
+			Assert.Equal(89023, shipment.Total);
+			var goods = Open.Kkm.Base.Tests.KkmTests.MakePrimer23(kkm)[1];
+			Assert.Equal(1000, goods.Total);
+			Assert.Equal(0, goods.Sdacha);
+		}
+
 		[Fact]
 		public void Merged_parameters_overwrite_a_grouped_one_of_the_same_type()
 		{

@@ -164,11 +164,11 @@ namespace Open.Kkm.Base.Tests
 
             iKkm.PrintText("Чек2: Продаем товар на 851р за счет приобретенной подарочной карты(пойдет авансом), а остаток карты(сдача) списывается отдельной позицией");
             iKkm.OpenCheck(CheckType.Sell);
-            // The quantity is fractional, so the amount is 0.2 × 851 = 170.2, not 851.
-            iKkm.RegisterPosition(new KkmCheckPosition(primerTovGift2, 0.2, 851, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.Predoplata100));
+            // The quantity is fractional: 0.2 × 4255 = 851.
+            iKkm.RegisterPosition(new KkmCheckPosition(primerTovGift2, 0.2, 4255, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.Predoplata100));
             // The leftover on the card is written off as an untaxed OtherItems position. Its 149
-            // is taken as the remainder of the card against the 851 in the printed text (1000 −
-            // 851), so the check totals the advance applied below.
+            // is the remainder of the card (1000 − 851), so the check totals the advance applied
+            // below.
             iKkm.RegisterPosition(new KkmCheckPosition(roundPosName, 1, 149, TaxTypeGroup.NoNalog, PredmetRascheta.OtherPredmet, SposobRascheta.Predoplata100));
             iKkm.ApplyPayment(PaymentType.PredvOplata_Avans, 1000);
             iKkm.CloseCheck();
@@ -208,8 +208,8 @@ namespace Open.Kkm.Base.Tests
 
             iKkm.PrintText("Чек2: Продаем товар на 851р за счет приобретенной подарочной карты(пойдет авансом), а остаток карты(сдача) НЕ списывается");
             iKkm.OpenCheck(CheckType.Sell);
-            iKkm.RegisterPosition(new KkmCheckPosition(primerTovGift2, 0.2, 851, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.Predoplata100));
-            // This check has only the 0.2 × 851 = 170.2 position against a 1000 advance, with no
+            iKkm.RegisterPosition(new KkmCheckPosition(primerTovGift2, 0.2, 4255, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.Predoplata100));
+            // This check has only the 0.2 × 4255 = 851 position against a 1000 advance, with no
             // write-off position. The card remainder is not written off, unlike MakePrimer23.
             iKkm.ApplyPayment(PaymentType.PredvOplata_Avans, 1000);
             iKkm.CloseCheck();
@@ -253,11 +253,11 @@ namespace Open.Kkm.Base.Tests
 
             iKkm.PrintText("Чек №2 - отгрузка в кредит и с учетом аванса из чека 1");
             iKkm.OpenCheck(CheckType.Sell);
-            // The shipment total is 32918 + 12635 + 43470 = 89023. This is covered by the 31000
-            // advance plus 58023 on credit below.
-            iKkm.RegisterPosition(new KkmCheckPosition("отгрузка " + tovarName1, 2, 32918, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.PeredachaVCredit));
+            // The shipment total is 2 × 16459 + 12635 + 3 × 14490 = 89023. This is covered by the
+            // 31000 advance plus 58023 on credit below.
+            iKkm.RegisterPosition(new KkmCheckPosition("отгрузка " + tovarName1, 2, 16459, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.PeredachaVCredit));
             iKkm.RegisterPosition(new KkmCheckPosition("отгрузка " + tovarName2, 1, 12635, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.PeredachaVCredit));
-            iKkm.RegisterPosition(new KkmCheckPosition("отгрузка " + tovarName3, 3, 43470, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.PeredachaVCredit));
+            iKkm.RegisterPosition(new KkmCheckPosition("отгрузка " + tovarName3, 3, 14490, TaxTypeGroup.Nds20_18, PredmetRascheta.Tovar, SposobRascheta.PeredachaVCredit));
             iKkm.ApplyPayment(PaymentType.PredvOplata_Avans, 31000); // аванс клиента
             iKkm.ApplyPayment(PaymentType.PostOplata_Credit, 58023); // по кредиту
             iKkm.CloseCheck();
