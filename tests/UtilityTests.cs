@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Data;
 using System.IO;
 using System.Linq;
 using Garvanix.Addins;
@@ -57,6 +58,34 @@ namespace KkmManager.Tests
 			Assert.Equal(new[] { "a", "b" }, new[] { "a", "b" }.MakeLines().GetLines());
 			Assert.Equal(new[] { "1", "2,3" }, "1,2,3".Split(",", 2));
 			Assert.Equal(new[] { "ab", "cde" }, "ab cde".WrapByWordsToLines(5));
+		}
+
+		// Строка по ключу находится и после того, как строки таблицы удалили или переставили между вызовами,
+		// и в таблице без первичного ключа, где уже есть строки
+		[Fact]
+		public void InsertOrUpdateRow_finds_the_row_by_its_key_after_the_table_changed()
+		{
+			var table = new DataTable();
+			table.Columns.Add("Code", typeof(int));
+			table.Columns.Add("Name", typeof(string));
+			table.Rows.Add(1, "а");
+			table.Rows.Add(2, "б");
+			var row = table.NewRow();
+			row["Code"] = 3;
+			table.InsertOrUpdateRow(ref row, true, "Code");
+			table.Rows.RemoveAt(0);
+			row = table.NewRow();
+			row["Code"] = 3;
+			row["Name"] = "в";
+			table.InsertOrUpdateRow(ref row, true, "Code");
+			table.Rows.Clear();
+			table.Rows.Add(3, "в");
+			table.Rows.Add(2, "б");
+			row = table.NewRow();
+			row["Code"] = 2;
+			row["Name"] = "г";
+			table.InsertOrUpdateRow(ref row, true, "Code");
+			Assert.Equal(new[] { "3в", "2г" }, table.Rows.Cast<DataRow>().Select(x => x["Code"] + "" + x["Name"]));
 		}
 
 		[Fact]

@@ -408,9 +408,11 @@ namespace JalviRa.Helpers
 			object[] iKeyValues = iKeyFieldNames.Select(x => localNewRow[x]).ToArray();
 			object[] iTableKeyValues = iTabaleKeyFieldNames.Select(x => localNewRow[x]).ToArray();
 
-			// Both caches are keyed by table plus sorted field names and are filled once from the
-			// table's current rows. Rows added or removed through other paths are not reflected,
-			// so stored indexes can point at the wrong row.
+			// Both caches are keyed by table plus sorted field names and are filled from the
+			// table's current rows. A cache whose index for these key values no longer points at
+			// a row with them (rows deleted, cleared or reordered since) is built again.
+			DropStaleTableIndexesCache(_realKeysIndexes, Tuple.Create(iTable, iTabaleKeyFieldNames), iTableKeyValues);
+			DropStaleTableIndexesCache(_customKeysindexes, Tuple.Create(iTable, iKeyFieldNames), iKeyValues);
 			var realIndexes = _realKeysIndexes.GetOrAdd(Tuple.Create(iTable, iTabaleKeyFieldNames), BuildTableIndexesCache);
 			var customIndexes = _customKeysindexes.GetOrAdd(Tuple.Create(iTable, iKeyFieldNames), BuildTableIndexesCache);
 
@@ -472,14 +474,34 @@ namespace JalviRa.Helpers
 		private static IDictionary<object[], int> BuildTableIndexesCache(Tuple<DataTable, string[]> key)
 		{
 			Dictionary<object[], int> cache = new Dictionary<object[], int>(new ObjectArrayComparer());
-			// Each row's position is its index in Rows. Two rows with equal key values make Add
-			// throw, so the table must already be unique on these fields.
-			foreach (var row in key.Item1.Rows.Cast<DataRow>().ZipWithIndex())
+			// With no key fields, as for a table without a primary key, there are no values to look
+			// up by, so the cache stays empty.
+			if (key.Item2.Length == 0)
+				return cache;
+			// Each row's position is its index in Rows; rows marked deleted are left out. Two rows
+			// with equal key values make Add throw, so the table must already be unique on these
+			// fields.
+			foreach (var row in key.Item1.Rows.Cast<DataRow>().ZipWithIndex().Where(x => x.Item1.RowState != DataRowState.Deleted))
 			{
 				var iKeyValues = key.Item2.Select(x => row.Item1[x]).ToArray();
 				cache.Add(iKeyValues, row.Item2);
 			}
 			return cache;
+		}
+
+		/// <summary>
+		/// Сбрасывает кэш индексов, если строка по индексу из кэша для этих значений ключа уже другая или удалена
+		/// </summary>
+		private static void DropStaleTableIndexesCache(IDictionary<Tuple<DataTable, string[]>, IDictionary<object[], int>> iCaches, Tuple<DataTable, string[]> iKey, object[] iKeyValues)
+		{
+			IDictionary<object[], int> cache;
+			int index;
+			if (!iCaches.TryGetValue(iKey, out cache) || !cache.TryGetValue(iKeyValues, out index))
+				return;
+			var rows = iKey.Item1.Rows;
+			if (index >= rows.Count || rows[index].RowState == DataRowState.Deleted
+				|| !new ObjectArrayComparer().Equals(iKey.Item2.Select(x => rows[index][x]).ToArray(), iKeyValues))
+				iCaches.Remove(iKey);
 		}
 
 		#region DataRow
