@@ -411,10 +411,12 @@ namespace JalviRa.Helpers
 			// Both caches are keyed by table plus sorted field names and are filled from the
 			// table's current rows. A cache whose index for these key values no longer points at
 			// a row with them (rows deleted, cleared or reordered since) is built again.
-			DropStaleTableIndexesCache(_realKeysIndexes, Tuple.Create(iTable, iTabaleKeyFieldNames), iTableKeyValues);
-			DropStaleTableIndexesCache(_customKeysindexes, Tuple.Create(iTable, iKeyFieldNames), iKeyValues);
-			var realIndexes = _realKeysIndexes.GetOrAdd(Tuple.Create(iTable, iTabaleKeyFieldNames), BuildTableIndexesCache);
-			var customIndexes = _customKeysindexes.GetOrAdd(Tuple.Create(iTable, iKeyFieldNames), BuildTableIndexesCache);
+			var realKey = Tuple.Create(iTable, iTabaleKeyFieldNames);
+			var customKey = Tuple.Create(iTable, iKeyFieldNames);
+			DropStaleTableIndexesCache(_realKeysIndexes, realKey, iTableKeyValues);
+			DropStaleTableIndexesCache(_customKeysindexes, customKey, iKeyValues);
+			var realIndexes = _realKeysIndexes.GetOrAdd(realKey, BuildTableIndexesCache);
+			var customIndexes = _customKeysindexes.GetOrAdd(customKey, BuildTableIndexesCache);
 
 			var rIndex = realIndexes.OptionalValue(iTableKeyValues);
 			// An empty optional gives null here, so the custom-key cache is consulted only when
